@@ -70,9 +70,7 @@ namespace PS_DescargarFtp
       // not arrive byte for byte.
       ftp.UseBinary=false;
 
-      // GetResponse sits outside the try, so a connection, login or missing-file failure throws to
-      // the caller instead of returning false, and MensajeDevuelto stays empty.
-      FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
+      FtpWebResponse response = null;
 
       //Creamos una lecutura de stream
       Stream rdr = null;
@@ -86,6 +84,8 @@ namespace PS_DescargarFtp
       }
       try
       {
+        // A connection, login or missing-file failure lands in the catch below: false, with MensajeDevuelto set.
+        response = (FtpWebResponse)ftp.GetResponse();
         sfile = sRuta + "\\" + sArchivoGuardar;
         rdr=response.GetResponseStream();
         reader = new StreamReader(rdr, System.Text.Encoding.UTF8);
