@@ -5,7 +5,8 @@
 #                               of stubs/*/servicio.sh
 #   servicios.sh stop           stops what this tree started
 #   servicios.sh run CMD...     runs CMD with the suite's environment (ODBC DSNs, MONO_IOMAP, culture)
-#   servicios.sh test           builds every part, starts the services, runs the tests, stops them
+#   servicios.sh test [ARGS]    builds every part, starts the services, runs the tests (ARGS go to the xunit
+#                               console, e.g. -class NAME), stops what it started
 set -u
 RAIZ=$(cd "$(dirname "$0")" && pwd)
 EST="$RAIZ/.servicios"
@@ -76,10 +77,11 @@ inicia() { # [siempre]: reload the schemas even if MariaDB was already running
   done
 }
 
-detiene() {
+detiene() { # [except FILE]: leaves running what FILE lists (what was up before)
   local p
   for p in "$EST"/*.pid; do
     [ -e "$p" ] || continue
+    [ -n "${2:-}" ] && grep -qxF "$p" "$2" && continue
     kill "$(cat "$p")" 2>/dev/null
     rm -f "$p"
   done
@@ -87,13 +89,14 @@ detiene() {
 
 prueba() {
   ( cd "$RAIZ" && dotnet build Suite.sln -nologo -v q ) || return 1
-  inicia siempre || { detiene; return 1; }
+  ls "$EST"/*.pid >"$EST/antes" 2>/dev/null
+  inicia siempre || { detiene except "$EST/antes"; return 1; }
   local xunit salida
   xunit=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
   salida="$EST/pruebas.txt"
   xvfb-run -a mono "$xunit" "$RAIZ/tests/bin/Debug/net48/Pruebas.dll" -parallel none -noshadow "$@" 2>&1 | tee "$salida"
   local rc=${PIPESTATUS[0]}
-  detiene
+  detiene except "$EST/antes"
   local total fallas
   total=$(sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\),.*/\1 \2 \3/p' "$salida" | tail -1)
   if [ -z "$total" ]; then echo "0 passed, 1 failed"; return 1; fi
