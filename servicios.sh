@@ -14,6 +14,12 @@ mkdir -p "$EST"
 export ODBCSYSINI="$RAIZ/odbc" ODBCINI="$RAIZ/odbc/odbc.ini" MONO_IOMAP=all LANG=C.UTF-8 LC_ALL=C.UTF-8
 export SUITE_RAIZ="$RAIZ" SUITE_SERVICIOS="$EST"
 DB_PUERTO=3307 FTP_PUERTO=2121
+# The host-mapping proxy (stubs/Proxy): 3128, or a port of this tree's own when several checkouts run side by side.
+PROXY_PUERTO=${PROXY_PUERTO:-3128}
+[ -f "$RAIZ/.git" ] && PROXY_PUERTO=$(( 3129 + $(cksum <<<"$RAIZ" | cut -d' ' -f1) % 800 ))  # a git worktree
+red() { # the jobs reach the hosts their code names through the proxy; the builds do not
+  export http_proxy=http://127.0.0.1:$PROXY_PUERTO https_proxy=http://127.0.0.1:$PROXY_PUERTO no_proxy=127.0.0.1,localhost
+}
 MYSQL="mariadb -h127.0.0.1 -P$DB_PUERTO -upos -ppos"
 
 abierto() { (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null; }
@@ -91,6 +97,7 @@ prueba() {
   ( cd "$RAIZ" && dotnet build Suite.sln -nologo -v q ) || return 1
   ls "$EST"/*.pid >"$EST/antes" 2>/dev/null
   inicia siempre || { detiene except "$EST/antes"; return 1; }
+  red
   local xunit salida
   xunit=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
   salida="$EST/pruebas.txt"
@@ -108,7 +115,7 @@ prueba() {
 case "${1:-}" in
   start) inicia siempre ;;
   stop) detiene ;;
-  run) shift; inicia >/dev/null || exit 1; exec "$@" ;;
+  run) shift; inicia >/dev/null || exit 1; red; exec "$@" ;;
   test) shift; prueba "$@" ;;
   *) echo "uso: $0 start|stop|run CMD...|test"; exit 2 ;;
 esac
