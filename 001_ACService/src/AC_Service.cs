@@ -67,8 +67,7 @@ namespace AC_Service
             if (!(strresp.Length > 0))
             {
                 sql = "INSERT INTO tblac_dependencias (Id_Sucursal, Conexion, Estatus, Conexion_Dp) VALUES (" + clsBaseDatos.parametro(0) + ", " + clsBaseDatos.parametro(1) + ", " + Estatus + ", " + clsBaseDatos.parametro(2) + ");";
-                con.ejecutaMySQL(sql, Id_Sucursal, Conexion, Conexion_Dp);
-                bandera = true;
+                bandera = con.ejecutaMySQL(sql, Id_Sucursal, Conexion, Conexion_Dp);
             }
 
             sql = "SELECT COD_SUCU FROM tblsucursales WHERE COD_SUCU=" + clsBaseDatos.parametro(0) + ";";
@@ -105,8 +104,7 @@ namespace AC_Service
             try
             {
                 clsBaseDatos con = new clsBaseDatos();
-                con.ejecutaMySQL(sql, Cod_Almacen, Tipo_Almacen);
-                bandera = true;
+                bandera = con.ejecutaMySQL(sql, Cod_Almacen, Tipo_Almacen);
             }
             catch (Exception)
             {
@@ -189,8 +187,7 @@ namespace AC_Service
             try
             {
                 clsBaseDatos con = new clsBaseDatos();
-                con.ejecutaMySQL(sql, NombrePAQ, Fecha, Conexion, Sucursal);
-                bandera = true;
+                bandera = con.ejecutaMySQL(sql, NombrePAQ, Fecha, Conexion, Sucursal);
             }
             catch (Exception)
             {
