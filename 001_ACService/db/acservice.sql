@@ -70,3 +70,23 @@ INSERT INTO tblAC_paquetes VALUES
   ('PAQ_AC_000150.zip', '2024-03-01 10:00:00', '', 1, ''),
   ('PAQ_AC_000120.zip', '2024-02-01 10:00:00', '', 1, '');
 INSERT INTO tblArtTiposAlmacen VALUES ('ART001', 1), ('ART002', 1), ('ART003', 2);
+
+-- Branches, their warehouses and stock, for the branch-stock query.
+INSERT INTO tblac_dependencias VALUES
+  ('DRH', 'DSN=hermosillo', '0', 'DSN=hermosillo_dp'),
+  ('DRV', 'DSN=veracruz', '0', 'DSN=veracruz_dp'),
+  ('PS1', 'DSN=matriz', '1', 'DSN=matriz_dp');
+INSERT INTO tblsucursales VALUES
+  ('DRH', 'DIR. COMERCIAL HERMOSILLO', 0, 'SONORA'),
+  ('DRV', 'DIR. COMERCIAL VERACRUZ', 0, 'VERACRUZ'),
+  ('PS1', 'EMPRESA DEMO FABRICA', 1, 'UNICA');
+INSERT INTO tblcatalmacenes VALUES
+  ('HMO1', 'ALMACEN HERMOSILLO', 1, 'DRH', 1, 0, 0),
+  ('VER1', 'ALMACEN VERACRUZ', 1, 'DRV', 1, 0, 0),
+  ('VER2', 'BODEGA PUERTO', 1, 'DRV', 1, 0, 0),
+  ('MAT1', 'ALMACEN MATRIZ', 2, 'PS1', 1, 0, 0);
+INSERT INTO tblExiPorAlmacen VALUES
+  ('ART001', 'VER1', 3, '', 0, 0, 0),
+  ('ART001', 'VER2', 1250.25, '', 0, 0, 0),
+  ('ART001', 'MAT1', 12.5, '', 0, 0, 0),
+  ('ART002', 'HMO1', 7, '', 0, 0, 0);

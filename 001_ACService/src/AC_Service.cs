@@ -17,7 +17,7 @@ namespace AC_Service
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [ToolboxItem(false)]
     
-    public class AC_Service : System.Web.Services.WebService
+    public partial class AC_Service : System.Web.Services.WebService
     {
         private TransferFile transferFile = new TransferFile();
         public AC_Service()

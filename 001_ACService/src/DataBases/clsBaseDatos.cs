@@ -157,6 +157,11 @@ namespace AC_Service.DataBases
 
         public DataTable datatableBD(String sentencia)
         {
+            return datatableBD(sentencia, new object[0]);
+        }
+
+        public DataTable datatableBD(String sentencia, params object[] valores)
+        {
             DbProviderFactory fabrica = null;
             string provider = "System.Data.";
             switch (System.Configuration.ConfigurationSettings.AppSettings["DataBaseType"].ToString())
@@ -171,6 +176,7 @@ namespace AC_Service.DataBases
             fabrica = DbProviderFactories.GetFactory(provider);
             DbCommand c = fabrica.CreateCommand();
             c.CommandText = sentencia;
+            agregaParametros(c, valores);
             switch (System.Configuration.ConfigurationSettings.AppSettings["DataBaseType"].ToString())
             {
                 case "MySQL":

@@ -511,7 +511,7 @@ namespace LordaTor.Clases
                             xClientes.GetAttribute("Nombre"),
                             xClientes.GetAttribute("Sede"),
                             xClientes.GetAttribute("Estatus"),
-                            xClientes.GetAttribute("Estatus"),
+                            xClientes.GetAttribute("EstDesc"),
                             "Almacen: " + xClientes.GetAttribute("Almacen"),
                             "0.000"
                         );
