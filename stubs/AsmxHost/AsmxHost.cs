@@ -20,7 +20,7 @@ namespace AsmxHost
             var oyente = new HttpListener();
             oyente.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
             oyente.Start();
-            Console.WriteLine("AsmxHost: http://127.0.0.1:" + args[0] + vpath + "/ -> " + args[2]);
+            Console.WriteLine("AsmxHost: http://127.0.0.1:" + args[0] + vpath.TrimEnd('/') + "/ -> " + args[2]);
             while (true)
             {
                 var ctx = oyente.GetContext();

@@ -8,9 +8,9 @@ namespace Pruebas
         [Fact]
         public void MuestraLosAlmacenesBajoSuSucursal()
         {
-            var filas = Entorno.Inicio("LordaTorPrueba", "cerrar").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var filas = InicioX.Inicio("LordaTorPrueba", "cerrar").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
-            Assert.Equal(9, filas.Length);
+            Assert.True(filas.Length == 9, string.Join("\n", filas));
             Assert.StartsWith("DRV | DIR. COMERCIAL VERACRUZ", filas[1]);
             Assert.EndsWith("[White]", filas[1]);
             Assert.StartsWith(" |  |  | Almacén: COD_ALM", filas[2]);

@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+// The start (Inicio) and the tests drive the part's internal clsBaseDatos.
+[assembly: InternalsVisibleTo("Inicio")]
+[assembly: InternalsVisibleTo("Pruebas")]
