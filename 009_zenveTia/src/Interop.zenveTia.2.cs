@@ -14,121 +14,64 @@ namespace zenveTia
     [ComImport]
     public interface _Texto
     {
-        [DispId(1745027086)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        bool get_Apariencia();
-
         /// <summary>
         /// A getter and setter share one DispId because COM treats them as the get and put halves
         /// of one property. Both must keep the same id for late-bound callers to find the property.
         /// </summary>
         [DispId(1745027086)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Apariencia([In][Out] ref bool p0);
+        bool Apariencia { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027085)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        bool get_Enabled();
-
-        [DispId(1745027085)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Enabled([In][Out] ref bool p0);
+        bool Enabled { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027084)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string get_Formato();
-
-        [DispId(1745027084)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Formato([In][Out][MarshalAs(UnmanagedType.BStr)] ref string p0);
+        string Formato { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 
         [DispId(1745027083)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string get_SinFormato();
-
-        [DispId(1745027083)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_SinFormato([In][Out][MarshalAs(UnmanagedType.BStr)] ref string p0);
+        string SinFormato { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 
         [DispId(1745027082)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        bool get_Mayusculas();
-
-        [DispId(1745027082)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Mayusculas([In][Out] ref bool p0);
+        bool Mayusculas { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027081)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string get_Mascara();
-
-        [DispId(1745027081)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Mascara([In][Out][MarshalAs(UnmanagedType.BStr)] ref string p0);
+        string Mascara { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 
         /// <summary>
         /// MaxLength, BorderStyle and the selection values are 16-bit integers on the native side.
         /// Values above 32767 cannot be represented, so callers must keep within the short range.
         /// </summary>
         [DispId(1745027080)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        short get_MaxLength();
-
-        [DispId(1745027080)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_MaxLength([In][Out] ref short p0);
+        short MaxLength { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027079)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        bool get_Numerico();
-
-        [DispId(1745027079)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_Numerico([In][Out] ref bool p0);
+        bool Numerico { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027078)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        short get_BorderStyle();
+        short BorderStyle { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
-        [DispId(1745027078)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_BorderStyle([In][Out] ref short p0);
+        [DispId(1745027077)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(1745027076)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ForeColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [DispId(1745027075)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        short get_SelLength();
-
-        [DispId(1745027075)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        void set_SelLength([In][Out] ref short p0);
+        short SelLength { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         /// <summary>
         /// FHidden only hides the member from browsers and IntelliSense. The property stays
         /// callable.
         /// </summary>
         [DispId(1745027074)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        short get_SelStart();
-
-        [DispId(1745027074)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        void set_SelStart([In][Out] ref short p0);
+        short SelStart { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FHidden)] get; [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FHidden)] set; }
 
         [DispId(1745027073)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string get_SelText();
+        string SelText { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FHidden)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FHidden)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 
-        [DispId(1745027073)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
-        void set_SelText([In][Out][MarshalAs(UnmanagedType.BStr)] ref string p0);
+        [DispId(1745027072)]
+        string Text { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
     }
     /// <summary>
     /// ComVisible(false) keeps these handler delegates from being exported back to COM. They exist
