@@ -13,9 +13,9 @@ namespace Inicio
         public static int ZenveTiaForma(string[] a)
         {
             var forma = new Form { Text = "zenveTia", ClientSize = new Size(420, 130) };
-            var combo = new AxComboDatos { Location = new Point(10, 10), Size = new Size(400, 24) };
-            var texto = new AxTexto { Location = new Point(10, 50), Size = new Size(400, 24) };
-            var lista = new AxComboLista { Location = new Point(10, 90), Size = new Size(400, 24) };
+            var combo = new AxComboDatos { Location = new Point(10, 10), Size = new Size(400, 21) };
+            var texto = new AxTexto { Location = new Point(10, 50), Size = new Size(400, 21) };
+            var lista = new AxComboLista { Location = new Point(10, 90), Size = new Size(400, 21) };
             forma.Controls.AddRange(new Control[] { combo, texto, lista });
             AxStandIn.Attach(combo);
             var cajaTexto = (TextoStandIn)AxStandIn.Attach(texto);
@@ -64,7 +64,7 @@ namespace Inicio
                     lista.Buscar(ref buscado);
                     Console.WriteLine("AxComboLista.Buscar(" + a[5] + ")=" + buscado);
 
-                    if (a.Length > 7)
+                    if (a.Length > 7 && a[7] != "")
                     {
                         var par = a[7].Split(':');
                         combo.Codigo = par[0];
