@@ -54,7 +54,7 @@ namespace Sustitutos
             var campo = Campo(ax.GetType(), "eventMulticaster");
             var multicaster = Activator.CreateInstance(campo.FieldType, ax);
             campo.SetValue(ax, multicaster);
-            var fuente = campo.FieldType.GetInterfaces().First(i => i.IsImport).GUID;
+            var fuente = campo.FieldType.GetInterfaces().Single().GUID;
             IConnectionPoint punto;
             ((IConnectionPointContainer)control).FindConnectionPoint(ref fuente, out punto);
             int cookie;

@@ -30,8 +30,8 @@ namespace Sustitutos
             var llamada = (IMethodCallMessage)msg;
             var m = (MethodInfo)llamada.MethodBase;
             var tipos = m.GetParameters().Select(p => p.ParameterType).ToArray();
-            var metodo = destino.GetType().GetMethod(m.Name, BindingFlags.Public | BindingFlags.Instance, null, tipos, null);
-            if (metodo == null)
+            var metodo = destino.GetType().GetMethod(m.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, tipos, null);
+            if (metodo == null || metodo.ReturnType != m.ReturnType)
                 return new ReturnMessage(new NotSupportedException(interfaz.Name + "." + m.Name), llamada);
             var args = llamada.Args;
             try
