@@ -69,7 +69,7 @@ namespace Pruebas
         /// <summary>The text of the PDF cups-pdf wrote since the run that holds the given text (waits for it).</summary>
         static string TextoDelPdf(string buscado)
         {
-            var carpeta = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var carpeta = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
             for (var i = 0; i < 120; i++)
             {
                 if (Directory.Exists(carpeta))
