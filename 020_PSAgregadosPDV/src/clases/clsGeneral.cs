@@ -68,7 +68,7 @@ namespace PS_AgregadosPDV.clases
 
         /// <summary>
         /// The query is built by concatenating buscado, tabla and condicion, so they must be valid
-        /// SQL text. With no matching row, this returns the static dato from an earlier call.
+        /// SQL text. With no matching row, this returns "".
         /// </summary>
         internal static string ObtieneDatoOLE(string buscado, string tabla, string condicion, Int32 valor, OleDbConnection conexion)
         {
@@ -77,6 +77,7 @@ namespace PS_AgregadosPDV.clases
             Comando.CommandText = Query;
             conexion.Open();
             DbDataReader dr = Comando.ExecuteReader();
+            dato = "";
             while (dr.Read())
             {
                 dato = dr.GetValue(0).ToString().ToString();
