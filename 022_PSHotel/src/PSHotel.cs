@@ -22,6 +22,20 @@ namespace PS_Hotel
         public string[] arreglos = new string[4];
 
         /// <summary>
+        /// The database of the last ConexionDB, for the room picker (frmBusqueda).
+        /// </summary>
+        internal static string ultimaRuta = "";
+
+        /// <summary>
+        /// The guests (CLIENTE) of the last database used, for the room picker.
+        /// </summary>
+        internal DataTable Huespedes()
+        {
+            ConexionDB(ultimaRuta);
+            return ObtieneDatos("SELECT * FROM CLIENTE ORDER BY HABITACION");
+        }
+
+        /// <summary>
         /// True when CATA has at least one row whose MODELO equals the code.
         /// </summary>
         public bool ExisteArticulo(string codigo)
@@ -42,13 +56,13 @@ namespace PS_Hotel
         }
 
         /// <summary>
-        /// Checks CATA.MODELO against the room number, not a room table.
+        /// True when HABITA has the room.
         /// </summary>
         public bool ExisteHabitacion(int habitacion)
         {
             bool inter = false;
 
-            DataTable ConsultaTabla = ObtieneDatos("SELECT * FROM CATA WHERE MODELO=" + habitacion);
+            DataTable ConsultaTabla = ObtieneDatos("SELECT * FROM HABITA WHERE HABITACION=" + habitacion);
 
             if (ConsultaTabla.Rows.Count > 0)
             {
@@ -82,9 +96,9 @@ namespace PS_Hotel
                 usuario=usuario.Substring(0,2);
             }
 
-            string hora = DateTime.Now.ToShortTimeString();
+            string hora = DateTime.Now.ToString("HH:mm");
 
-            // Keeps at most five characters of the short time, e.g. "14:05".
+            // Keeps at most five characters of the 24-hour time, e.g. "14:05".
             if(hora.Length>5)
             {
                 hora=hora.Substring(0,5);
@@ -158,7 +172,7 @@ namespace PS_Hotel
                     if(modohab!="")
                     {
                         // The meal plan must now grant this modo: 0 extras, 1 breakfast, 2 lunch,
-                        // 3 dinner. Any other modo leaves intac false, but respuesta stays 0.
+                        // 3 dinner. Any other modo leaves intac false, and respuesta becomes 2.
                         intac=false;
                             DataTable dtConsultamodo= ObtieneDatos("SELECT * FROM MODOS WHERE MODO=?", modohab);
                             switch (modo)
@@ -181,6 +195,8 @@ namespace PS_Hotel
                                         intac = true;
                                     break;
                             }
+                        if (!intac)
+                            respuesta = 2;
                     }
                 }
                 else
@@ -207,6 +223,7 @@ namespace PS_Hotel
             conexiondb.ConnectionString = "PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source=" + ruta;
 
             conexion = conexiondb;
+            ultimaRuta = ruta;
 
             return conexiondb;
         }
