@@ -73,7 +73,7 @@ namespace ActualizacionPaquetesModificables
 
             }
 
-            lblTotalPaquetes.Text = "Total de Paquetes : " + dgvPaquetes.Rows.Count.ToString();
+            lblTotalPaquetes.Text = "Total de Paquetes : " + DtbDatos.Rows.Count.ToString();
             Cursor.Current = Cursors.Default;
         }
 

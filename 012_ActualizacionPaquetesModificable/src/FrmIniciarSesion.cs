@@ -254,7 +254,7 @@ namespace ActualizacionPaquetesModificables
                     salirAplicacion();
                     break;
                 case (int)Keys.Enter:
-                    entrarAplicacion();
+                    bttnAceptar.PerformClick();
                     break;
             }
         }

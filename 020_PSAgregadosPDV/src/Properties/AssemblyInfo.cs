@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 
-// The helpers are internal: the suite's start (Inicio) and its tests call them.
+// The helpers are internal: the suite's start (Inicio), its tests and 012's
+// PS_ComponentesNET.ComponentesNetGeneral (LeerArchivoINI) call them.
 [assembly: InternalsVisibleTo("Inicio")]
 [assembly: InternalsVisibleTo("Pruebas")]
+[assembly: InternalsVisibleTo("ActualizacionPaquetesModificables")]
