@@ -84,8 +84,6 @@ namespace BraraRa
             }
             if (!string.IsNullOrEmpty(this.DescCategoria))
             {
-                // The element is written as "dCategoria", but loadXml has no case for that name,
-                // so DescCategoria keeps its prior value after a round trip.
                 xElem = xDoc.CreateElement("dCategoria");
                 xElem.InnerText = this.DescCategoria;
                 xRoot.AppendChild(xElem);
@@ -196,6 +194,9 @@ namespace BraraRa
                             break;
                         case "Categoria":
                             m_Categoria = node.InnerText.Trim();
+                            break;
+                        case "dCategoria":
+                            m_dCategoria = node.InnerText.Trim();
                             break;
                         case "Frecuente":
                             m_Frecuente = node.InnerText.Trim();

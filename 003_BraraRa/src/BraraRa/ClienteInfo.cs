@@ -249,8 +249,6 @@ namespace BraraRa
 		/// <summary>
 		/// Writes the root element named by Id, with a child for each field that is set. Integers
 		/// are written only when greater than zero and strings only when non-empty.
-		/// TipoIdentificacion is never written, although loadXml reads it from "TipoId", so it does
-		/// not survive a round trip.
 		/// </summary>
 		public XmlDocument getXml()
 		{
@@ -458,6 +456,13 @@ namespace BraraRa
 			{
         auxXml = rqDoc.CreateElement("IdTipoIdentificacion");
 				auxXml.InnerText = IdTipoIdentificacion.ToString();
+				rqRoot.AppendChild(auxXml);
+			}
+
+			if (!string.IsNullOrEmpty(TipoIdentificacion))
+			{
+				auxXml = rqDoc.CreateElement("TipoId");
+				auxXml.InnerText = TipoIdentificacion;
 				rqRoot.AppendChild(auxXml);
 			}
 

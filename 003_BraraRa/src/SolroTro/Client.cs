@@ -1161,12 +1161,12 @@ namespace SolroTro
         {
             if (info != null)
             {
-                info.socket.Disconnect(false);
-                info.socket.Shutdown(SocketShutdown.Send);
-                if (info.socket.Connected)
+                try
                 {
-                    info.socket.Close();
+                    info.socket.Shutdown(SocketShutdown.Send);
                 }
+                catch (SocketException) { }
+                info.socket.Close();
             }
         }
 

@@ -406,6 +406,10 @@ public static string Decrypt(string Passphrase, string Message)
 
 #region "Varios"
 
+    // Mono trae la pagina 20924 solo con el proveedor de System.Text.Encoding.CodePages: se registra antes de pedirla.
+    private static bool m_codePages = registerCodePages();
+    private static bool registerCodePages() { Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); return true; }
+
     private static Encoding m_ASCIIE = Encoding.GetEncoding(20924);
 
     static public Encoding ASCIIE

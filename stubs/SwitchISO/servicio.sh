@@ -1,0 +1,13 @@
+# Stand-in for 003_BraraRa's remote switch (SwitchISO, port 9003) and the client settings it reads from
+# HKLM\SOFTWARE\BriveZo\Cliente (Mono's registry under $MONO_REGISTRY_PATH).
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$EST/registro}"
+mkdir -p "$MONO_REGISTRY_PATH/LocalMachine/software/brivezo/cliente"
+cat >"$MONO_REGISTRY_PATH/LocalMachine/software/brivezo/cliente/values.xml" <<'XML'
+<values>
+<value name="Host" type="string">127.0.0.1</value>
+<value name="Port" type="string">9003</value>
+<value name="Timeout" type="string">3000</value>
+<value name="Version" type="string">0</value>
+</values>
+XML
+arranca switchiso 9003 mono "$RAIZ/stubs/SwitchISO/bin/Debug/net48/SwitchISO.exe" 9003
