@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using System.Threading;
 
-using RalriRo.MediosPago;
+using ZenviTia.ServicioMP;
 
 namespace NorviDor
 {
@@ -183,7 +183,7 @@ namespace NorviDor
        /// </summary>
        public string encuentraPinPal(string rutaPropiedades)
         {
-            LOGS_PATH = rutaPropiedades + "\\TEMP\\Logs\\";
+            LOGS_PATH = Path.Combine(rutaPropiedades, "TEMP", "Logs") + Path.DirectorySeparatorChar;
             SETTINGS_PATH = rutaPropiedades;
             inicio();
             string pin = "";
@@ -718,7 +718,7 @@ namespace NorviDor
            {
                mensajeInt = "";
                estatusInt = false;
-               string nombreArchivo = rutaPropiedades + @"\PN4002.properties " ;
+               string nombreArchivo = Path.Combine(rutaPropiedades, "PN4002.properties");
                string texto = "";
                StreamReader reader = new StreamReader(nombreArchivo);
                texto = reader.ReadToEnd();
@@ -784,7 +784,7 @@ namespace NorviDor
        {
            try
            {
-                string nombreArchivo = rutaPropiedades + @"\PN4002.properties ";
+                string nombreArchivo = Path.Combine(rutaPropiedades, "PN4002.properties");
                 string texto = "";
                 StreamReader reader = new StreamReader(nombreArchivo);
                 texto = reader.ReadToEnd();
@@ -848,7 +848,7 @@ namespace NorviDor
                    {
                        // Resent rows are stamped with the current date and time. The original
                        // timestamp goes in FECHAHORA_TC.
-                       string ver = sw.GuardaMovimiento(Convert.ToInt32(dr["TIPO_MOVTC"].ToString()), dr["TIPO_TARJETA"].ToString(), Convert.ToInt32(dr["TIPO_ENTRADA"].ToString()), 0, dr["NUM_TARJETA"].ToString(), dr["REFER_MOVTC"].ToString(), dr["FECHAHORA_TC"].ToString(), DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("hh:mm:ss"), "", "", Convert.ToDecimal(dr["IMPORTE_MOVTC"].ToString()), 0, 0, ID_CLIENTE, 0, dr["APROBACION_MOV"].ToString(), 0, NUM_TERMINAL, "3", "");
+                       string ver = sw.GuardaMovimiento(Convert.ToInt32(dr["TIPO_MOVTC"].ToString()), dr["TIPO_TARJETA"].ToString(), Convert.ToInt32(dr["TIPO_ENTRADA"].ToString()), 0, dr["NUM_TARJETA"].ToString(), dr["REFER_MOVTC"].ToString(), dr["FECHAHORA_TC"].ToString(), DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH:mm:ss"), "", "", Convert.ToDecimal(dr["IMPORTE_MOVTC"].ToString()), 0, 0, ID_CLIENTE, 0, dr["APROBACION_MOV"].ToString(), 0, NUM_TERMINAL, "3", "");
 
                        if (ver == "true")
                        {
@@ -893,7 +893,7 @@ namespace NorviDor
            BasicHttpBinding binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
            EndpointAddress endpoint = new EndpointAddress("https://payments.example/MovimientosMP/MovimientosMP.svc");
            PSServicioMPClient sw = new PSServicioMPClient(binding, endpoint);
-           return sw.GuardaMovimiento(TipoTransaccion, tipoTarjeta, tipoEntradas, 0, numeroTarjeta, codigoReferencia, Fecha, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("hh:mm:ss"), "", "", Convert.ToDecimal(monto), 0, 0, ID_CLIENTE, 0, codigoAutorizacion, 0, NUM_TERMINAL, "3", "");              
+           return sw.GuardaMovimiento(TipoTransaccion, tipoTarjeta, tipoEntradas, 0, numeroTarjeta, codigoReferencia, Fecha, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH:mm:ss"), "", "", Convert.ToDecimal(monto), 0, 0, ID_CLIENTE, 0, codigoAutorizacion, 0, NUM_TERMINAL, "3", "");              
        }
 
        /// <summary>

@@ -39,6 +39,10 @@ namespace PN4002_Sample
 
         public void initOperation(string module, string op)
         {
+            // Parameters set after an operation ran (e.g. the cashier's choices after VALIDATE_CARD) stay with the
+            // open transaction.
+            if (transaccion.Count > 0 && operacion != "END_TRANSACTION")
+                foreach (var p in entrada) transaccion[p.Key] = p.Value;
             modulo = module;
             operacion = op;
             entrada = new Dictionary<string, string>();

@@ -26,7 +26,7 @@ namespace PinPad
                     llave = linea.Substring(5);
                     Console.WriteLine(llave.Length == 32 ? "OK" : "ERR Llave invalida");
                 }
-                else if (linea.StartsWith("READ "))
+                else if (linea.StartsWith("READ"))
                 {
                     string tarjeta = File.Exists(archivoTarjeta) ? File.ReadAllText(archivoTarjeta).Trim() : "4111111111111111|05|JUAN PEREZ|1228";
                     if (llave.Length == 0) Console.WriteLine("ERR PinPad sin llaves");

@@ -1,0 +1,17 @@
+-- 008_NorviDor: the local log of card movements (tblbitacoratc) that FuncionesSmart.verifica resends while
+-- PENDIENTE_BIT = 1. The POS host writes the rows; the part reads them and clears the flag.
+DROP DATABASE IF EXISTS norvidor;
+CREATE DATABASE norvidor;
+USE norvidor;
+CREATE TABLE tblbitacoratc (
+  ID_BITACORA INT AUTO_INCREMENT PRIMARY KEY,
+  TIPO_MOVTC INT NOT NULL,
+  TIPO_TARJETA VARCHAR(40) NOT NULL,
+  TIPO_ENTRADA INT NOT NULL,
+  NUM_TARJETA VARCHAR(40) NOT NULL,
+  REFER_MOVTC VARCHAR(60) NOT NULL,
+  FECHAHORA_TC VARCHAR(40) NOT NULL,
+  IMPORTE_MOVTC DECIMAL(12,2) NOT NULL,
+  APROBACION_MOV VARCHAR(40) NOT NULL,
+  PENDIENTE_BIT TINYINT NOT NULL DEFAULT 1
+);

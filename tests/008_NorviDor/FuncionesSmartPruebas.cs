@@ -1,0 +1,181 @@
+using System;
+using System.Data.Odbc;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Pruebas
+{
+    // 008_NorviDor: FuncionesSmart through the Inicio commands, against the pin-pad SDK stand-in (stubs/PN4002: pad on
+    // /dev/ttyUSB9, bank on 9008), MariaDB (DSN NorviDor), the payments-record service and the PDF printer.
+    public class FuncionesSmartPruebas : IDisposable
+    {
+        const string Empresa = "Tacos El Sol|Av. Juarez|100|06000|Centro|CDMX|CDMX";
+        const string Conexion = "DSN=NorviDor";
+        static readonly string Tarjeta = Path.Combine(Entorno.Servicios, "pinpad", "tarjeta");
+        readonly string ajustes = Entorno.CarpetaNueva();
+
+        public FuncionesSmartPruebas()
+        {
+            File.WriteAllText(Path.Combine(ajustes, "PN4002.properties"),
+                "POS_ID=P" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\r\nCLIENT_ID=C500\r\nPINPAD_PORT=\r\nSERVER_IP=127.0.0.1\r\nSERVER_PORT=9008\r\n");
+            File.Delete(Tarjeta);
+        }
+
+        public void Dispose() => File.Delete(Tarjeta);
+
+        static string[] Lineas(string salida) => salida.Replace("\r", "").Split('\n');
+        static string Campo(string[] r, string nombre) => r.First(l => l.StartsWith(nombre + ": ")).Substring(nombre.Length + 2);
+
+        string[] Caja(string comando, params string[] args) =>
+            Lineas(Entorno.Inicio(new[] { comando, Empresa, Conexion, ajustes, "PDF" }.Concat(args).ToArray()));
+
+        void Llaves() => Assert.StartsWith("True", Entorno.Inicio("SmartIniciaLlaves", ajustes));
+
+        static object Consulta(string sql)
+        {
+            using (var cn = new OdbcConnection(Conexion))
+            using (var cmd = new OdbcCommand(sql, cn))
+            {
+                cn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void EncuentraElPinPadEnSuPuertoSerie()
+        {
+            var r = Lineas(Entorno.Inicio("SmartEncuentraPinPal", ajustes));
+            Assert.Equal("/dev/ttyUSB9", r[0]);
+        }
+
+        [Fact]
+        public void SinLlavesElBancoNoAutorizaYConLlavesSi()
+        {
+            Assert.Equal(new[] { "False", "4012-Terminal sin llaves" }, Caja("SmartVenta", "10").Take(2));
+            Llaves();
+            Assert.Equal(new[] { "True", "Venta exitosa" }, Caja("SmartVenta", "10").Take(2));
+        }
+
+        [Fact]
+        public void VentaImprimeElReciboYRegistraElMovimiento()
+        {
+            Llaves();
+            var inicio = DateTime.Now;
+            var r = Caja("SmartVenta", "125.50");
+            Assert.Equal(new[] { "True", "Venta exitosa", "estatusGuarda: 0" }, r.Take(3));
+            Assert.Equal("VISA CREDITO ************1111 entrada 5", Campo(r, "tarjeta"));
+            Assert.Equal("1", Campo(r, "tipo"));
+
+            var aut = Campo(r, "autorizacion");
+            var hora = (string)Consulta("SELECT HORA_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aut + "'");
+            Assert.Contains(hora.Substring(0, 2), new[] { inicio.ToString("HH"), DateTime.Now.ToString("HH") });
+            Assert.Equal(125.50m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aut + "'"));
+
+            Assert.Contains("AUTORIZACION " + aut, ReciboImpreso(inicio, aut));
+        }
+
+        // The receipt printed by the PDF queue (cups-pdf writes to ~/PDF), as text.
+        static string ReciboImpreso(DateTime desde, string texto)
+        {
+            var carpeta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            for (int i = 0; i < 100; i++)
+            {
+                if (Directory.Exists(carpeta))
+                    foreach (var pdf in new DirectoryInfo(carpeta).GetFiles("*.pdf").Where(f => f.LastWriteTime >= desde.AddSeconds(-1)))
+                    {
+                        var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                        var contenido = p.StandardOutput.ReadToEnd();
+                        p.WaitForExit();
+                        if (contenido.Contains(texto)) return contenido;
+                    }
+                Thread.Sleep(200);
+            }
+            return "";
+        }
+
+        [Fact]
+        public void VentaConPropinaYAjusteDePropina()
+        {
+            Llaves();
+            var v = Caja("SmartVentaPropina", "200", "30");
+            Assert.Equal(new[] { "True", "Venta exitosa", "estatusGuarda: 0" }, v.Take(3));
+            string aut = Campo(v, "autorizacion"), refe = Campo(v, "referencia"), fecha = Campo(v, "fecha");
+
+            Assert.Equal("False", Caja("SmartAjustePropina", "200", "45", "000000", refe, fecha.Split(' ')[0], fecha.Split(' ')[1])[0]);
+            var a = Caja("SmartAjustePropina", "200", "45", aut, refe, fecha.Split(' ')[0], fecha.Split(' ')[1]);
+            Assert.Equal(new[] { "True", "Ajuste exitoso" }, a.Take(2));
+            Assert.Equal("11", Campo(a, "tipo"));
+        }
+
+        [Fact]
+        public void CancelaUnaVentaUnaSolaVez()
+        {
+            Llaves();
+            var refe = Campo(Caja("SmartVenta", "100"), "referencia");
+            var c = Caja("SmartCancelacion", refe, "100.00");
+            Assert.Equal(new[] { "True", "Cancelación exitosa", "estatusGuarda: 0" }, c.Take(3));
+            Assert.Equal("5", Campo(c, "tipo"));
+            Assert.Equal(new[] { "False", "94-La venta ya fue cancelada o devuelta" }, Caja("SmartCancelacion", refe, "100.00").Take(2));
+        }
+
+        [Fact]
+        public void DevuelveHastaElImporteDeLaVenta()
+        {
+            Llaves();
+            var aut = Campo(Caja("SmartVenta", "100"), "autorizacion");
+            var d = Caja("SmartDevolucion", "40", aut);
+            Assert.Equal(new[] { "True", "Devolución exitosa", "estatusGuarda: 0" }, d.Take(3));
+            Assert.Equal("2", Campo(d, "tipo"));
+            Assert.Equal(new[] { "False", "13-Importe mayor al de la venta" }, Caja("SmartDevolucion", "70", aut).Take(2));
+        }
+
+        [Fact]
+        public void ElBancoRechazaUnaTarjetaBloqueadaYNoSeRegistra()
+        {
+            Llaves();
+            File.WriteAllText(Tarjeta, "4000000000000002|05|ANA LOPEZ|1127");
+            var r = Caja("SmartVenta", "100");
+            Assert.Equal(new[] { "False", "62-Tarjeta restringida", "estatusGuarda: 1" }, r.Take(3));
+            Assert.Equal("", Campo(r, "autorizacion"));
+        }
+
+        [Fact]
+        public void RechazaLaCapturaManual()
+        {
+            Llaves();
+            File.WriteAllText(Tarjeta, "4111111111111111|01|JUAN PEREZ|1228");
+            Assert.Equal(new[] { "False", "OPERACION MANUAL NO PERMITIDA" }, Caja("SmartVenta", "100").Take(2));
+        }
+
+        [Fact]
+        public void CambioDatosEscribeLasPropiedadesYDatosLasLee()
+        {
+            Assert.StartsWith("True", Entorno.Inicio("SmartCambioDatos", ajustes, "CAJA9", "CLI9"));
+            var texto = File.ReadAllText(Path.Combine(ajustes, "PN4002.properties"));
+            Assert.Contains("POS_ID=CAJA9\r\n", texto);
+            Assert.Contains("CLIENT_ID=CLI9\r\n", texto);
+            Assert.Contains("PINPAD_PORT=/dev/ttyUSB9\r\n", texto);
+            Assert.Contains("SERVER_PORT=9008", texto);
+
+            var r = Lineas(Entorno.Inicio("SmartDatos", ajustes));
+            Assert.Equal("NUM_TERMINAL: CAJA9", r[0]);
+            Assert.Equal("ID_CLIENTE: CLI9", r[1]);
+        }
+
+        [Fact]
+        public void VerificaReenviaLosMovimientosPendientes()
+        {
+            var aprobacion = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Consulta("INSERT INTO tblbitacoratc (TIPO_MOVTC, TIPO_TARJETA, TIPO_ENTRADA, NUM_TARJETA, REFER_MOVTC, FECHAHORA_TC, IMPORTE_MOVTC, APROBACION_MOV, PENDIENTE_BIT) "
+                + "VALUES (1, 'VISA CREDITO', 5, '************1111', 'R-PEND', '261201 101500', 88.40, '" + aprobacion + "', 1)");
+            Llaves();
+            Assert.StartsWith("True", Caja("SmartVenta", "10")[0]);
+
+            Assert.Equal(0, Convert.ToInt32(Consulta("SELECT PENDIENTE_BIT FROM tblbitacoratc WHERE APROBACION_MOV = '" + aprobacion + "'")));
+            Assert.Equal(88.40m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aprobacion + "'"));
+        }
+    }
+}
