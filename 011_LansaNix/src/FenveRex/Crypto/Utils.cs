@@ -316,7 +316,6 @@ namespace FenveRex.Crypto
                 RSACryptoServiceProvider privateKey = pkcs8.DERPkcs8();
                 RSACryptoServiceProvider testKey = pkcs8.DecodeX509PublicKey(cert.GetPublicKey());
 
-                cert.PrivateKey = privateKey;
                 byte[] verifyTest = privateKey.SignData(testBytes, new MD5CryptoServiceProvider());
                 if (testKey.VerifyData(testBytes, new MD5CryptoServiceProvider(), verifyTest))
                 {
