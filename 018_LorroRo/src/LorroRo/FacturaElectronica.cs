@@ -932,7 +932,7 @@ namespace LorroRo
             bool flag = false;
             string strMsg = "";
             var utils = new Utils();
-            flag = utils.ValidateCertificate(strCertificadoB64, strLlaveB64, strClave, true, ref strMsg);
+            flag = utils.ValidateCertificate(strCertificadoB64, strLlaveB64, strClave, true, out strMsg);
             if (strMsg != "")
             {
                 MessageBox.Show(strMsg, "Northwind FE (DLL)", MessageBoxButtons.OK, MessageBoxIcon.Information);
