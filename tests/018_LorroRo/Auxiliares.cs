@@ -1,0 +1,135 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace Pruebas
+{
+    /// <summary>Helpers of the 018/021 tests: QR decoding, the cups-pdf output, a local SMTP sink, dialog answers.</summary>
+    public static class Auxiliares018
+    {
+        /// <summary>The text of the QR codes in an image or a PDF (zbarimg; a PDF is rasterised with pdftoppm first).</summary>
+        public static string LeeQR(string archivo)
+        {
+            if (archivo.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+            {
+                var carpeta = Entorno.CarpetaNueva();
+                Ejecuta("pdftoppm", "-png -r 150 \"" + archivo + "\" \"" + Path.Combine(carpeta, "p") + "\"");
+                return string.Concat(Directory.GetFiles(carpeta, "*.png").Select(LeeQR));
+            }
+            return Ejecuta("zbarimg", "-q --raw \"" + archivo + "\"").Trim();
+        }
+
+        static string Ejecuta(string programa, string args)
+        {
+            var psi = new ProcessStartInfo(programa, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var p = Process.Start(psi))
+            {
+                var salida = p.StandardOutput.ReadToEnd();
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return salida;
+            }
+        }
+
+        /// <summary>The folder where the cups-pdf queue PDF writes its files.</summary>
+        public static string CarpetaPdf => Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        /// <summary>Runs the action and waits for the new PDF that the PDF queue writes meanwhile (null if none).</summary>
+        public static string NuevoPdf(Action imprime)
+        {
+            Directory.CreateDirectory(CarpetaPdf);
+            var antes = Directory.GetFiles(CarpetaPdf);
+            imprime();
+            for (int i = 0; i < 100; i++)
+            {
+                var nuevo = Directory.GetFiles(CarpetaPdf).Except(antes).FirstOrDefault();
+                if (nuevo != null)
+                {
+                    Thread.Sleep(500);
+                    return nuevo;
+                }
+                Thread.Sleep(200);
+            }
+            return null;
+        }
+
+        /// <summary>Runs Inicio in the folder given, with the dialogs answered (INICIO_RESPUESTA).</summary>
+        public static string Inicio(string carpeta, string respuesta, params string[] args)
+        {
+            var antes = Environment.CurrentDirectory;
+            Environment.SetEnvironmentVariable("INICIO_RESPUESTA", respuesta);
+            Environment.CurrentDirectory = carpeta;
+            try
+            {
+                return Entorno.Inicio(args);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = antes;
+                Environment.SetEnvironmentVariable("INICIO_RESPUESTA", null);
+            }
+        }
+
+        /// <summary>An SMTP server that takes one message on a free local port and keeps what it got.</summary>
+        public sealed class BuzonSmtp : IDisposable
+        {
+            readonly TcpListener escucha = new TcpListener(IPAddress.Loopback, 0);
+            readonly Thread hilo;
+            public readonly StringBuilder Recibido = new StringBuilder();
+            public int Puerto => ((IPEndPoint)escucha.LocalEndpoint).Port;
+
+            public BuzonSmtp()
+            {
+                escucha.Start();
+                hilo = new Thread(Atiende) { IsBackground = true };
+                hilo.Start();
+            }
+
+            void Atiende()
+            {
+                try
+                {
+                    using (var c = escucha.AcceptTcpClient())
+                    using (var s = c.GetStream())
+                    {
+                        var r = new StreamReader(s, Encoding.ASCII);
+                        var w = new StreamWriter(s, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                        w.WriteLine("220 buzon");
+                        string linea;
+                        while ((linea = r.ReadLine()) != null)
+                        {
+                            var orden = linea.Split(' ')[0].ToUpperInvariant();
+                            if (orden == "DATA")
+                            {
+                                w.WriteLine("354 sigue");
+                                while ((linea = r.ReadLine()) != null && linea != ".")
+                                    lock (Recibido) Recibido.AppendLine(linea);
+                                w.WriteLine("250 recibido");
+                            }
+                            else if (orden == "QUIT")
+                            {
+                                w.WriteLine("221 adios");
+                                break;
+                            }
+                            else
+                                w.WriteLine("250 bien");
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            public void Dispose()
+            {
+                escucha.Stop();
+            }
+        }
+    }
+}
