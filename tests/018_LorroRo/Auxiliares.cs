@@ -21,12 +21,12 @@ namespace Pruebas
                 Ejecuta("pdftoppm", "-png -r 150 \"" + archivo + "\" \"" + Path.Combine(carpeta, "p") + "\"");
                 return string.Concat(Directory.GetFiles(carpeta, "*.png").Select(LeeQR));
             }
-            return Ejecuta("zbarimg", "-q --raw \"" + archivo + "\"").Trim();
+            return Ejecuta("zbarimg", "-q --raw -Sbinary \"" + archivo + "\"").Trim();
         }
 
         static string Ejecuta(string programa, string args)
         {
-            var psi = new ProcessStartInfo(programa, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            var psi = new ProcessStartInfo(programa, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 };
             using (var p = Process.Start(psi))
             {
                 var salida = p.StandardOutput.ReadToEnd();
@@ -39,13 +39,13 @@ namespace Pruebas
         /// <summary>The folder where the cups-pdf queue PDF writes its files.</summary>
         public static string CarpetaPdf => Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
-        /// <summary>Runs the action and waits for the new PDF that the PDF queue writes meanwhile (null if none).</summary>
-        public static string NuevoPdf(Action imprime)
+        /// <summary>Runs the action and waits (some seconds) for the new PDF that the PDF queue writes meanwhile (null if none).</summary>
+        public static string NuevoPdf(Action imprime, int segundos = 20)
         {
             Directory.CreateDirectory(CarpetaPdf);
             var antes = Directory.GetFiles(CarpetaPdf);
             imprime();
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < segundos * 5; i++)
             {
                 var nuevo = Directory.GetFiles(CarpetaPdf).Except(antes).FirstOrDefault();
                 if (nuevo != null)

@@ -98,7 +98,7 @@ namespace Pruebas
             var carpeta = Entorno.CarpetaNueva();
             File.WriteAllText(Path.Combine(carpeta, "DELFIN.INI"), "[TICKET]\r\nPUERTO=Ticket.txt\r\n");
 
-            Assert.Null(Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta)));
+            Assert.Null(Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta), 6));
         }
 
         [Fact]
