@@ -106,6 +106,66 @@ namespace Inicio
             return 0;
         }
 
+        [Comando("<DSN> <folio> <tipo: 1 venta, 2/3 cargo/abono, 4 devolución> [correos]")]
+        public static int GeneraFactura(string[] a)
+        {
+            var fe = new FacturaElectronica();
+            bool ok = false;
+            Responde(() => ok = fe.GeneraFactura(a[0], a[1], Convert.ToByte(a[2]), a.Length > 3 ? a[3] : "", false, false, 0));
+            Console.WriteLine(ok);
+            Console.WriteLine(fe.strRespuestaXML);
+            Console.WriteLine(fe.strErrorMessage);
+            return 0;
+        }
+
+        [Comando("<DSN empresa> <DSN asistencias> <persona> <periodo> [correos]")]
+        public static int GeneraNomina(string[] a)
+        {
+            var fe = new FacturaElectronica();
+            bool ok = false;
+            Responde(() => ok = fe.GeneraNomina(a[0], a[1], a[2], a[3], a.Length > 4 ? a[4] : ""));
+            Console.WriteLine(ok);
+            Console.WriteLine(fe.strRespuestaXML);
+            Console.WriteLine(fe.strErrorMessage);
+            return 0;
+        }
+
+        [Comando("<DSN> <folio>")]
+        public static int ReimpresionFE(string[] a)
+        {
+            Responde(() => new FacturaElectronica().ReimpresionFE(a[0], a[1]));
+            return 0;
+        }
+
+        [Comando("<DSN> <folio> <tipo: 01 factura, 02 otro documento>")]
+        public static int CancelaFactura(string[] a)
+        {
+            bool ok = false;
+            Responde(() => ok = new FacturaElectronica().CancelaFactura(a[0], a[1], a[2]));
+            Console.WriteLine(ok);
+            return 0;
+        }
+
+        [Comando("<DSN>")]
+        public static int ConsultarFolios(string[] a)
+        {
+            var fe = new FacturaElectronica();
+            long folios = 0;
+            Responde(() => folios = fe.ConsultarFolios(a[0]));
+            Console.WriteLine(folios);
+            Console.WriteLine(fe.strErrorMessage);
+            return 0;
+        }
+
+        [Comando("<DSN> <número de serie> <usuario> <contraseña>")]
+        public static int ActivarLicencia(string[] a)
+        {
+            bool ok = false;
+            Responde(() => ok = new FacturaElectronica().ActivarLicencia(a[0], a[1], a[2], a[3]));
+            Console.WriteLine(ok);
+            return 0;
+        }
+
         /// <summary>
         /// Runs the job; with INICIO_RESPUESTA set, answers the dialogs it opens: a message box is printed
         /// and closed, a preview is accepted ("aceptar") or cancelled ("cancelar", when it offers it).

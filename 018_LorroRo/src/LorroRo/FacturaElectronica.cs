@@ -3151,7 +3151,7 @@ namespace LorroRo
 
                                 var impuestos = new ImpuestoTranslado();
                                 impuestos.Importe = Convert.ToDecimal(dtClibredeuda.Rows[0]["IMP_IMPTO2"].ToString());
-                                impuestos.Nombre = dtClibredeuda.Rows[0]["DES_TIPO"].ToString() + " " + Convert.ToInt32(dtClibredeuda.Rows[0]["PORC_IMPTO2"]) + "%";
+                                impuestos.Nombre = dtClibredeuda.Rows[0]["TIPOIMP2"].ToString() + " " + Convert.ToInt32(dtClibredeuda.Rows[0]["PORC_IMPTO2"]) + "%";
                                 impuestos.Tasa = Convert.ToDecimal(dtClibredeuda.Rows[0]["PORC_IMPTO2"].ToString());
                                 impuestos.TipoImpuesto = (TipoImpTranslados)Enum.Parse(typeof(TipoImpTranslados), dtClibredeuda.Rows[0]["TIPOIMP2"].ToString(), true);
                                 if (impuestos.Importe > 0) transladados.Add(impuestos);
