@@ -2079,6 +2079,7 @@ namespace LorroRo
                 Incapacidad.DiasIncapacidad = Convert.ToDecimal(dr["DiasIncapacidad"]);
                 Incapacidad.TipoIncapacidad = Convert.ToInt32(dr["TipoIncapacidad"]);
                 Incapacidad.Descuento = Convert.ToDecimal(dr["Descuento"]);
+                if (Nomina.Incapacidades == null) Nomina.Incapacidades = new List<NominaIncapacidad>();
                 Nomina.Incapacidades.Add(Incapacidad);
             }
 
@@ -2093,7 +2094,7 @@ namespace LorroRo
                 HorasExtra.TipoHoras = (NominaHorasExtraTipoHoras)Enum.Parse(typeof(NominaHorasExtraTipoHoras), dr["TipoHoras"].ToString(), true);
                 HorasExtra.HorasExtra = Convert.ToInt32(dr["HorasExtras"]);
                 HorasExtra.ImportePagado = Convert.ToInt32(dr["ImportePagado"]);
-                Nomina.HorasExtras = new List<NominaHorasExtra>();
+                if (Nomina.HorasExtras == null) Nomina.HorasExtras = new List<NominaHorasExtra>();
                 Nomina.HorasExtras.Add(HorasExtra);
             }
 
