@@ -2,7 +2,7 @@
 // users come from usuarios.txt; GenerarPrefacturaV2 builds the CFDI 3.2 XML and its cadena original from
 // the request and renders a PDF; GenerarFactura checks the issuer's seal against its certificate and adds
 // the TimbreFiscalDigital signed with the stand-in's own key; reprint by UUID, cancel by owner, folios left.
-// Everything is kept in memory while it runs.
+// The stamped CFDIs and the stamps used are kept in a folder (third argument), so they outlive a restart.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -46,15 +46,38 @@ namespace BrokerCFDi
         readonly Dictionary<string, Comprobante> prefacturas = new Dictionary<string, Comprobante>();
         readonly Dictionary<string, Comprobante> timbrados = new Dictionary<string, Comprobante>(StringComparer.OrdinalIgnoreCase);
         readonly RSACryptoServiceProvider llaveSat = new RSACryptoServiceProvider(2048);
+        readonly string carpeta;
 
-        public Broker(string archivoUsuarios)
+        public Broker(string archivoUsuarios, string carpeta)
         {
+            this.carpeta = carpeta;
+            Directory.CreateDirectory(carpeta);
             foreach (var linea in File.ReadAllLines(archivoUsuarios))
             {
                 if (linea.StartsWith("#") || linea.Trim() == "") continue;
                 var c = linea.Split('|');
-                usuarios[c[0]] = new Usuario { Password = c[1], Rfc = c[2], Folios = long.Parse(c[3]) };
+                var usados = Path.Combine(carpeta, c[0] + ".usados");
+                usuarios[c[0]] = new Usuario { Password = c[1], Rfc = c[2],
+                    Folios = long.Parse(c[3]) - (File.Exists(usados) ? long.Parse(File.ReadAllText(usados)) : 0) };
             }
+            foreach (var archivo in Directory.GetFiles(carpeta, "*.xml"))
+            {
+                var xml = new XmlDocument();
+                xml.Load(archivo);
+                var datos = File.ReadAllLines(Path.ChangeExtension(archivo, "txt"));
+                var uuid = Path.GetFileNameWithoutExtension(archivo);
+                timbrados[uuid] = new Comprobante { Xml = xml, Usuario = datos[0], Rfc = datos[1], Cadena = datos[2], Uuid = uuid,
+                    Cancelado = File.Exists(Path.ChangeExtension(archivo, "cancelado")) };
+            }
+        }
+
+        /// <summary>Writes the stamped CFDI (or its cancellation) and the stamps used to the folder.</summary>
+        void Guarda(Comprobante c)
+        {
+            var archivo = Path.Combine(carpeta, c.Uuid + ".xml");
+            c.Xml.Save(archivo);
+            File.WriteAllLines(Path.ChangeExtension(archivo, "txt"), new[] { c.Usuario, c.Rfc, c.Cadena });
+            if (c.Cancelado) File.WriteAllText(Path.ChangeExtension(archivo, "cancelado"), "");
         }
 
         static ErrorResponse Error(string id, string mensaje) => new ErrorResponse { ErrorID = id, Mensaje = mensaje };
@@ -123,9 +146,12 @@ namespace BrokerCFDi
             tfd.SetAttribute("noCertificadoSAT", NoCertificadoSat);
             tfd.SetAttribute("selloSAT", Convert.ToBase64String(llaveSat.SignData(Encoding.UTF8.GetBytes(cadenaTfd), new SHA1CryptoServiceProvider())));
             u.Folios--;
+            var usados = Path.Combine(carpeta, usuario + ".usados");
+            File.WriteAllText(usados, ((File.Exists(usados) ? long.Parse(File.ReadAllText(usados)) : 0) + 1).ToString());
             prefacturas.Remove(r.ComprobanteId);
             p.Uuid = uuid;
             timbrados[uuid] = p;
+            Guarda(p);
             return new CFDiTimbradoResponse
             {
                 Factura = raiz, UUID = uuid, FechaFactura = DateTime.ParseExact(fecha, "yyyy-MM-ddTHH:mm:ss", Inv),
@@ -164,6 +190,7 @@ namespace BrokerCFDi
             }
             var resultado = new CFDiCancelacionResult { UUID = uuid, MensajeError = c.Cancelado ? "El CFDI " + uuid + " ya estaba cancelado" : "" };
             c.Cancelado = true;
+            Guarda(c);
             return new CFDiCancelacionResponse { Results = new List<CFDiCancelacionResult> { resultado } };
         }
 
@@ -389,7 +416,7 @@ namespace BrokerCFDi
 
         static void Main(string[] args)
         {
-            var host = new ServiceHost(new Broker(args[1]), new Uri("http://127.0.0.1:" + args[0] + "/BrokerCFDi"));
+            var host = new ServiceHost(new Broker(args[1], args[2]), new Uri("http://127.0.0.1:" + args[0] + "/BrokerCFDi"));
             host.AddServiceEndpoint(typeof(IBrokerCFDi), Canal.Binding(), "");
             host.Open();
             Console.WriteLine("BrokerCFDi en " + host.BaseAddresses[0]);

@@ -36,22 +36,38 @@ namespace Pruebas
             }
         }
 
-        /// <summary>The folder where the cups-pdf queue PDF writes its files.</summary>
-        public static string CarpetaPdf => Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+        /// <summary>
+        /// The print queue of these tests: a cups-pdf queue of their own, so that what other programs print on the
+        /// shared CUPS is never taken for theirs. cups-pdf names each file after its job number.
+        /// </summary>
+        public const string Cola = "QR018";
 
-        /// <summary>Runs the action and waits (some seconds) for the new PDF that the PDF queue writes meanwhile (null if none).</summary>
+        static string CarpetaPdf => Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        static string[] Trabajos()
+        {
+            return Ejecuta("lpstat", "-W all -o " + Cola).Split('\n').Select(l => l.Split(' ')[0]).Where(t => t.StartsWith(Cola + "-")).ToArray();
+        }
+
+        /// <summary>Runs the action and waits (some seconds) for the PDF of the job it printed on Cola (null if none).</summary>
         public static string NuevoPdf(Action imprime, int segundos = 20)
         {
-            Directory.CreateDirectory(CarpetaPdf);
-            var antes = Directory.GetFiles(CarpetaPdf);
+            if (Ejecuta("lpstat", "-p " + Cola).Trim() == "")
+                Ejecuta("lpadmin", "-p " + Cola + " -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd");
+            var antes = Trabajos();
             imprime();
             for (int i = 0; i < segundos * 5; i++)
             {
-                var nuevo = Directory.GetFiles(CarpetaPdf).Except(antes).FirstOrDefault();
-                if (nuevo != null)
+                var trabajo = Trabajos().Except(antes).FirstOrDefault();
+                if (trabajo != null)
                 {
-                    Thread.Sleep(500);
-                    return nuevo;
+                    var sufijo = "job_" + trabajo.Substring(Cola.Length + 1) + ".pdf";
+                    var archivo = Directory.Exists(CarpetaPdf) ? Directory.GetFiles(CarpetaPdf).FirstOrDefault(f => f.EndsWith(sufijo)) : null;
+                    if (archivo != null && Ejecuta("lpstat", "-o " + Cola).Trim() == "")
+                    {
+                        Thread.Sleep(300);
+                        return archivo;
+                    }
                 }
                 Thread.Sleep(200);
             }

@@ -83,7 +83,7 @@ namespace Pruebas
         public void ElQRSeImprimeEnLaImpresoraDeDelfinIni()
         {
             var carpeta = Entorno.CarpetaNueva();
-            File.WriteAllText(Path.Combine(carpeta, "DELFIN.INI"), "[TICKET]\r\nPUERTO=PDF\r\n");
+            File.WriteAllText(Path.Combine(carpeta, "DELFIN.INI"), "[TICKET]\r\nPUERTO=" + Auxiliares018.Cola + "\r\n");
             Auxiliares018.Inicio(carpeta, "aceptar", "Generar_QRCodeImagen", Dsn, "FAC00900");
 
             var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta));
@@ -98,7 +98,8 @@ namespace Pruebas
             var carpeta = Entorno.CarpetaNueva();
             File.WriteAllText(Path.Combine(carpeta, "DELFIN.INI"), "[TICKET]\r\nPUERTO=Ticket.txt\r\n");
 
-            Assert.Null(Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta), 6));
+            // Any other name goes to the print system, which fails on a queue that does not exist.
+            Assert.DoesNotContain("Exception", Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta));
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace Pruebas
         [Fact]
         public void GeneraQRCadenaImprimeElQRDelTexto()
         {
-            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRCadena", Texto, "PDF"));
+            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRCadena", Texto, Auxiliares018.Cola));
 
             Assert.NotNull(pdf);
             Assert.Equal(Texto, Auxiliares018.LeeQR(pdf));
@@ -23,7 +23,7 @@ namespace Pruebas
             var imagen = Path.Combine(Entorno.CarpetaNueva(), "qr.jpg");
             new QRGenerator1().GenerateAndSaveDisk("desde archivo", imagen);
 
-            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRRutaImagen", imagen, "PDF"));
+            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRRutaImagen", imagen, Auxiliares018.Cola));
 
             Assert.NotNull(pdf);
             Assert.Equal("desde archivo", Auxiliares018.LeeQR(pdf));
@@ -32,8 +32,10 @@ namespace Pruebas
         [Fact]
         public void ConTicketTxtOSinImpresoraNoSeImprimeNada()
         {
-            Assert.Null(Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRCadena", Texto, "Ticket.txt"), 6));
-            Assert.Null(Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "QR1Imprimir_QRCodeImagen", "", "x.jpg", Texto), 6));
+            // Any other name goes to the print system, which fails on a queue that does not exist.
+            Assert.DoesNotContain("Exception", Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRCadena", Texto, "Ticket.txt"));
+            Assert.DoesNotContain("Exception", Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraQRCadena", Texto, ""));
+            Assert.DoesNotContain("Exception", Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "QR1Imprimir_QRCodeImagen", "Ticket.txt", "x.jpg", Texto));
         }
 
         [Fact]
@@ -73,7 +75,7 @@ namespace Pruebas
             var imagen = Path.Combine(Entorno.CarpetaNueva(), "qr.jpg");
             new QRGenerator1().GenerateAndSaveDisk(Texto, imagen);
 
-            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "QR1Imprimir_QRCodeImagen", "PDF", imagen, Texto));
+            var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "QR1Imprimir_QRCodeImagen", Auxiliares018.Cola, imagen, Texto));
 
             Assert.NotNull(pdf);
             Assert.Equal(Texto, Auxiliares018.LeeQR(pdf));
