@@ -89,7 +89,8 @@ namespace LorroRo
             {
                 Image imagen;
                 using (var f = File.OpenRead(archivo))
-                    imagen = Image.FromStream(f);
+                using (var leida = Image.FromStream(f))
+                    imagen = new Bitmap(leida);
                 var pic = new PictureBox { Image = imagen, SizeMode = PictureBoxSizeMode.AutoSize, Location = new Point(5, y) };
                 pnlPaginas.Controls.Add(pic);
                 y += imagen.Height + 5;
