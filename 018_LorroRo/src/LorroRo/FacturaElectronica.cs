@@ -932,7 +932,7 @@ namespace LorroRo
             bool flag = false;
             string strMsg = "";
             var utils = new Utils();
-            flag = utils.ValidateCertificate(strCertificadoB64, strLlaveB64, strClave, true, ref strMsg);
+            flag = utils.ValidateCertificate(strCertificadoB64, strLlaveB64, strClave, true, out strMsg);
             if (strMsg != "")
             {
                 MessageBox.Show(strMsg, "Northwind FE (DLL)", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2079,6 +2079,7 @@ namespace LorroRo
                 Incapacidad.DiasIncapacidad = Convert.ToDecimal(dr["DiasIncapacidad"]);
                 Incapacidad.TipoIncapacidad = Convert.ToInt32(dr["TipoIncapacidad"]);
                 Incapacidad.Descuento = Convert.ToDecimal(dr["Descuento"]);
+                if (Nomina.Incapacidades == null) Nomina.Incapacidades = new List<NominaIncapacidad>();
                 Nomina.Incapacidades.Add(Incapacidad);
             }
 
@@ -2093,7 +2094,7 @@ namespace LorroRo
                 HorasExtra.TipoHoras = (NominaHorasExtraTipoHoras)Enum.Parse(typeof(NominaHorasExtraTipoHoras), dr["TipoHoras"].ToString(), true);
                 HorasExtra.HorasExtra = Convert.ToInt32(dr["HorasExtras"]);
                 HorasExtra.ImportePagado = Convert.ToInt32(dr["ImportePagado"]);
-                Nomina.HorasExtras = new List<NominaHorasExtra>();
+                if (Nomina.HorasExtras == null) Nomina.HorasExtras = new List<NominaHorasExtra>();
                 Nomina.HorasExtras.Add(HorasExtra);
             }
 
@@ -3151,7 +3152,7 @@ namespace LorroRo
 
                                 var impuestos = new ImpuestoTranslado();
                                 impuestos.Importe = Convert.ToDecimal(dtClibredeuda.Rows[0]["IMP_IMPTO2"].ToString());
-                                impuestos.Nombre = dtClibredeuda.Rows[0]["DES_TIPO"].ToString() + " " + Convert.ToInt32(dtClibredeuda.Rows[0]["PORC_IMPTO2"]) + "%";
+                                impuestos.Nombre = dtClibredeuda.Rows[0]["TIPOIMP2"].ToString() + " " + Convert.ToInt32(dtClibredeuda.Rows[0]["PORC_IMPTO2"]) + "%";
                                 impuestos.Tasa = Convert.ToDecimal(dtClibredeuda.Rows[0]["PORC_IMPTO2"].ToString());
                                 impuestos.TipoImpuesto = (TipoImpTranslados)Enum.Parse(typeof(TipoImpTranslados), dtClibredeuda.Rows[0]["TIPOIMP2"].ToString(), true);
                                 if (impuestos.Importe > 0) transladados.Add(impuestos);
