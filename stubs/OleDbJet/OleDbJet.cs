@@ -7,10 +7,10 @@
 // Compiled as source into each part that uses OleDb (types declared in source win over
 // System.Data's, warning CS0436; a separate assembly would clash, CS0433):
 //   <Compile Include="..\stubs\OleDbJet\OleDbJet.cs" Link="stubs\OleDbJet.cs" />
-// On load it points the "System.Data.OleDb" row of DbProviderFactories at this OleDbFactory.
-// When several parts carry it in one process, GetFactory hands out the copy that registered
-// last; the copies work together (a command reaches any copy's ODBC connection through
-// IServiceProvider), but `x is OleDbConnection` holds only for the part's own copy.
+// The first OleDbConnection points the "System.Data.OleDb" row of DbProviderFactories at this
+// OleDbFactory. When several parts carry it in one process, GetFactory hands out the copy that
+// registered last; the copies work together (a command reaches any copy's ODBC connection
+// through IServiceProvider), but `x is OleDbConnection` holds only for the part's own copy.
 using System.Data.Common;
 using System.Data.Odbc;
 using System.IO;
@@ -23,19 +23,8 @@ namespace System.Data.OleDb
     {
         public static readonly OleDbFactory Instance = new OleDbFactory();
 
-        public override DbConnection CreateConnection() { return new OleDbConnection(); }
         public override DbCommand CreateCommand() { return new OleDbCommand(); }
         public override DbDataAdapter CreateDataAdapter() { return new OleDbDataAdapter(); }
-        public override DbParameter CreateParameter() { return new OdbcParameter(); }
-
-        /// <summary>Not for an exe's own copy: there it would run before the configuration system can
-        /// start (the connection's static constructor registers it instead).</summary>
-        [Runtime.CompilerServices.ModuleInitializer]
-        internal static void AlCargar()
-        {
-            if (Assembly.GetEntryAssembly() != null)
-                Registra();
-        }
 
         internal static void Registra()
         {
@@ -102,9 +91,6 @@ namespace System.Data.OleDb
         private readonly OdbcCommand odbc = new OdbcCommand();
         private DbConnection conexion;
 
-        public OleDbCommand() { }
-        public OleDbCommand(string cmdText, OleDbConnection connection) { CommandText = cmdText; conexion = connection; }
-
         public override string CommandText { get; set; } = "";
         public override int CommandTimeout { get { return odbc.CommandTimeout; } set { odbc.CommandTimeout = value; } }
         public override CommandType CommandType { get { return odbc.CommandType; } set { odbc.CommandType = value; } }
@@ -128,26 +114,15 @@ namespace System.Data.OleDb
             return odbc;
         }
 
-        /// <summary>Jet date literals, #y/m/d# or #m/d/y# (with an optional time), as 'y-m-d'.</summary>
+        /// <summary>Jet date literals, #y/m/d#, as 'y-m-d'.</summary>
         internal static string Jet(string sql)
         {
-            sql = Regex.Replace(sql, @"#(\d{4})[/-](\d{1,2})[/-](\d{1,2})(\s[\d:]+)?#",
-                m => "'" + m.Groups[1].Value + "-" + m.Groups[2].Value.PadLeft(2, '0') + "-" + m.Groups[3].Value.PadLeft(2, '0') + m.Groups[4].Value + "'");
-            return Regex.Replace(sql, @"#(\d{1,2})/(\d{1,2})/(\d{4})(\s[\d:]+)?#",
-                m => "'" + m.Groups[3].Value + "-" + m.Groups[1].Value.PadLeft(2, '0') + "-" + m.Groups[2].Value.PadLeft(2, '0') + m.Groups[4].Value + "'");
+            return Regex.Replace(sql, @"#(\d{4})/(\d{1,2})/(\d{1,2})#",
+                m => "'" + m.Groups[1].Value + "-" + m.Groups[2].Value.PadLeft(2, '0') + "-" + m.Groups[3].Value.PadLeft(2, '0') + "'");
         }
     }
 
     public sealed class OleDbDataAdapter : DbDataAdapter
     {
-        public OleDbDataAdapter() { }
-        public OleDbDataAdapter(OleDbCommand selectCommand) { SelectCommand = selectCommand; }
     }
-}
-
-namespace System.Runtime.CompilerServices
-{
-    /// <summary>Lets the compiler run OleDbFactory.Registra when the assembly loads.</summary>
-    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
-    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Pruebas
@@ -93,8 +94,9 @@ namespace Pruebas
         [Fact]
         public void LlenaComboMuestraComerciosPorEmpresa()
         {
+            // Only the items' lines: Mono's X11 driver may add a warning of its own on stderr.
             var salida = Lineas(Entorno.Inicio("AgregadosLlenaCombo", Bd, "SELECT NUM_EMP, NOM_COM FROM tblComercios WHERE NUM_EMP <= 2 ORDER BY NUM_EMP"));
-            Assert.Equal(new[] { "1\tSucursal Centro", "2\tSucursal Norte" }, salida);
+            Assert.Equal(new[] { "1\tSucursal Centro", "2\tSucursal Norte" }, salida.Where(l => l.Contains("\t")));
         }
     }
 }

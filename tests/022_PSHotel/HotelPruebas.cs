@@ -48,7 +48,7 @@ namespace Pruebas
         [Fact]
         public void BusquedaDevuelveLaHabitacionElegidaOVacio()
         {
-            Assert.Equal("[104]", Entorno.Inicio("HotelBusqueda", Ruta, "104").Trim());
+            Assert.Equal("[104]", Lineas(Entorno.Inicio("HotelBusqueda", Ruta, "104"))[0]);
             Assert.StartsWith("[]", Entorno.Inicio("HotelBusqueda", Ruta).Trim());
         }
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 
-// The helpers are internal: the suite's start (Inicio), its tests and 012's
+// The helpers are internal: the suite's start (Inicio) and 012's
 // PS_ComponentesNET.ComponentesNetGeneral (LeerArchivoINI) call them.
 [assembly: InternalsVisibleTo("Inicio")]
-[assembly: InternalsVisibleTo("Pruebas")]
 [assembly: InternalsVisibleTo("ActualizacionPaquetesModificables")]
