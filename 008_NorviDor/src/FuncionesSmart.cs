@@ -477,6 +477,7 @@ namespace NorviDor
 
                 // Authorization runs whatever the answers to the prompts above were.
                 smartPayment.initOperation(moduleName, "GET_BANK_AUTHORIZATION");
+                smartPayment.setOperationParam("AMOUNT", (monto * 100).ToString());
                 smartPayment.execute();
                 smartPayment.initOperation(moduleName, "END_TRANSACTION");
                 smartPayment.execute();
@@ -802,14 +803,13 @@ namespace NorviDor
                     {
                         if (linea.IndexOf("POS_ID") == 0)
                         {
-                            // Skips the 7 characters of "POS_ID=". If the file uses CRLF, the
-                            // trailing '\r' stays in the value.
-                            NUM_TERMINAL = linea.Substring(7);
+                            // Skips the 7 characters of "POS_ID=" and the '\r' of a CRLF file.
+                            NUM_TERMINAL = linea.Substring(7).TrimEnd('\r');
                         }
                         else if (linea.IndexOf("CLIENT_ID") == 0)
                         {
                             // Skips the 10 characters of "CLIENT_ID=".
-                            ID_CLIENTE = linea.Substring(10);
+                            ID_CLIENTE = linea.Substring(10).TrimEnd('\r');
                         }
                     }
                     count++;

@@ -150,12 +150,14 @@ namespace PN4002_Sample
             return d.TryGetValue(k, out v) ? v : "";
         }
 
-        // The pad answers "PING" with "PN4002 <serial>"; the first port that does is the pad.
+        // The pad answers "PING" with "PN4002 <serial>"; the first port that does is the pad. The ports are the
+        // machine's, or those PN4002_PUERTOS names (this checkout's, when several share the machine).
         private string Descubre()
         {
             var puertos = new List<string>();
             if (Valor(ajustes, "PINPAD_PORT").Length > 0) puertos.Add(ajustes["PINPAD_PORT"]);
-            puertos.AddRange(SerialPort.GetPortNames());
+            string propios = Environment.GetEnvironmentVariable("PN4002_PUERTOS");
+            puertos.AddRange(string.IsNullOrEmpty(propios) ? SerialPort.GetPortNames() : propios.Split(','));
             foreach (string puerto in puertos)
             {
                 string r = Habla(puerto, "PING", 1500);

@@ -61,7 +61,7 @@ namespace Pruebas
             var r = Pago("ClientSolicita", t, "9", "30000", "P1");
             Assert.Equal("335", r[0]);
             Assert.Equal("reverso en curso", r[6]);
-            Assert.Contains("<- MTI 0220", File.ReadAllText(Path.Combine(Entorno.Servicios, "switchiso.log")));
+            Assert.Contains(File.ReadAllLines(Path.Combine(Entorno.Servicios, "switchiso.log")), l => l.StartsWith("<- MTI 0220") && l.Contains("[41]=" + t[3] + " "));
 
             var v = Pago("ClientValida", t, "9", "30000", "P1");
             Assert.Equal("17", v[0]);

@@ -9,20 +9,26 @@ using Xunit;
 namespace Pruebas
 {
     // 008_NorviDor: FuncionesSmart through the Inicio commands, against the pin-pad SDK stand-in (stubs/PN4002: pad on
-    // /dev/ttyUSB9, bank on 9008), MariaDB (DSN NorviDor), the payments-record service and the PDF printer.
+    // /dev/ttyUSB9, bank on 9008, or this checkout's own as servicio.sh sets them), MariaDB (DSN NorviDor), the
+    // payments-record service and the PDF printer.
     public class FuncionesSmartPruebas : IDisposable
     {
         const string Empresa = "Tacos El Sol|Av. Juarez|100|06000|Centro|CDMX|CDMX";
         const string Conexion = "DSN=NorviDor";
         static readonly string Tarjeta = Path.Combine(Entorno.Servicios, "pinpad", "tarjeta");
+        static readonly string Pad = Environment.GetEnvironmentVariable("PN4002_PUERTOS") ?? "/dev/ttyUSB9";
+        static readonly string Banco = Environment.GetEnvironmentVariable("BANCO008_PUERTO") ?? "9008";
         readonly string ajustes = Entorno.CarpetaNueva();
 
         public FuncionesSmartPruebas()
         {
-            File.WriteAllText(Path.Combine(ajustes, "PN4002.properties"),
-                "POS_ID=P" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\r\nCLIENT_ID=C500\r\nPINPAD_PORT=\r\nSERVER_IP=127.0.0.1\r\nSERVER_PORT=9008\r\n");
+            Propiedades(ajustes);
             File.Delete(Tarjeta);
         }
+
+        // A PN4002.properties for a terminal of its own (the bank keeps the keys per terminal).
+        static void Propiedades(string carpeta) => File.WriteAllText(Path.Combine(carpeta, "PN4002.properties"),
+            "POS_ID=P" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\r\nCLIENT_ID=C500\r\nPINPAD_PORT=\r\nSERVER_IP=127.0.0.1\r\nSERVER_PORT=" + Banco + "\r\n");
 
         public void Dispose() => File.Delete(Tarjeta);
 
@@ -34,11 +40,12 @@ namespace Pruebas
 
         void Llaves() => Assert.StartsWith("True", Entorno.Inicio("SmartIniciaLlaves", ajustes));
 
-        static object Consulta(string sql)
+        static object Consulta(string sql, params string[] valores)
         {
             using (var cn = new OdbcConnection(Conexion))
             using (var cmd = new OdbcCommand(sql, cn))
             {
+                foreach (var v in valores) cmd.Parameters.AddWithValue("?", v);
                 cn.Open();
                 return cmd.ExecuteScalar();
             }
@@ -48,12 +55,16 @@ namespace Pruebas
         public void EncuentraElPinPadEnSuPuertoSerie()
         {
             var r = Lineas(Entorno.Inicio("SmartEncuentraPinPal", ajustes));
-            Assert.Equal("/dev/ttyUSB9", r[0]);
+            Assert.Equal(Pad, r[0]);
         }
 
         [Fact]
         public void SinLlavesElBancoNoAutorizaYConLlavesSi()
         {
+            // The pad holds a key (loaded for another terminal); this terminal has none at the bank.
+            var otra = Entorno.CarpetaNueva();
+            Propiedades(otra);
+            Assert.StartsWith("True", Entorno.Inicio("SmartIniciaLlaves", otra));
             Assert.Equal(new[] { "False", "4012-Terminal sin llaves" }, Caja("SmartVenta", "10").Take(2));
             Llaves();
             Assert.Equal(new[] { "True", "Venta exitosa" }, Caja("SmartVenta", "10").Take(2));
@@ -70,9 +81,9 @@ namespace Pruebas
             Assert.Equal("1", Campo(r, "tipo"));
 
             var aut = Campo(r, "autorizacion");
-            var hora = (string)Consulta("SELECT HORA_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aut + "'");
+            var hora = (string)Consulta("SELECT HORA_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = ?", aut);
             Assert.Contains(hora.Substring(0, 2), new[] { inicio.ToString("HH"), DateTime.Now.ToString("HH") });
-            Assert.Equal(125.50m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aut + "'"));
+            Assert.Equal(125.50m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = ?", aut));
 
             Assert.Contains("AUTORIZACION " + aut, ReciboImpreso(inicio, aut));
         }
@@ -94,6 +105,17 @@ namespace Pruebas
                 Thread.Sleep(200);
             }
             return "";
+        }
+
+        [Fact]
+        public void VentaConPromocionesCobraElImporte()
+        {
+            // A card with months without interest, under the minimum amount: no prompt, straight to authorisation.
+            Llaves();
+            var inicio = DateTime.Now;
+            File.WriteAllText(Tarjeta, "5555555555554444|05|LUIS DIAZ|1229");
+            Assert.Equal(new[] { "True", "Venta exitosa" }, Caja("SmartVentaConPromociones", "173.25").Take(2));
+            Assert.Contains("************4444", ReciboImpreso(inicio, "$173.25"));
         }
 
         [Fact]
@@ -157,10 +179,10 @@ namespace Pruebas
             var texto = File.ReadAllText(Path.Combine(ajustes, "PN4002.properties"));
             Assert.Contains("POS_ID=CAJA9\r\n", texto);
             Assert.Contains("CLIENT_ID=CLI9\r\n", texto);
-            Assert.Contains("PINPAD_PORT=/dev/ttyUSB9\r\n", texto);
-            Assert.Contains("SERVER_PORT=9008", texto);
+            Assert.Contains("PINPAD_PORT=" + Pad + "\r\n", texto);
+            Assert.Contains("SERVER_PORT=" + Banco, texto);
 
-            var r = Lineas(Entorno.Inicio("SmartDatos", ajustes));
+            var r = Entorno.Inicio("SmartDatos", ajustes).Split('\n');
             Assert.Equal("NUM_TERMINAL: CAJA9", r[0]);
             Assert.Equal("ID_CLIENTE: CLI9", r[1]);
         }
@@ -170,12 +192,12 @@ namespace Pruebas
         {
             var aprobacion = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Consulta("INSERT INTO tblbitacoratc (TIPO_MOVTC, TIPO_TARJETA, TIPO_ENTRADA, NUM_TARJETA, REFER_MOVTC, FECHAHORA_TC, IMPORTE_MOVTC, APROBACION_MOV, PENDIENTE_BIT) "
-                + "VALUES (1, 'VISA CREDITO', 5, '************1111', 'R-PEND', '261201 101500', 88.40, '" + aprobacion + "', 1)");
+                + "VALUES (1, 'VISA CREDITO', 5, '************1111', 'R-PEND', '261201 101500', 88.40, ?, 1)", aprobacion);
             Llaves();
             Assert.StartsWith("True", Caja("SmartVenta", "10")[0]);
 
-            Assert.Equal(0, Convert.ToInt32(Consulta("SELECT PENDIENTE_BIT FROM tblbitacoratc WHERE APROBACION_MOV = '" + aprobacion + "'")));
-            Assert.Equal(88.40m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = '" + aprobacion + "'"));
+            Assert.Equal(0, Convert.ToInt32(Consulta("SELECT PENDIENTE_BIT FROM tblbitacoratc WHERE APROBACION_MOV = ?", aprobacion)));
+            Assert.Equal(88.40m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = ?", aprobacion));
         }
     }
 }

@@ -22,7 +22,7 @@ namespace SolroTro
             int centavos = (int)((valor - entero) * 100);
 
             string letras = (entero == 0) ? "cero" : enteros(entero);
-            letras += (entero == 1) ? " peso " : ((entero % 1000000 == 0) ? " de pesos " : " pesos ");
+            letras += (entero == 1) ? " peso " : ((entero > 0 && entero % 1000000 == 0) ? " de pesos " : " pesos ");
             letras += centavos.ToString("00") + "/100 M.N.";
             return mayusculas ? letras.ToUpper() : letras;
         }
