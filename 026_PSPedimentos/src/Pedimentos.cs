@@ -148,6 +148,9 @@ namespace PS_Pedimentos {
         /// </summary>
         [STAThread]
         static void Main() {
+            // No synchronization context on the UI thread: under Mono the WCF client's synchronous call
+            // can wait forever for a completion posted to it. The program has no asynchronous code.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new PedimentoForm());

@@ -99,7 +99,8 @@ namespace PS_Pedimentos {
                                     // SortedList.Add throws ArgumentException on a key it already
                                     // holds, so a name found in both hives is kept once.
                                     try {
-                                        dsns.Add(key, DataSourceType.User);
+                                        dsns.Add(key, DataSourceType.System);
+                                        dataSources.Rows.Add(key);
                                     }
                                     catch (ArgumentException) {
                                         

@@ -1,0 +1,21 @@
+-- Tables that 026_PSPedimentos reads and updates (DSN ps_pedimentos), with a few purchases to show.
+DROP DATABASE IF EXISTS ps_pedimentos;
+CREATE DATABASE ps_pedimentos;
+USE ps_pedimentos;
+CREATE TABLE tblComprasEnc (
+  FOL_DOC VARCHAR(20) NOT NULL PRIMARY KEY,
+  PED_IMP VARCHAR(30) NOT NULL DEFAULT ''
+);
+CREATE TABLE tblcostos (
+  NUM_MOV BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  REF_MOV VARCHAR(20) NOT NULL,
+  COD1_ART VARCHAR(20) NOT NULL DEFAULT '',
+  NUM_PEDIM VARCHAR(30) NOT NULL DEFAULT ''
+);
+INSERT INTO tblComprasEnc (FOL_DOC, PED_IMP) VALUES
+  ('C0001', '23  47  3420  3001234'),
+  ('C0002', '23  24  1627  3000871'),
+  ('C0003', '23  47  3420  4001235'),
+  ('C0004', '');
+INSERT INTO tblcostos (REF_MOV, COD1_ART) VALUES
+  ('C0001', 'ART01'), ('C0001', 'ART02'), ('C0002', 'ART01'), ('C0003', 'ART03'), ('C0004', 'ART01');
