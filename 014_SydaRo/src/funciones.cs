@@ -109,9 +109,9 @@ namespace SydaRo
                             return false;
                         }
 
-                        if (File.Exists(appRuta + nombreArchivo))
+                        if (File.Exists(ruta_destino + nombreArchivo))
                         {
-                            File.Delete(appRuta + nombreArchivo);
+                            File.Delete(ruta_destino + nombreArchivo);
                         }
 
                         // Every output field is wrapped in double quotes and separated by commas.
@@ -359,7 +359,7 @@ namespace SydaRo
 
                                     if (!unidadAsignada)
                                     {
-                                        mensaje = "El artículo " + cod_art + " no tiene asignada la unidad " + unidad + ".";
+                                        mensaje = "El artículo " + cod_art + " no tiene asignada la unidad " + claObli + ".";
                                         procesar = false;
                                         break;
                                     }
