@@ -26,6 +26,7 @@ private void Class_Initialize()
 	public static void CosteoSalidaPromedio(string sCadenaDeConexionPS, byte bytManejadorBD, string sCodigoAlmacen, string sFolioDeSalida, string sCodigoArticulo, ref decimal cCostoPEPS)
 	{
 		long lNumMovtoEntrada;
+		long lNumMovtoSalida;
 		decimal cExistenciaEntrada;
 		decimal cExistenciaSalida;
 		decimal cCantidadImputadaSalida;
@@ -66,11 +67,11 @@ private void Class_Initialize()
 			}
 			catch
 			{
-				sCaducidad = "18000101";
+				sCaducidad = "1800-01-01";
 			}
 			if (sCaducidad.Length == 0)
 			{
-				sCaducidad = "18000101";
+				sCaducidad = "1800-01-01";
 			}
 			sCaducidad = PS_Formatos.Formatos.GenerarFecha(Convert.ToDateTime(sCaducidad), bytManejadorBD);
 			sPedimento = rowEntradas["NUM_PEDIM"].ToString();
@@ -91,9 +92,9 @@ private void Class_Initialize()
 			rstSalidas = PS_Conexiones.Conexiones.DevuelveDataTable(dbCnn, sSalidas);
 				foreach(DataRow rowSalidas in rstSalidas.Rows)
 				{
-					if (Convert.ToDecimal(rowEntradas["EXI_ART"].ToString()) > 0)
+					if (Convert.ToDecimal(rowSalidas["EXI_ART"].ToString()) > 0)
 					{
-						cExistenciaSalida = Convert.ToDecimal(rowEntradas["EXI_ART"].ToString());
+						cExistenciaSalida = Convert.ToDecimal(rowSalidas["EXI_ART"].ToString());
 						if (cExistenciaSalida >= cExistenciaEntrada)
 						{
 							cCantidadImputada = cExistenciaEntrada;
@@ -102,8 +103,12 @@ private void Class_Initialize()
 						else
 						{
 							cCantidadImputada = cExistenciaSalida;
-							cExistenciaEntrada = 0;
+							cExistenciaEntrada = cExistenciaEntrada - cExistenciaSalida;
 							}
+					}
+					else
+					{
+						continue;
 					}
 					cCostoPEPS = cCostoPEPS + (cCantidadImputada * (cCosto / cCantidadImputadaSalida));
 					sFechaSalida = PS_Conexiones.Conexiones.DevuelveValorConSentencia(dbCnn, "SELECT FEC_MOV FROM tblGralAlmacen WHERE (REF_MOV='" + EscaparComillas(sFolioDeSalida) + "');");
@@ -123,15 +128,15 @@ private void Class_Initialize()
 							rstExistencias.Rows.Add(new object[] {lNumMovtoEntrada.ToString()});
 						}
 					}
-					lNumMovtoEntrada = Convert.ToInt64(rowSalidas["NUM_MOV"].ToString());
-					PS_Conexiones.Conexiones.EjecutaSentencia(dbCnn, "UPDATE tblCostos SET SAL_ART=SAL_ART + " + System.Convert.ToString(cCantidadImputada) + ",EXI_ART=EXI_ART - " + System.Convert.ToString(cCantidadImputada) + " WHERE NUM_MOV=" + System.Convert.ToString(lNumMovtoEntrada) + ";");
-					sEntradas = "SELECT EXI_ART FROM tblCostos WHERE (NUM_MOV=" + System.Convert.ToString(lNumMovtoEntrada) + ");";
+					lNumMovtoSalida = Convert.ToInt64(rowSalidas["NUM_MOV"].ToString());
+					PS_Conexiones.Conexiones.EjecutaSentencia(dbCnn, "UPDATE tblCostos SET SAL_ART=SAL_ART + " + System.Convert.ToString(cCantidadImputada) + ",EXI_ART=EXI_ART - " + System.Convert.ToString(cCantidadImputada) + " WHERE NUM_MOV=" + System.Convert.ToString(lNumMovtoSalida) + ";");
+					sEntradas = "SELECT EXI_ART FROM tblCostos WHERE (NUM_MOV=" + System.Convert.ToString(lNumMovtoSalida) + ");";
 					rstConsulta = PS_Conexiones.Conexiones.DevuelveDataTable(dbCnn, sEntradas);
 					foreach(DataRow rowEntradas3 in rstConsulta.Rows)
 					{
 						if (Convert.ToDecimal(rowEntradas3["EXI_ART"].ToString()) <= 0)
 						{
-							rstExistencias.Rows.Add(new object[] {lNumMovtoEntrada.ToString()});
+							rstExistencias.Rows.Add(new object[] {lNumMovtoSalida.ToString()});
 						}
 					}
 				}
@@ -274,11 +279,11 @@ private void Class_Initialize()
 						}
 						catch
 						{
-							sCaducidad = "18000101";
+							sCaducidad = "1800-01-01";
 						}
 						if (sCaducidad.Length == 0)
 						{
-							sCaducidad = "18000101";
+							sCaducidad = "1800-01-01";
 						}
 						sCaducidad = PS_Formatos.Formatos.GenerarFecha(Convert.ToDateTime(sCaducidad), bytManejadorBD);
 						sPedimento = rowEntradas["NUM_PEDIM"].ToString();

@@ -1,10 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using SydaRo;
 using Xunit;
 
@@ -82,31 +77,14 @@ namespace Pruebas
         {
             var f = new funciones();
             var hecho = false;
-            var hilo = new Thread(() => hecho = f.CreaArchivoTxt("DSN=sydaro", app, Path.Combine(Datos, "cfdi-dos-articulos.xml")));
-            hilo.SetApartmentState(ApartmentState.STA);
-            hilo.Start();
+            var hilo = Ventanas.Corre(() => hecho = f.CreaArchivoTxt("DSN=sydaro", app, Path.Combine(Datos, "cfdi-dos-articulos.xml")));
 
-            var buscador = Espera(() => Application.OpenForms.OfType<frmBusqueda>().FirstOrDefault(b => b.Visible));
-            buscador.Invoke((Action)(() =>
-            {
-                var rejilla = (DataGridView)typeof(frmBusqueda).GetField("dGridV", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buscador);
-                var fila = rejilla.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["c1"].Value == "ART011").Index;
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(rejilla, new object[] { new DataGridViewCellEventArgs(1, fila) });
-            }));
+            Ventanas.DobleClic(Ventanas.Abierta<frmBusqueda>(), "dGridV", "ART011");
 
             Assert.True(hilo.Join(30000));
             Assert.True(hecho, f.mensaje);
             Assert.Equal("\"D\",\"ART011\",\"12\",\"PZA\",\"18.00\",\"16.000000\",\"\",\"\",\"1800-01-01\"",
                 File.ReadAllLines(Salida("0A9B8C7D-6E5F-4A3B-2C1D-0E9F8A7B6C5D"))[2]);
-        }
-
-        static T Espera<T>(Func<T> que) where T : class
-        {
-            var reloj = Stopwatch.StartNew();
-            for (T t; reloj.Elapsed.TotalSeconds < 30; Thread.Sleep(50))
-                if ((t = que()) != null) return t;
-            throw new TimeoutException("No se abrió el buscador.");
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -37,13 +36,11 @@ namespace Pruebas
         /// turn and "Aceptar" (with none left, the dialog is closed). Returns once the dialog is gone.</summary>
         public void Inicia(params string[] dsns)
         {
-            programa = new Thread(() => typeof(PedimentoForm).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
-            programa.SetApartmentState(ApartmentState.STA);
-            programa.Start();
-            forma = Espera(() => Application.OpenForms.OfType<PedimentoForm>().FirstOrDefault());
+            programa = Ventanas.Corre(() => typeof(PedimentoForm).Assembly.EntryPoint.Invoke(null, null));
+            forma = Ventanas.Espera(() => Application.OpenForms.OfType<PedimentoForm>().FirstOrDefault());
             foreach (var dsn in dsns.Concat(new string[] { null }))
             {
-                var conexion = Espera(() => Abierta<frmConexion>());
+                var conexion = Ventanas.Espera(() => Abierta<frmConexion>());
                 if (dsn == null)
                 {
                     conexion.BeginInvoke((Action)conexion.Close);
@@ -56,23 +53,15 @@ namespace Pruebas
                 })));
                 if (conexion.IsDisposed || !conexion.Visible) break;
             }
-            Espera(() => Abierta<frmConexion>() == null && forma.Visible ? forma : null);
+            Ventanas.Espera(() => Abierta<frmConexion>() == null && forma.Visible ? forma : null);
         }
 
         static T Abierta<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 
-        static T Espera<T>(Func<T> que) where T : class
-        {
-            var reloj = Stopwatch.StartNew();
-            for (T t; reloj.Elapsed.TotalSeconds < 30; Thread.Sleep(50))
-                if ((t = que()) != null) return t;
-            throw new TimeoutException("El programa no llegó al estado esperado.");
-        }
-
         /// <summary>Waits for an action on the UI thread to end, closing the message boxes it opens.</summary>
         void Termina(IAsyncResult accion)
         {
-            Espera(() =>
+            Ventanas.Espera(() =>
             {
                 var caja = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                 if (caja != null)
