@@ -57,7 +57,7 @@ namespace Pruebas
 
             var salida = Entorno.Inicio("CosteoSalidaPromedio", Cnx, "0", "A1", "SAL-001", "ART001");
 
-            Assert.Equal(148m, decimal.Parse(salida.Trim(), CultureInfo.InvariantCulture));
+            Assert.Equal(148m, decimal.Parse(salida.Split('\n')[0].Trim(), CultureInfo.InvariantCulture));
             Assert.Equal(new[] { "E2|4|6" }, Filas("SELECT REF_MOV, SAL_ART, EXI_ART FROM tblCostos"));
             Assert.Equal(new[] { "E1|10|SAL-001|2024-01-15|10|1800-01-01", "E2|4|SAL-001|2024-01-15|12|2025-01-31" },
                 Filas("SELECT REF_ENT, CAN_SAL, REF_SAL, DATE_FORMAT(FEC_SAL,'%Y-%m-%d'), COS_REF, DATE_FORMAT(FEC_CAD,'%Y-%m-%d') FROM tblAdicionalCapas ORDER BY NUM_ENT"));

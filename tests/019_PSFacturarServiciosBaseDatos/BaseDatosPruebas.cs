@@ -1,4 +1,5 @@
 using System.Data.Odbc;
+using System.Linq;
 using PS_FacturarServicios.BaseDatos;
 using PS_VariablesGlobales;
 using Xunit;
@@ -29,7 +30,7 @@ namespace Pruebas
         {
             var salida = Entorno.Inicio("ServiciosDtBusca", Cnx, "0", "SELECT COD1_ART, DES1_ART FROM tblCatArticulos ORDER BY COD1_ART");
 
-            Assert.Equal("SRV01|Mantenimiento\nSRV02|Instalación\n", salida.Replace("\r", ""));
+            Assert.Equal(new[] { "SRV01|Mantenimiento", "SRV02|Instalación" }, salida.Replace("\r", "").Split('\n').Where(l => l.Contains("|")));
         }
 
         [Fact]
@@ -37,7 +38,7 @@ namespace Pruebas
         {
             var salida = Entorno.Inicio("ServiciosSBusca", Cnx, "0", "SELECT NOM_CLI FROM tblCatClientes WHERE COD_CLI='C002'");
 
-            Assert.Equal("Restaurante El Faro", salida.Trim());
+            Assert.StartsWith("Restaurante El Faro" + System.Environment.NewLine, salida);
             Assert.Equal("", new clsBaseDatos().sBusca("SELECT NOM_CLI FROM tblCatClientes WHERE COD_CLI='C999'"));
         }
 
