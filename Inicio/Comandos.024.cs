@@ -49,7 +49,16 @@ namespace Inicio
         {
             var bd = Jalbe024(a[0]);
             bd.GurdaFolioResto(a[1], a[2], a[3], short.Parse(a[4]), short.Parse(a[5]), decimal.Parse(a[6]), short.Parse(a[7]), decimal.Parse(a[8]));
-            Imprime024(bd.ObtieneDatosParaDataTable("SELECT * FROM tblPagoServicios WHERE FOL_SERV='" + a[1].Replace("'", "''") + "'"));
+            var consulta = clsBaseDatos.conexionglobal.CreateCommand();
+            consulta.CommandText = "SELECT * FROM tblPagoServicios WHERE FOL_SERV=?";
+            var folio = consulta.CreateParameter();
+            folio.Value = a[1];
+            consulta.Parameters.Add(folio);
+            var fila = new DataTable();
+            clsBaseDatos.conexionglobal.Open();
+            fila.Load(consulta.ExecuteReader());
+            clsBaseDatos.conexionglobal.Close();
+            Imprime024(fila);
             return 0;
         }
 

@@ -58,7 +58,6 @@ namespace Telerik.WinControls.UI
     {
         readonly DataGridViewColumn columna;
         internal GridViewDataColumn(DataGridViewColumn columna) { this.columna = columna; }
-        public string Name { get { return columna.Name; } }
         public bool IsVisible { get { return columna.Visible; } set { columna.Visible = value; } }
     }
 
@@ -70,7 +69,6 @@ namespace Telerik.WinControls.UI
         {
             get { return vista.Columns.Contains(name) ? new GridViewDataColumn(vista.Columns[name]) : null; }
         }
-        public int Count { get { return vista.Columns.Count; } }
     }
 
     public class GridViewCellInfo
@@ -83,11 +81,9 @@ namespace Telerik.WinControls.UI
         readonly Dictionary<string, GridViewCellInfo> celdas = new Dictionary<string, GridViewCellInfo>(StringComparer.OrdinalIgnoreCase);
         internal GridViewRowInfo(PropertyDescriptorCollection propiedades, object elemento)
         {
-            DataBoundItem = elemento;
             foreach (PropertyDescriptor p in propiedades)
                 celdas[p.Name] = new GridViewCellInfo { Value = p.GetValue(elemento) };
         }
-        public object DataBoundItem { get; }
         public IDictionary<string, GridViewCellInfo> Cells { get { return celdas; } }
     }
 

@@ -34,21 +34,15 @@ namespace Pruebas
             return doc.SelectSingleNode("//t:" + metodo + "Result", ns)?.InnerText ?? "";
         }
 
-        public static object Valor(string sql)
+        /// <summary>The first value SQL reads; each "?" takes the next of valores.</summary>
+        public static object Valor(string sql, params object[] valores)
         {
             using (var c = new OdbcConnection("DSN=ACService"))
             {
                 c.Open();
-                return new OdbcCommand(sql, c).ExecuteScalar();
-            }
-        }
-
-        public static void Ejecuta(string sql)
-        {
-            using (var c = new OdbcConnection("DSN=ACService"))
-            {
-                c.Open();
-                new OdbcCommand(sql, c).ExecuteNonQuery();
+                var cmd = new OdbcCommand(sql, c);
+                foreach (var v in valores) cmd.Parameters.AddWithValue("?", v);
+                return cmd.ExecuteScalar();
             }
         }
 

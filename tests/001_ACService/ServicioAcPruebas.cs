@@ -40,9 +40,9 @@ namespace Pruebas
             Assert.Equal("N", ServicioAc.Llama("Robot_RegistroSucursal", "Id_Sucursal", suc, "Desc_Sucursal", "SUCURSAL NORTE",
                 "Conexion", "DSN=norte", "Conexion_Dp", "DSN=norte_dp", "Cod_Almacen", alm, "Des_Almacen", "ALMACEN NORTE"));
 
-            Assert.Equal("DSN=norte_dp", ServicioAc.Valor("SELECT Conexion_Dp FROM tblac_dependencias WHERE Id_Sucursal='" + suc + "'"));
-            Assert.Equal("SUCURSAL NORTE", ServicioAc.Valor("SELECT DES_SUCU FROM tblsucursales WHERE COD_SUCU='" + suc + "'"));
-            Assert.Equal(suc, ServicioAc.Valor("SELECT COD_SUCU FROM tblcatalmacenes WHERE COD_ALM='" + alm + "'"));
+            Assert.Equal("DSN=norte_dp", ServicioAc.Valor("SELECT Conexion_Dp FROM tblac_dependencias WHERE Id_Sucursal=?", suc));
+            Assert.Equal("SUCURSAL NORTE", ServicioAc.Valor("SELECT DES_SUCU FROM tblsucursales WHERE COD_SUCU=?", suc));
+            Assert.Equal(suc, ServicioAc.Valor("SELECT COD_SUCU FROM tblcatalmacenes WHERE COD_ALM=?", alm));
             Assert.Equal("S", ServicioAc.Llama("DP_RevisaEstatusDeDP", "IDSucursal", suc));
             Assert.Equal("N", ServicioAc.Llama("DP_RevisaEstatusDeDP", "IDSucursal", "no-existe"));
         }
@@ -63,7 +63,7 @@ namespace Pruebas
             string alm = ServicioAc.Nuevo("A");
 
             Assert.Equal("S", ServicioAc.Llama("Robot_RegistraExistenciaAlmacen", "Cod_Almacen", alm, "Tipo_Almacen", "1"));
-            Assert.Equal(2L, Convert.ToInt64(ServicioAc.Valor("SELECT COUNT(*) FROM tblExiPorAlmacen WHERE COD_ALM='" + alm + "'")));
+            Assert.Equal(2L, Convert.ToInt64(ServicioAc.Valor("SELECT COUNT(*) FROM tblExiPorAlmacen WHERE COD_ALM=?", alm)));
             // The same warehouse again repeats the primary key: nothing is saved.
             Assert.Equal("N", ServicioAc.Llama("Robot_RegistraExistenciaAlmacen", "Cod_Almacen", alm, "Tipo_Almacen", "1"));
         }
@@ -76,8 +76,8 @@ namespace Pruebas
             Assert.Equal("S", ServicioAc.Llama("Robot_RegistraClientePublico_AC", "Cod_Cliente", cli, "Cod_Lista", "L1"));
             Assert.Equal("N", ServicioAc.Llama("Robot_RegistraClientePublico_AC", "Cod_Cliente", cli, "Cod_Lista", "L1"));
 
-            Assert.Equal("L1", ServicioAc.Valor("SELECT C26 FROM tblCatClientes WHERE COD_CLI='" + cli + "'"));
-            Assert.Equal(1L, Convert.ToInt64(ServicioAc.Valor("SELECT COUNT(*) FROM tblgpoclientes WHERE COD_CLI='" + cli + "'")));
+            Assert.Equal("L1", ServicioAc.Valor("SELECT C26 FROM tblCatClientes WHERE COD_CLI=?", cli));
+            Assert.Equal(1L, Convert.ToInt64(ServicioAc.Valor("SELECT COUNT(*) FROM tblgpoclientes WHERE COD_CLI=?", cli)));
         }
 
         [Fact]
@@ -94,7 +94,7 @@ namespace Pruebas
             string paq = ServicioAc.Nuevo("PAQ_DP_") + ".zip";
 
             Assert.Equal("S", ServicioAc.Llama("DP_RegistraNombrePAQ_AC", "NombrePAQ", paq, "Fecha", "2024-05-02 08:30:00", "Conexion", "DSN=norte", "Sucursal", "S1"));
-            Assert.Equal(2L, Convert.ToInt64(ServicioAc.Valor("SELECT Envio_Recep FROM tblac_paquetes WHERE Nombre_Paquete='" + paq + "'")));
+            Assert.Equal(2L, Convert.ToInt64(ServicioAc.Valor("SELECT Envio_Recep FROM tblac_paquetes WHERE Nombre_Paquete=?", paq)));
 
             Assert.Equal("N", ServicioAc.Llama("DP_RegistraNombrePAQ_AC", "NombrePAQ", paq + "x", "Fecha", "no es fecha", "Conexion", "", "Sucursal", "S1"));
         }

@@ -9,12 +9,14 @@ namespace Pruebas
     {
         const string Dsn = "DSN=JalbeVia";
 
-        static object Valor(string sql)
+        static object Valor(string sql, params object[] valores)
         {
             using (var c = new OdbcConnection(Dsn))
             {
                 c.Open();
-                return new OdbcCommand(sql, c).ExecuteScalar();
+                var cmd = new OdbcCommand(sql, c);
+                foreach (var v in valores) cmd.Parameters.AddWithValue("?", v);
+                return cmd.ExecuteScalar();
             }
         }
 
@@ -61,12 +63,12 @@ namespace Pruebas
             string folio = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
             Assert.Equal(folio + "\n", InicioX.Inicio("JalbeViaGurdaFolio", Dsn, folio, "2024-05-02 10:15:00"));
-            Assert.Equal(0m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV='" + folio + "'")));
+            Assert.Equal(0m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV=?", folio)));
 
             var salida = InicioX.Inicio("JalbeViaGurdaFolioResto", Dsn, folio, "2024-05-02 10:15:00", "REF-778", "2", "1", "350.50", "20", "7.25");
 
             Assert.EndsWith(" | REF-778 | 2 | 1 | 350.50 | 20 | 7.25\n", salida);
-            Assert.Equal(350.50m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV='" + folio + "'")));
+            Assert.Equal(350.50m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV=?", folio)));
         }
 
         [Fact]

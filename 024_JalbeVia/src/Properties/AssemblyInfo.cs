@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// The start (Inicio) and the tests drive the part's internal clsBaseDatos.
+// The start (Inicio) drives the part's internal clsBaseDatos.
 [assembly: InternalsVisibleTo("Inicio")]
-[assembly: InternalsVisibleTo("Pruebas")]
