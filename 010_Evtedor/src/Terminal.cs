@@ -383,9 +383,9 @@ namespace Evtedor {
 				return "C";
 			if (cc_num != null && cc_num.ToUpper() == "D")
 				return "D";
-			if (!Regex.IsMatch(cc_num, "[0,9]*") || cc_num.Length > 19 || cc_num.Length < 13)
+			if (!Regex.IsMatch(cc_num, "^[0-9]*$") || cc_num.Length > 19 || cc_num.Length < 13)
 				throw new Exception("Bad credit card number: '" + cc_num + "'");
-			if (!Regex.IsMatch(cc_exp, "[0,9]*") || cc_exp.Length != 4)
+			if (!Regex.IsMatch(cc_exp, "^[0-9]*$") || cc_exp.Length != 4)
 				throw new Exception("Bad expiry date: '" + cc_exp + "'");
 			string track2 = "M" + cc_num + "=" + cc_exp.Substring(2, 2) + cc_exp.Substring(0, 2) + "?";
 			if (rsaEncryptor != null) {
