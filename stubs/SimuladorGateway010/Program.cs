@@ -121,7 +121,7 @@ class Gateway {
 				if (tcode == "11") previa.Estado = "V";
 			}
 			if (!aprobada) txn.Estado = "D";
-			string aut = aprobada ? (siguiente * 7919 % 1000000).ToString("D6") : "";
+			string aut = aprobada ? (siguiente * 7919L % 1000000).ToString("D6") : "";
 			txns[txn.Num] = txn;
 			res.SetFid("F", aut);
 			res.SetFid("g", iso);

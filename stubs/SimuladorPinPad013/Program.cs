@@ -120,7 +120,7 @@ class PinPad
                 string arqc = BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(pan + monto + refe))).Replace("-", "").Substring(0, 16);
                 var r = new Dictionary<string, string> {
                     { "RESULTADO", aprobada ? "APROBADA" : "DECLINADA" }, { "MENSAJE", aprobada ? "Aprobada" : "Declinada" },
-                    { "REFERENCIA", refe }, { "CODIGO_AUT", aprobada ? (referencia * 7919 % 1000000).ToString("D6") : "" }, { "FECHA", ahora },
+                    { "REFERENCIA", refe }, { "CODIGO_AUT", aprobada ? (referencia * 7919L % 1000000).ToString("D6") : "" }, { "FECHA", ahora },
                     { "TARJETA", pan.Substring(0, 6) + new string('*', pan.Length - 10) + pan.Substring(pan.Length - 4) },
                     { "VIGENCIA", vence.Substring(2, 2) + "/" + vence.Substring(0, 2) }, { "MARCA", marca }, { "TIPO", pan.StartsWith("5") ? "DEBITO" : "CREDITO" },
                     { "BANCO", "BANCO SIMULADO" }, { "NOMBRE", titular }, { "MODO_ENTRADA", modo }, { "CVM", chip ? "NIP" : "FIRMA" },
@@ -140,7 +140,7 @@ class PinPad
                 var c = new Dictionary<string, string>(original);
                 c["RESULTADO"] = "APROBADA"; c["MENSAJE"] = "Cancelacion aprobada"; c["FECHA"] = ahora;
                 c["REFERENCIA"] = (++referencia).ToString("D12"); c["REFERENCIA_ORIGINAL"] = original["REFERENCIA"];
-                c["CODIGO_AUT"] = (referencia * 7919 % 1000000).ToString("D6");
+                c["CODIGO_AUT"] = (referencia * 7919L % 1000000).ToString("D6");
                 return c;
             case "VERIFICACION":
                 if (!ventas.TryGetValue(V(p, "REFERENCIA"), out original))

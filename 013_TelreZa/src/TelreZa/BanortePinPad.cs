@@ -221,7 +221,7 @@ namespace TelreZa
                             TransaccionExitosa = funcion.bandera;
                             MensajeDelEstatus = funcion.mensaje;
                             IdReferencia = funcion.REFERENCIA;
-                            TipoTransaccion = "1";
+                            TipoTransaccion = "2";
                             if (funcion.fecha.Length > 0)
                             {
                                 Fecha = DateTime.ParseExact(funcion.fecha.Substring(0, 17), "yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
@@ -275,6 +275,21 @@ namespace TelreZa
                         if (funcion.respuesta == false)
                         {
                             mensaje = funcion.mensaje;
+                        }
+                        else
+                        {
+                            estatus = true;
+                            TransaccionExitosa = funcion.bandera;
+                            MensajeDelEstatus = funcion.mensaje;
+                            IdReferencia = funcion.REFERENCIA;
+                            TipoTransaccion = "1";
+                            if (funcion.fecha.Length > 0)
+                            {
+                                Fecha = DateTime.ParseExact(funcion.fecha.Substring(0, 17), "yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+                            }
+                            CodigoAutorizacion = funcion.CODIGO_AUT;
+                            NumeroTarjeta = funcion.tarjeta.Length > 0 ? funcion.tarjeta.Substring(funcion.tarjeta.Length - 4, 4) : "";
+                            TipoTarjeta = funcion.tipo2;
                         }
                     }
                     else
@@ -340,7 +355,7 @@ namespace TelreZa
                     }
                     if (registroXML.Name == "Mensaje" && registroXML.NodeType == XmlNodeType.Element)
                     {
-                        mensajeRespuesta = registroXML.Value.ToString();
+                        mensajeRespuesta = registroXML.ReadString();
                     }
                 }
             }

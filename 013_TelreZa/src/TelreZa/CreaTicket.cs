@@ -13,7 +13,7 @@ namespace TelreZa
     /// so impresora must be set before the first call. The lines assume a 40-column paper width.
     /// The fields below are shared scratch state, and the ticket methods reuse them between calls.
     /// </summary>
-    class CreaTicket
+    public class CreaTicket
     {
         
         private string ticket = "";

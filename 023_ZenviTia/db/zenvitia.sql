@@ -1,0 +1,8 @@
+-- The POS's log of card movements (tblbitacoratc): rows with PENDIENTE_BIT = 1 still have to reach the
+-- payments-record service; 023 resends them before each sale.
+DROP DATABASE IF EXISTS zenvitia;
+CREATE DATABASE zenvitia;
+USE zenvitia;
+CREATE TABLE tblbitacoratc (ID_BIT INT AUTO_INCREMENT PRIMARY KEY, TIPO_MOVTC INT, TIPO_TARJETA VARCHAR(30),
+  TIPO_ENTRADA INT, NUM_TARJETA VARCHAR(20), REFER_MOVTC VARCHAR(40), FECHAHORA_TC VARCHAR(30),
+  IMPORTE_MOVTC DECIMAL(12,2), APROBACION_MOV VARCHAR(20), PENDIENTE_BIT TINYINT NOT NULL DEFAULT 1);
