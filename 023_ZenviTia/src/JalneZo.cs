@@ -8,6 +8,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using ZenviTia.ServicioMP;
 using System.ServiceModel;
+using TelreZa;
 
 namespace ZenviTia
 {
@@ -614,7 +615,7 @@ namespace ZenviTia
                                 datos["REFER_MOVTC"].ToString(), 
                                 datos["FECHAHORA_TC"].ToString(), 
                                 DateTime.Now.ToString("yyyyMMdd"), 
-                                DateTime.Now.ToString("hh:mm:ss"), 
+                                DateTime.Now.ToString("HH:mm:ss"), 
                                 "", 
                                 "", 
                                 Convert.ToDecimal(datos["IMPORTE_MOVTC"].ToString()), 
@@ -626,7 +627,7 @@ namespace ZenviTia
                                 0, 
                                 NUM_TERMINAL, 
                                 "5",
-                                NumeroTransaccion) == "true")
+                                datos["NUM_TRANSAC"].ToString()) == "true")
                             {
                                 ejecutaMySQL("UPDATE tblbitacoratc SET PENDIENTE_BIT = 0 WHERE APROBACION_MOV=" + (tipoBaseDato_ == 3 ? "@p0" : "?") + ";", datos["APROBACION_MOV"].ToString());
                                 resp = false;
@@ -670,7 +671,7 @@ namespace ZenviTia
              REFER_MOVTC    codigoReferencia
              FECHAHORA_TC   Fecha
              FECHA_MOVTC    DateTime.Now.ToString("yyyyMMdd")
-             HORA_MOVTC     DateTime.Now.ToString("hh:mm:ss")
+             HORA_MOVTC     DateTime.Now.ToString("HH:mm:ss")
              AUTORIZ_MOVTC  
              REFER_PS
             IMPORTE_MOVTC   monto
@@ -694,7 +695,7 @@ namespace ZenviTia
                 codigoReferencia, 
                 Fecha, 
                 DateTime.Now.ToString("yyyyMMdd"), 
-                DateTime.Now.ToString("hh:mm:ss"), 
+                DateTime.Now.ToString("HH:mm:ss"), 
                 "", 
                 "", 
                 Convert.ToDecimal(monto), 
