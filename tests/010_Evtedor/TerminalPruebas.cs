@@ -15,18 +15,7 @@ namespace Pruebas
             var todos = new List<string>(Conexion);
             todos.AddRange(args);
             todos.Insert(0, comando);
-            return Campos(Entorno.Inicio(todos.ToArray()));
-        }
-
-        static Dictionary<string, string> Campos(string salida)
-        {
-            var d = new Dictionary<string, string> { { "", salida } };
-            foreach (var l in salida.Split('\n'))
-            {
-                int i = l.IndexOf(": ");
-                if (i > 0) d[l.Substring(0, i)] = l.Substring(i + 2).TrimEnd('\r');
-            }
-            return d;
+            return Salida.Campos(Entorno.Inicio(todos.ToArray()));
         }
 
         static string Orden() { return "O" + Guid.NewGuid().ToString("N").Substring(0, 10); }
@@ -34,7 +23,7 @@ namespace Pruebas
         [Fact]
         public void InitializeConectaElPadYAvisaTerminalReady()
         {
-            var r = Campos(Entorno.Inicio("TerminalInitialize", "COM3"));
+            var r = Salida.Campos(Entorno.Inicio("TerminalInitialize", "COM3"));
             Assert.Contains("TerminalReady", r[""]);
             Assert.Equal("31000017", r["EcrId"]);
         }
@@ -141,7 +130,7 @@ namespace Pruebas
         [Fact]
         public void UnTokenEquivocadoNoLlegaAlHost()
         {
-            var r = Campos(Entorno.Inicio("TerminalPurchase", "COM3", "127.0.0.1:9010", "tienda010", "otro", Orden(), "5.00"));
+            var r = Salida.Campos(Entorno.Inicio("TerminalPurchase", "COM3", "127.0.0.1:9010", "tienda010", "otro", Orden(), "5.00"));
             Assert.Equal("BadRequest", r["ErrorCode"]);
             Assert.Equal("INVALID STORE ID OR API TOKEN", r["Message"]);
         }
@@ -149,7 +138,7 @@ namespace Pruebas
         [Fact]
         public void SpedReadTrack2LeeLaTarjeta()
         {
-            var r = Campos(Entorno.Inicio("TerminalSpedReadTrack2", "COM3"));
+            var r = Salida.Campos(Entorno.Inicio("TerminalSpedReadTrack2", "COM3"));
             Assert.Equal(";4111111111111111=2812101?", r["track2"]);
         }
 

@@ -15,22 +15,11 @@ namespace Pruebas
     {
         const string Cnx = "DSN=TelreZa";
 
-        static Dictionary<string, string> Campos(string salida)
-        {
-            var d = new Dictionary<string, string> { { "", salida } };
-            foreach (var l in salida.Split('\n'))
-            {
-                int i = l.IndexOf(": ");
-                if (i > 0) d[l.Substring(0, i)] = l.Substring(i + 2).TrimEnd('\r');
-            }
-            return d;
-        }
-
         static Dictionary<string, string> Job(string comando, params string[] args)
         {
             var todos = new List<string>(args);
             todos.Insert(0, comando);
-            return Campos(Entorno.Inicio(todos.ToArray()));
+            return Salida.Campos(Entorno.Inicio(todos.ToArray()));
         }
 
         static Dictionary<string, string> Venta(string referencia, out string impreso)

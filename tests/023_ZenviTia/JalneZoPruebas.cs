@@ -11,22 +11,11 @@ namespace Pruebas
     {
         const string Empresa = "ABARROTES LA ESQUINA;AV. JUAREZ;120;44100;CENTRO;GUADALAJARA;JALISCO";
 
-        static Dictionary<string, string> Campos(string salida)
-        {
-            var d = new Dictionary<string, string> { { "", salida } };
-            foreach (var l in salida.Split('\n'))
-            {
-                int i = l.IndexOf(": ");
-                if (i > 0) d[l.Substring(0, i)] = l.Substring(i + 2).TrimEnd('\r');
-            }
-            return d;
-        }
-
         static Dictionary<string, string> Job(string comando, string monto, params string[] mas)
         {
             var args = new List<string> { comando, Empresa, "4", "DSN=ZenviTia", monto, "PS-" + Guid.NewGuid().ToString("N").Substring(0, 8), Tickets.Impresora, "127.0.0.1:9010", "tienda010", "clave010", "E023" };
             args.AddRange(mas);
-            return Campos(Entorno.Inicio(args.ToArray()));
+            return Salida.Campos(Entorno.Inicio(args.ToArray()));
         }
 
         static object Valor(string sql, params object[] valores)
