@@ -1,10 +1,9 @@
 namespace ZenviTia.ServicioMP {
+    using System;
     
-    // The rest of the service reference beside IPSServicioMP.cs: its channel and client.
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IPSServicioMPChannel : ZenviTia.ServicioMP.IPSServicioMP, System.ServiceModel.IClientChannel {
-    }
     
+    // The client of the payments-record service (IPSServicioMP), used by 006_FenmeTor, 008_NorviDor and 023_ZenviTia.
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class PSServicioMPClient : System.ServiceModel.ClientBase<ZenviTia.ServicioMP.IPSServicioMP>, ZenviTia.ServicioMP.IPSServicioMP {
         
@@ -14,6 +13,18 @@ namespace ZenviTia.ServicioMP {
         
         public string GuardaMovimiento(int TIPO_MOVTC, string TIPO_TARJETA, int TIPO_ENTRADA, int CODIGO_CAJA, string NUM_TARJETA, string REFER_MOVT, string FECHAHORA_TC, string FECHA_MOVTC, string HORA_MOVTC, string AUTORIZ_MOVTC, string REFER_PS, decimal IMPORTE_MOVTC, decimal CARGO_MOVTC, int RENGLON_MOVCAJ, string ID_CLIENTE, int COD_TCPROMO, string APROBACION_MOV, decimal PROPINA_MOVTC, string NUM_TERMINAL, string ID_PROVEEDO, string NUM_TRANSAC) {
             return base.Channel.GuardaMovimiento(TIPO_MOVTC, TIPO_TARJETA, TIPO_ENTRADA, CODIGO_CAJA, NUM_TARJETA, REFER_MOVT, FECHAHORA_TC, FECHA_MOVTC, HORA_MOVTC, AUTORIZ_MOVTC, REFER_PS, IMPORTE_MOVTC, CARGO_MOVTC, RENGLON_MOVCAJ, ID_CLIENTE, COD_TCPROMO, APROBACION_MOV, PROPINA_MOVTC, NUM_TERMINAL, ID_PROVEEDO, NUM_TRANSAC);
+        }
+        
+        public string GuardaFolio(int TIPO_MOVTC, string TIPO_TARJETA, int TIPO_ENTRADA, int CODIGO_CAJA, string NUM_TARJETA, string REFER_MOVT, string FECHAHORA_TC, string FECHA_MOVTC, string HORA_MOVTC, string AUTORIZ_MOVTC, string REFER_PS, decimal IMPORTE_MOVTC, decimal CARGO_MOVTC, int RENGLON_MOVCAJ, string ID_CLIENTE, int COD_TCPROMO, string APROBACION_MOV, decimal PROPINA_MOVTC, string NUM_TERMINAL, string ID_PROVEEDO, string NUM_TRANSAC) {
+            return base.Channel.GuardaFolio(TIPO_MOVTC, TIPO_TARJETA, TIPO_ENTRADA, CODIGO_CAJA, NUM_TARJETA, REFER_MOVT, FECHAHORA_TC, FECHA_MOVTC, HORA_MOVTC, AUTORIZ_MOVTC, REFER_PS, IMPORTE_MOVTC, CARGO_MOVTC, RENGLON_MOVCAJ, ID_CLIENTE, COD_TCPROMO, APROBACION_MOV, PROPINA_MOVTC, NUM_TERMINAL, ID_PROVEEDO, NUM_TRANSAC);
+        }
+        
+        public string GuardaMov(int TIPO_MOVTC, string TIPO_TARJETA, int TIPO_ENTRADA, int CODIGO_CAJA, string NUM_TARJETA, string REFER_MOVT, string FECHAHORA_TC, string FECHA_MOVTC, string HORA_MOVTC, string AUTORIZ_MOVTC, string REFER_PS, decimal IMPORTE_MOVTC, decimal CARGO_MOVTC, int RENGLON_MOVCAJ, string ID_CLIENTE, int COD_TCPROMO, string APROBACION_MOV, decimal PROPINA_MOVTC, string NUM_TERMINAL, string ID_PROVEEDO, string NUM_TRANSAC) {
+            return base.Channel.GuardaMov(TIPO_MOVTC, TIPO_TARJETA, TIPO_ENTRADA, CODIGO_CAJA, NUM_TARJETA, REFER_MOVT, FECHAHORA_TC, FECHA_MOVTC, HORA_MOVTC, AUTORIZ_MOVTC, REFER_PS, IMPORTE_MOVTC, CARGO_MOVTC, RENGLON_MOVCAJ, ID_CLIENTE, COD_TCPROMO, APROBACION_MOV, PROPINA_MOVTC, NUM_TERMINAL, ID_PROVEEDO, NUM_TRANSAC);
+        }
+        
+        public string GuardaInvalida(string referencia) {
+            return base.Channel.GuardaInvalida(referencia);
         }
         
         public string ActivaMediosPago(string usuario, string clave) {
