@@ -2,7 +2,8 @@
 // far end of a socat pty pair and answers every command Terminal sends, in the framing of the SDK's pad
 // driver stand-in (STX payload ETX LRC; display frames "DSP" FS text). For a financial command it builds
 // the SPDH request from the amount and its test card, relays the host's answer into its final FS reply.
-// A control port (TCP, one line) sets the test card: "TARJETA <pan> <yymm> <C|S|H|Q>", "TARJETA" = default.
+// A control port (TCP, one line) sets the test card: "TARJETA <pan> <yymm> <C|S|H|Q>", "TARJETA" = default;
+// "RUTA" answers the PC side's device path.
 //   SimuladorPad010.exe <control port> <pty of the pad side> [pty of the PC side, kept open]
 using System;
 using System.Collections.Concurrent;
@@ -28,12 +29,14 @@ class Pad {
 	static string idioma = "0", propina = "1", llave = "";
 	static int transmision, secuencia, lote, loteImporte;
 	static int espera = 400;
+	static string rutaPc = "";
 	static readonly List<string[]> saf = new List<string[]>();	// force posts stored offline, sent on "76"
 
 	static void Main(string[] a) {
 		TomaTarjeta(Tarjeta);
 		entrada = new FileStream(a[1], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
 		salida = new FileStream(a[1], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+		rutaPc = a.Length > 2 ? a[2] : a[1];
 		if (a.Length > 2)
 			new FileStream(a[2], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1); // keeps the line up between users
 		new Thread(Lector) { IsBackground = true }.Start();
@@ -65,7 +68,9 @@ class Pad {
 				if (linea.StartsWith("TARJETA")) {
 					lock (cola) TomaTarjeta(linea.Length > 8 ? linea.Substring(8) : Tarjeta);
 					w.WriteLine("OK " + pan + " " + vence + " " + modo);
-				} else
+				} else if (linea == "RUTA")
+					w.WriteLine(rutaPc);
+				else
 					w.WriteLine("?");
 			}
 	}

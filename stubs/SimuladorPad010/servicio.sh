@@ -7,4 +7,5 @@ if ! abierto 9210; then
   for _ in $(seq 50); do [ -e "$EST/pad010-sim" ] && [ -e "$EST/pad010" ] && break; sleep 0.1; done
 fi
 arranca pad010 9210 mono "$RAIZ/stubs/SimuladorPad010/bin/Debug/net48/SimuladorPad010.exe" 9210 "$EST/pad010-sim" "$EST/pad010" || return 1
-export SPED_PUERTOS="*=$EST/pad010"
+# the pty of the running simulator (another checkout's when it was up first)
+export SPED_PUERTOS="*=$(echo RUTA | socat - TCP:127.0.0.1:9210)"

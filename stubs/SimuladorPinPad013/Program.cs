@@ -3,7 +3,8 @@
 // line "KEY=VALUE|...". It loads keys, reads its test card, authorises by rule (cards ending in 0002 are
 // declined), keeps each sale's reference and auth code for cancellation and lookup, and returns entry
 // mode, date, masked card, card type and brand, issuer, holder, expiry and the EMV tags.
-// A control port (TCP, one line) sets the test card: "TARJETA <pan> <yymm> <CHIP|BANDA|FALLBACK|MANUAL|CONTACTLESSCHIP> [holder]".
+// A control port (TCP, one line) sets the test card: "TARJETA <pan> <yymm> <CHIP|BANDA|FALLBACK|MANUAL|CONTACTLESSCHIP> [holder]";
+// "RUTA" answers the PC side's device path.
 //   SimuladorPinPad013.exe <control port> <pty of the pad side> [pty of the PC side, kept open]
 using System;
 using System.Collections.Generic;
@@ -23,12 +24,14 @@ class PinPad
     static int referencia = 300000;
     static readonly Dictionary<string, Dictionary<string, string>> ventas = new Dictionary<string, Dictionary<string, string>>();
     static readonly object candado = new object();
+    static string rutaPc = "";
 
     static void Main(string[] a)
     {
         TomaTarjeta(Tarjeta);
         var entrada = new FileStream(a[1], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
         var salida = new FileStream(a[1], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+        rutaPc = a.Length > 2 ? a[2] : a[1];
         if (a.Length > 2)
             new FileStream(a[2], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1); // keeps the line up between users
         var control = new TcpListener(IPAddress.Loopback, int.Parse(a[0]));
@@ -73,6 +76,7 @@ class PinPad
                     lock (candado) TomaTarjeta(linea.Length > 8 ? linea.Substring(8) : Tarjeta);
                     w.WriteLine("OK " + pan + " " + vence + " " + modo + " " + titular);
                 }
+                else if (linea == "RUTA") w.WriteLine(rutaPc);
                 else w.WriteLine("?");
             }
     }

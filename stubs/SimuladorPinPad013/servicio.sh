@@ -7,4 +7,5 @@ if ! abierto 9213; then
   for _ in $(seq 50); do [ -e "$EST/pinpad013-sim" ] && [ -e "$EST/pinpad013" ] && break; sleep 0.1; done
 fi
 arranca pinpad013 9213 mono "$RAIZ/stubs/SimuladorPinPad013/bin/Debug/net48/SimuladorPinPad013.exe" 9213 "$EST/pinpad013-sim" "$EST/pinpad013" || return 1
-export PINPAD_PUERTOS="*=$EST/pinpad013"
+# the pty of the running simulator (another checkout's when it was up first)
+export PINPAD_PUERTOS="*=$(echo RUTA | socat - TCP:127.0.0.1:9213)"
