@@ -82,7 +82,10 @@ class Pad {
 				if (b < 0) { Thread.Sleep(50); }
 			StringBuilder s = new StringBuilder();
 			byte lrc = 3;
-			while ((b = entrada.ReadByte()) != 3) { s.Append((char)b); lrc ^= (byte)b; }
+			while ((b = entrada.ReadByte()) != 3) {
+				if (b < 0) { Thread.Sleep(50); continue; }
+				s.Append((char)b); lrc ^= (byte)b;
+			}
 			if (entrada.ReadByte() == lrc)
 				cola.Add(s.ToString());
 		}
