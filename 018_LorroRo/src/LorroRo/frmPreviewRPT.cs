@@ -110,9 +110,12 @@ namespace LorroRo
             Close();
         }
 
-        /// <summary>Pide el destinatario y el servidor SMTP y envía el PDF con Email.send.</summary>
+        /// <summary>Pide el remitente, el destinatario y el servidor SMTP y envía el PDF con Email.send.</summary>
         private void btnEmail_Click(object sender, EventArgs e)
         {
+            string de = Microsoft.VisualBasic.Interaction.InputBox("De:", "Enviar e-mail", strEMail_User);
+            if (de == "")
+                return;
             string para = Microsoft.VisualBasic.Interaction.InputBox("Enviar a:", "Enviar e-mail", "");
             if (para == "")
                 return;
@@ -120,7 +123,7 @@ namespace LorroRo
             if (servidor == "")
                 return;
             string[] partes = servidor.Split(':');
-            string respuesta = Email.send(strEMail_User, strEMail_PassEnc, para,
+            string respuesta = Email.send(de, strEMail_PassEnc, para,
                 "Factura " + strEMail_FacturaFolio,
                 "Factura " + strEMail_FacturaFolio + " de " + strEMail_RFCEmisor + ", folio fiscal " + strEMail_TimbreUUID,
                 partes[0], partes.Length > 1 ? Convert.ToInt32(partes[1]) : 25, false, strPdfPath);
