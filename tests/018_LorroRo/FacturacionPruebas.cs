@@ -11,22 +11,26 @@ namespace Pruebas
     {
         const string Dsn = "DSN=LorroRo";
 
-        /// <summary>Runs SQL on a DSN; returns the first value of a query.</summary>
-        static string Sql(string dsn, string sql)
+        /// <summary>Runs SQL on a DSN, the values bound to its ? in order; returns the first value of a query.</summary>
+        static string Sql(string dsn, string sql, params string[] valores)
         {
             using (var c = new OdbcConnection(dsn))
             {
                 c.Open();
                 using (var cmd = new OdbcCommand(sql, c))
+                {
+                    foreach (var v in valores)
+                        cmd.Parameters.AddWithValue("?", v);
                     return Convert.ToString(cmd.ExecuteScalar());
+                }
             }
         }
 
         /// <summary>The folio is again a document that was never stamped nor left pending.</summary>
         static void SinTimbrar(string folio)
         {
-            Sql(Dsn, "DELETE FROM tblFacturaElectronica WHERE FOLIO_INTERNO = '" + folio + "'");
-            Sql(Dsn, "DELETE FROM tblFEPendientes WHERE FOLIO = '" + folio + "'");
+            Sql(Dsn, "DELETE FROM tblFacturaElectronica WHERE FOLIO_INTERNO = ?", folio);
+            Sql(Dsn, "DELETE FROM tblFEPendientes WHERE FOLIO = ?", folio);
         }
 
         static string Timbra(string carpeta, string folio, string tipo)
