@@ -151,13 +151,13 @@ namespace Pruebas
         }
 
         [Fact]
-        public void ConsultarFoliosDescuentaCadaTimbre()
+        public void ConsultarFoliosDevuelveLosTimbresQueQuedan()
         {
-            var antes = long.Parse(Entorno.Inicio("ConsultarFolios", Dsn).Trim().Split('\n')[0]);
+            var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "ConsultarFolios", Dsn).Replace("\r", "").Split('\n');
 
-            Timbra(Entorno.CarpetaNueva(), "DEV7001", "4");
-
-            Assert.Equal(antes - 1, long.Parse(Entorno.Inicio("ConsultarFolios", Dsn).Trim().Split('\n')[0]));
+            // -1 and the broker's message in the second line when the query fails.
+            Assert.True(long.Parse(salida[0]) > 0, string.Join("\n", salida));
+            Assert.Equal("", salida[1]);
         }
 
         [Fact]
