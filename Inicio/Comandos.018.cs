@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -10,7 +11,7 @@ namespace Inicio
 {
     // 018_LorroRo: electronic invoicing (LorroRo.FacturaElectronica, COM-visible in the POS).
     // The DSN argument is what the POS passes, e.g. DSN=LorroRo (odbc/odbc.ini).
-    // With INICIO_RESPUESTA=aceptar|cancelar in the environment, the message boxes and previews the job
+    // With INICIO_RESPUESTA=aceptar|cancelar|correo:... in the environment (see Responde), the message boxes and previews the job
     // opens are answered by themselves (their text goes to the output); without it a person answers them.
     public static partial class Comandos
     {
@@ -169,35 +170,57 @@ namespace Inicio
         /// <summary>
         /// Runs the job; with INICIO_RESPUESTA set, answers the dialogs it opens: a message box is printed
         /// and closed, a preview is accepted ("aceptar") or cancelled ("cancelar", when it offers it).
+        /// "correo:<de>|<para>|<servidor:puerto>" first presses the preview's e-mail button and answers its
+        /// questions in that order, then accepts.
         /// </summary>
         static void Responde(Action trabajo)
         {
             var respuesta = Environment.GetEnvironmentVariable("INICIO_RESPUESTA");
+            Queue<string> correo = null;
+            bool pulsado = false;
+            if (respuesta != null && respuesta.StartsWith("correo:"))
+            {
+                correo = new Queue<string>(respuesta.Substring(7).Split('|'));
+                respuesta = "aceptar";
+            }
             Timer reloj = null;
             if (!string.IsNullOrEmpty(respuesta))
             {
                 reloj = new Timer { Interval = 300 };
                 reloj.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    // The dialog waiting for an answer: the last one opened.
+                    var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                    if (f == null)
+                        return;
+                    var texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var caja = f.Controls.OfType<TextBox>().FirstOrDefault();
+                    var email = f.Controls.Find("btnEmail", true).FirstOrDefault();
+                    if (texto != null)
                     {
-                        if (!f.Visible)
-                            continue;
-                        var texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (texto != null)
-                        {
-                            Console.WriteLine("[" + f.Text + "] " + texto.GetValue(f));
-                            f.DialogResult = DialogResult.OK;
-                            f.Close();
-                        }
-                        else
-                        {
-                            var boton = f.Controls.Find(respuesta == "cancelar" ? "btnCancelar" : "btnAceptar", true).FirstOrDefault();
-                            if (boton == null || !boton.Visible)
-                                boton = f.Controls.Find("btnAceptar", true).FirstOrDefault();
-                            Console.WriteLine("[" + f.Text + "] " + boton?.Text);
-                            ((Button)boton)?.PerformClick();
-                        }
+                        Console.WriteLine("[" + f.Text + "] " + texto.GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                        f.Close();
+                    }
+                    else if (caja != null && correo != null && correo.Count > 0)
+                    {
+                        caja.Text = correo.Dequeue();
+                        Console.WriteLine("[" + f.Text + "] " + caja.Text);
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (email != null && email.Visible && correo != null && !pulsado)
+                    {
+                        pulsado = true;
+                        Console.WriteLine("[" + f.Text + "] " + email.Text);
+                        f.BeginInvoke((Action)(() => ((Button)email).PerformClick()));
+                    }
+                    else
+                    {
+                        var boton = f.Controls.Find(respuesta == "cancelar" ? "btnCancelar" : "btnAceptar", true).FirstOrDefault();
+                        if (boton == null || !boton.Visible)
+                            boton = f.Controls.Find("btnAceptar", true).FirstOrDefault();
+                        Console.WriteLine("[" + f.Text + "] " + boton?.Text);
+                        ((Button)boton)?.PerformClick();
                     }
                 };
                 reloj.Start();

@@ -126,14 +126,21 @@ namespace Pruebas
         }
 
         [Fact]
-        public void LaReimpresionMuestraElPdfDelCfdiTimbrado()
+        public void LaReimpresionMuestraElPdfDelCfdiTimbradoYLoEnviaPorCorreo()
         {
             Timbra(Entorno.CarpetaNueva(), "FAC00101", "1");
+            using (var buzon = new Auxiliares018.BuzonSmtp())
+            {
+                var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "correo:facturas@tienda.local|juan@correo.local|127.0.0.1:" + buzon.Puerto,
+                    "ReimpresionFE", Dsn, "FAC00101");
 
-            var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "ReimpresionFE", Dsn, "FAC00101");
-
-            Assert.Equal("[Vista previa] Aceptar", salida.Trim().Split('\n')[0].Trim());
-            Assert.DoesNotContain("Error", salida);
+                Assert.Equal("[Vista previa] Enviar e-mail", salida.Trim().Split('\n')[0].Trim());
+                Assert.Contains("[Enviar e-mail] Correo enviado.", salida);
+                Assert.DoesNotContain("Error", salida);
+                var recibido = buzon.Recibido.ToString();
+                Assert.Contains("Subject: Factura FAC00101", recibido);
+                Assert.Matches(new Regex(@"filename=\S*\.pdf", RegexOptions.IgnoreCase), recibido);
+            }
         }
 
         [Fact]

@@ -1,9 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using LorroRo;
 using Xunit;
 
@@ -121,52 +117,6 @@ namespace Pruebas
                 var recibido = buzon.Recibido.ToString();
                 Assert.Contains("Subject: Factura FAC00900", recibido);
                 Assert.Contains("factura.txt", recibido);
-            }
-        }
-
-        [Fact]
-        public void ElBotonDeCorreoDeLaVistaPreviaEnviaElPdf()
-        {
-            var pdf = Path.Combine(Entorno.CarpetaNueva(), "factura.pdf");
-            File.WriteAllText(pdf, "%PDF-1.4\n%%EOF\n");
-            using (var buzon = new Auxiliares018.BuzonSmtp())
-            {
-                // The reprint hands the preview the broker's user, its RFC, UUID and folio (FacturaElectronica.ReimpresionFE).
-                var forma = new frmPreviewRPT(pdf) { boolShowEmailSent = true, strEMail_User = "pruebas", strEMail_PassEnc = "pruebas123",
-                    strEMail_RFCEmisor = "EPR010101AB1", strEMail_TimbreUUID = "5F1A2B3C-4D5E-4F60-8A9B-0C1D2E3F4A5B", strEMail_FacturaFolio = "FAC00900" };
-                var respuestas = new Queue<string>(new[] { "facturas@tienda.local", "juan@correo.local", "127.0.0.1:" + buzon.Puerto });
-                string aviso = null;
-                var limite = DateTime.Now.AddSeconds(30);
-                var reloj = new Timer { Interval = 200 };
-                reloj.Tick += (s, e) =>
-                {
-                    // The button's dialogs: the three questions, then the message with Email.send's answer.
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != forma && f.Visible).ToArray())
-                    {
-                        var caja = f.Controls.OfType<TextBox>().FirstOrDefault();
-                        if (caja != null && respuestas.Count > 0)
-                        {
-                            caja.Text = respuestas.Dequeue();
-                            ((Button)f.AcceptButton).PerformClick();
-                        }
-                        else
-                        {
-                            aviso = Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
-                            f.Close();
-                        }
-                    }
-                    if (aviso != null && Application.OpenForms.Count == 1 || DateTime.Now > limite)
-                        forma.Close();
-                };
-                forma.Shown += (s, e) => forma.BeginInvoke((Action)(() => ((Button)forma.Controls.Find("btnEmail", true)[0]).PerformClick()));
-                reloj.Start();
-                forma.ShowDialog();
-                reloj.Stop();
-
-                Assert.Equal("Correo enviado.", aviso);
-                var recibido = buzon.Recibido.ToString();
-                Assert.Contains("Subject: Factura FAC00900", recibido);
-                Assert.Contains("factura.pdf", recibido);
             }
         }
     }
