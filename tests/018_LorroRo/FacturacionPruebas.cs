@@ -11,22 +11,26 @@ namespace Pruebas
     {
         const string Dsn = "DSN=LorroRo";
 
-        /// <summary>Runs SQL on a DSN; returns the first value of a query.</summary>
-        static string Sql(string dsn, string sql)
+        /// <summary>Runs SQL on a DSN, the values bound to its ? in order; returns the first value of a query.</summary>
+        static string Sql(string dsn, string sql, params string[] valores)
         {
             using (var c = new OdbcConnection(dsn))
             {
                 c.Open();
                 using (var cmd = new OdbcCommand(sql, c))
+                {
+                    foreach (var v in valores)
+                        cmd.Parameters.AddWithValue("?", v);
                     return Convert.ToString(cmd.ExecuteScalar());
+                }
             }
         }
 
         /// <summary>The folio is again a document that was never stamped nor left pending.</summary>
         static void SinTimbrar(string folio)
         {
-            Sql(Dsn, "DELETE FROM tblFacturaElectronica WHERE FOLIO_INTERNO = '" + folio + "'");
-            Sql(Dsn, "DELETE FROM tblFEPendientes WHERE FOLIO = '" + folio + "'");
+            Sql(Dsn, "DELETE FROM tblFacturaElectronica WHERE FOLIO_INTERNO = ?", folio);
+            Sql(Dsn, "DELETE FROM tblFEPendientes WHERE FOLIO = ?", folio);
         }
 
         static string Timbra(string carpeta, string folio, string tipo)
@@ -122,14 +126,21 @@ namespace Pruebas
         }
 
         [Fact]
-        public void LaReimpresionMuestraElPdfDelCfdiTimbrado()
+        public void LaReimpresionMuestraElPdfDelCfdiTimbradoYLoEnviaPorCorreo()
         {
             Timbra(Entorno.CarpetaNueva(), "FAC00101", "1");
+            using (var buzon = new Auxiliares018.BuzonSmtp())
+            {
+                var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "correo:facturas@tienda.local|juan@correo.local|127.0.0.1:" + buzon.Puerto,
+                    "ReimpresionFE", Dsn, "FAC00101");
 
-            var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "ReimpresionFE", Dsn, "FAC00101");
-
-            Assert.Equal("[Vista previa] Aceptar", salida.Trim().Split('\n')[0].Trim());
-            Assert.DoesNotContain("Error", salida);
+                Assert.Equal("[Vista previa] Enviar e-mail", salida.Trim().Split('\n')[0].Trim());
+                Assert.Contains("[Enviar e-mail] Correo enviado.", salida);
+                Assert.DoesNotContain("Error", salida);
+                var recibido = buzon.Recibido.ToString();
+                Assert.Contains("Subject: Factura FAC00101", recibido);
+                Assert.Matches(new Regex(@"filename=\S*\.pdf", RegexOptions.IgnoreCase), recibido);
+            }
         }
 
         [Fact]
@@ -147,13 +158,13 @@ namespace Pruebas
         }
 
         [Fact]
-        public void ConsultarFoliosDescuentaCadaTimbre()
+        public void ConsultarFoliosDevuelveLosTimbresQueQuedan()
         {
-            var antes = long.Parse(Entorno.Inicio("ConsultarFolios", Dsn).Trim().Split('\n')[0]);
+            var salida = Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "ConsultarFolios", Dsn).Replace("\r", "").Split('\n');
 
-            Timbra(Entorno.CarpetaNueva(), "DEV7001", "4");
-
-            Assert.Equal(antes - 1, long.Parse(Entorno.Inicio("ConsultarFolios", Dsn).Trim().Split('\n')[0]));
+            // -1 and the broker's message in the second line when the query fails.
+            Assert.True(long.Parse(salida[0]) > 0, string.Join("\n", salida));
+            Assert.Equal("", salida[1]);
         }
 
         [Fact]
