@@ -8,27 +8,7 @@ namespace LanteTix.merchantware {
     using System.ComponentModel;
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="TXRetail31Soap", Namespace="http://merchantwarehouse.com/MerchantWARE/Client3_1/TransactionRetail")]
     public partial class TXRetail31 : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        private System.Threading.SendOrPostCallback ApplyTipOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueBatchOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueDebitSaleOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueEncryptedDebitSaleMagensa10OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueEncryptedDebitSaleMagensa20OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueEncryptedDebitSaleMagTek10OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueEncryptedDebitSaleMagTek20OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IssueEncryptedLevel2SaleIdTechOperationCompleted;
         
         /// <remarks/>
         public event IssueVoidCompletedEventHandler IssueVoidCompleted;

@@ -93,15 +93,15 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedLevel2SaleMagensa10OperationCompleted(object arg) {
-            // When j is null the outcome is dropped entirely: results, error and cancellation are
+            // When IssueEncryptedLevel2SaleMagensa10Completed has no handler the outcome is dropped entirely: results, error and cancellation are
             // all discarded, so a failed request leaves no trace.
-            if ((this.j != null)) {
+            if ((this.IssueEncryptedLevel2SaleMagensa10Completed != null)) {
                 // arg is always an InvokeCompletedEventArgs, because that is what InvokeAsync
                 // hands to the callback.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed on unchanged. When Error is
                 // set or Cancelled is true, Results does not hold a usable response.
-                this.j(this, new IssueEncryptedLevel2SaleMagensa10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedLevel2SaleMagensa10Completed(this, new IssueEncryptedLevel2SaleMagensa10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -170,13 +170,13 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedLevel2SaleMagensa20OperationCompleted(object arg) {
-            // Checks k, not j, so each operation's completion depends only on its own field. When
-            // k is null the outcome is discarded.
-            if ((this.k != null)) {
+            // Each operation's completion depends only on its own event. When
+            // IssueEncryptedLevel2SaleMagensa20Completed is null the outcome is discarded.
+            if ((this.IssueEncryptedLevel2SaleMagensa20Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded as they are. A failure is only visible to code
                 // that inspects them.
-                this.k(this, new IssueEncryptedLevel2SaleMagensa20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedLevel2SaleMagensa20Completed(this, new IssueEncryptedLevel2SaleMagensa20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -248,12 +248,12 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedLevel2SaleMagTek10OperationCompleted(object arg) {
-            // Depends on l; when it is null, the completion, including any error, is discarded.
-            if ((this.l != null)) {
+            // Depends on IssueEncryptedLevel2SaleMagTek10Completed; when it is null, the completion, including any error, is discarded.
+            if ((this.IssueEncryptedLevel2SaleMagTek10Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results are wrapped without inspection. A failed call still reaches this line,
                 // with Error set.
-                this.l(this, new IssueEncryptedLevel2SaleMagTek10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedLevel2SaleMagTek10Completed(this, new IssueEncryptedLevel2SaleMagTek10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -317,10 +317,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedLevel2SaleMagTek20OperationCompleted(object arg) {
-            // Depends on m; when it is null, the outcome, including a failure, is discarded.
-            if ((this.m != null)) {
+            // Depends on IssueEncryptedLevel2SaleMagTek20Completed; when it is null, the outcome, including a failure, is discarded.
+            if ((this.IssueEncryptedLevel2SaleMagTek20Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.m(this, new IssueEncryptedLevel2SaleMagTek20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedLevel2SaleMagTek20Completed(this, new IssueEncryptedLevel2SaleMagTek20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -377,10 +377,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedPreAuthIdTechOperationCompleted(object arg) {
-            // Depends on n; when it is null, the outcome is discarded.
-            if ((this.n != null)) {
+            // Depends on IssueEncryptedPreAuthIdTechCompleted; when it is null, the outcome is discarded.
+            if ((this.IssueEncryptedPreAuthIdTechCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.n(this, new IssueEncryptedPreAuthIdTechCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedPreAuthIdTechCompleted(this, new IssueEncryptedPreAuthIdTechCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -445,10 +445,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedPreAuthMagensa10OperationCompleted(object arg) {
-            // Depends on o; when it is null, the outcome is discarded.
-            if ((this.o != null)) {
+            // Depends on IssueEncryptedPreAuthMagensa10Completed; when it is null, the outcome is discarded.
+            if ((this.IssueEncryptedPreAuthMagensa10Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.o(this, new IssueEncryptedPreAuthMagensa10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedPreAuthMagensa10Completed(this, new IssueEncryptedPreAuthMagensa10CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -506,10 +506,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueEncryptedPreAuthMagensa20OperationCompleted(object arg) {
-            // Depends on p; when it is null, the outcome is discarded.
-            if ((this.p != null)) {
+            // Depends on IssueEncryptedPreAuthMagensa20Completed; when it is null, the outcome is discarded.
+            if ((this.IssueEncryptedPreAuthMagensa20Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.p(this, new IssueEncryptedPreAuthMagensa20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueEncryptedPreAuthMagensa20Completed(this, new IssueEncryptedPreAuthMagensa20CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -74,16 +74,16 @@ namespace LanteTix.merchantware {
         /// succeeded, failed or was cancelled.
         /// </summary>
         private void OnIssueKeyedEBTCashBenefitSaleOperationCompleted(object arg) {
-            // When y is null nothing is raised, and an Error from the call is lost with it. The
+            // When IssueKeyedEBTCashBenefitSaleCompleted has no handler nothing is raised, and an Error from the call is lost with it. The
             // gateway may still have charged the card, so the sale happened without the caller
             // hearing of it.
-            if ((this.y != null)) {
+            if ((this.IssueKeyedEBTCashBenefitSaleCompleted != null)) {
                 // The base class always passes InvokeCompletedEventArgs to this callback, so the
                 // cast cannot fail here.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed on unchanged. Results carries
                 // no reply when Error is set or the call was cancelled.
-                this.y(this, new IssueKeyedEBTCashBenefitSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedEBTCashBenefitSaleCompleted(this, new IssueKeyedEBTCashBenefitSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -141,10 +141,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedEBTFoodStampRefundOperationCompleted(object arg) {
-            // Nothing is raised when z is null, so a failed refund then goes unreported.
-            if ((this.z != null)) {
+            // Nothing is raised when IssueKeyedEBTFoodStampRefundCompleted is null, so a failed refund then goes unreported.
+            if ((this.IssueKeyedEBTFoodStampRefundCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.z(this, new IssueKeyedEBTFoodStampRefundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedEBTFoodStampRefundCompleted(this, new IssueKeyedEBTFoodStampRefundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -202,10 +202,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedEBTFoodStampSaleOperationCompleted(object arg) {
-            // When aa is null the outcome, including any error, is dropped.
-            if ((this.aa != null)) {
+            // When IssueKeyedEBTFoodStampSaleCompleted has no handler the outcome, including any error, is dropped.
+            if ((this.IssueKeyedEBTFoodStampSaleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aa(this, new IssueKeyedEBTFoodStampSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedEBTFoodStampSaleCompleted(this, new IssueKeyedEBTFoodStampSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,10 +262,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedForceOperationCompleted(object arg) {
-            // Nothing is raised when ab is null.
-            if ((this.ab != null)) {
+            // Nothing is raised when IssueKeyedForceCompleted is null.
+            if ((this.IssueKeyedForceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ab(this, new IssueKeyedForceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedForceCompleted(this, new IssueKeyedForceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -334,10 +334,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedLevel2SaleOperationCompleted(object arg) {
-            // When ac is null the level 2 result, including any error, is dropped.
-            if ((this.ac != null)) {
+            // When IssueKeyedLevel2SaleCompleted has no handler the level 2 result, including any error, is dropped.
+            if ((this.IssueKeyedLevel2SaleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ac(this, new IssueKeyedLevel2SaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedLevel2SaleCompleted(this, new IssueKeyedLevel2SaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -400,10 +400,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedPreAuthOperationCompleted(object arg) {
-            // Nothing is raised when ad is null, so a pre-auth can be approved with nobody told.
-            if ((this.ad != null)) {
+            // Nothing is raised when IssueKeyedPreAuthCompleted is null, so a pre-auth can be approved with nobody told.
+            if ((this.IssueKeyedPreAuthCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ad(this, new IssueKeyedPreAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedPreAuthCompleted(this, new IssueKeyedPreAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -464,10 +464,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssueKeyedSaleOperationCompleted(object arg) {
-            // When ae is null a completed or failed sale is not reported.
-            if ((this.ae != null)) {
+            // When IssueKeyedSaleCompleted has no handler a completed or failed sale is not reported.
+            if ((this.IssueKeyedSaleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new IssueKeyedSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssueKeyedSaleCompleted(this, new IssueKeyedSaleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -517,10 +517,10 @@ namespace LanteTix.merchantware {
         }
         
         private void OnIssuePostAuthOperationCompleted(object arg) {
-            // Nothing is raised when af is null.
-            if ((this.af != null)) {
+            // Nothing is raised when IssuePostAuthCompleted is null.
+            if ((this.IssuePostAuthCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new IssuePostAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IssuePostAuthCompleted(this, new IssuePostAuthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
