@@ -501,7 +501,7 @@ namespace FenmeTor
                             }
 
                         }
-                        if (Convert.ToInt32(tipoPlan_) != 3)
+                        if (Convert.ToInt32(tipoPlan_) != 3 && Convert.ToInt32(tipoPlan_) != 4)
                         {
                             var httpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                             httpBinding.OpenTimeout = new System.TimeSpan(0, 3, 0);
@@ -509,13 +509,13 @@ namespace FenmeTor
                             httpBinding.SendTimeout = new System.TimeSpan(0, 3, 0);
                             httpBinding.ReceiveTimeout = new System.TimeSpan(0, 3, 0);
                             var endPoint = new EndpointAddress("https://cloudservice.example/MPService/MPService.svc");
-                            var factor = new WServicio.PSServicioMPClient(httpBinding, endPoint);
+                            var factor = new ZenviTia.ServicioMP.PSServicioMPClient(httpBinding, endPoint);
                             if (!transaccionExitosa)
                                 codigoAutorizacion = "DENEGADO";
                             DateTime dateTime3 = DateTime.Now;
                             escribteLog(dateTime3.ToString("dd-MM-yyyy HH:mm:ss") + " - inicio Guarda en la nube", ruta);
                             if (factor.GuardaFolio(tipoTransaccion, tipoTarjeta, tipoEntrada, 0,
-                                                    numeroTarjeta, terminal, Fecha, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("hh:mm:ss"), "",
+                                                    numeroTarjeta, terminal, Fecha, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH:mm:ss"), "",
                                                     id_Solicitado, Convert.ToDecimal(importe_), 0.0M, 0, claveOperacion_, 0, codigoAutorizacion, 0.0M,
                                                     terminal_, "9", referencia_) == "true")
                             {
@@ -811,7 +811,7 @@ namespace FenmeTor
                             httpBinding.SendTimeout = new System.TimeSpan(0, 3, 0);
                             httpBinding.ReceiveTimeout = new System.TimeSpan(0, 3, 0);
                             var endPoint = new EndpointAddress("https://cloudservice.example/MPService/MPService.svc");
-                            var factor = new WServicio.PSServicioMPClient(httpBinding, endPoint);
+                            var factor = new ZenviTia.ServicioMP.PSServicioMPClient(httpBinding, endPoint);
                             if (!transaccionExitosa)
                                 codigoAutorizacion = "DENEGADO";
                             resultado = factor.GuardaMov(tipoTransaccion, tipoTarjeta, tipoEntrada, 0,
@@ -837,7 +837,7 @@ namespace FenmeTor
         {
             try
             {
-                if (Convert.ToInt32(tipoPlan_) != 3)
+                if (Convert.ToInt32(tipoPlan_) != 3 && Convert.ToInt32(tipoPlan_) != 4)
                 {
                     var httpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                     httpBinding.OpenTimeout = new System.TimeSpan(0, 3, 0);
@@ -845,9 +845,9 @@ namespace FenmeTor
                     httpBinding.SendTimeout = new System.TimeSpan(0, 3, 0);
                     httpBinding.ReceiveTimeout = new System.TimeSpan(0, 3, 0);
                     var endPoint = new EndpointAddress("https://cloudservice.example/MPService/MPService.svc");
-                    var factor = new WServicio.PSServicioMPClient(httpBinding, endPoint);
+                    var factor = new ZenviTia.ServicioMP.PSServicioMPClient(httpBinding, endPoint);
                     if (factor.GuardaMovimiento(0, "", 0, 0,
-                                            "", "", "", DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("hh:mm:ss"), "",
+                                            "", "", "", DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH:mm:ss"), "",
                                             Id_Operacion, Convert.ToDecimal(importe_), 0.0M, 0, claveOperacion_, 0, "", 0.0M,
                                             terminal_, "9", referencia_) == "true")
                     {
@@ -873,7 +873,7 @@ namespace FenmeTor
                 httpBinding.SendTimeout = new System.TimeSpan(0, 3, 0);
                 httpBinding.ReceiveTimeout = new System.TimeSpan(0, 3, 0);
                 var endPoint = new EndpointAddress("https://cloudservice.example/MPService/MPService.svc");
-                var factor = new WServicio.PSServicioMPClient(httpBinding, endPoint);
+                var factor = new ZenviTia.ServicioMP.PSServicioMPClient(httpBinding, endPoint);
                 if (factor.GuardaInvalida(referencia_) == "true")
                 {
                     escribteLog(DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + " -  - " + referencia_, ruta);
