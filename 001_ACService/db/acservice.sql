@@ -1,0 +1,92 @@
+-- Central (AC) database of 001_ACService: the tables its web methods read and write.
+DROP DATABASE IF EXISTS acservice;
+CREATE DATABASE acservice;
+USE acservice;
+
+CREATE TABLE tblac_dependencias (
+  Id_Sucursal VARCHAR(20) NOT NULL PRIMARY KEY,
+  Conexion VARCHAR(255),
+  Estatus VARCHAR(10),
+  Conexion_Dp VARCHAR(255)
+);
+CREATE TABLE tblsucursales (
+  COD_SUCU VARCHAR(20) NOT NULL PRIMARY KEY,
+  DES_SUCU VARCHAR(100),
+  ES_PRINCIPAL BIT(1),
+  SEDE VARCHAR(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE tblcatalmacenes (
+  COD_ALM VARCHAR(20) NOT NULL PRIMARY KEY,
+  DES_ALM VARCHAR(100),
+  COD_TIP INT,
+  COD_SUCU VARCHAR(20),
+  SIN_EXIST BIT(1),
+  PROT_MAX BIT(1),
+  AP_ALM BIT(1)
+);
+CREATE TABLE tblArtTiposAlmacen (
+  COD1_ART VARCHAR(30) NOT NULL,
+  COD_TIP INT NOT NULL,
+  PRIMARY KEY (COD1_ART, COD_TIP)
+);
+CREATE TABLE tblExiPorAlmacen (
+  COD1_ART VARCHAR(30) NOT NULL,
+  COD_ALM VARCHAR(20) NOT NULL,
+  EXI_ALM DECIMAL(18,3),
+  UBI_ART VARCHAR(50),
+  MAX_ART DECIMAL(18,3),
+  REO_ART DECIMAL(18,3),
+  MIN_ART DECIMAL(18,3),
+  PRIMARY KEY (COD1_ART, COD_ALM)
+);
+CREATE TABLE tblAC_paquetes (
+  Nombre_Paquete VARCHAR(100) NOT NULL,
+  Fecha DATETIME NOT NULL,
+  Conexion VARCHAR(255),
+  Envio_Recep INT NOT NULL,
+  Sucursal VARCHAR(20)
+);
+CREATE TABLE tblversion (VER VARCHAR(20));
+CREATE TABLE tblac_config (
+  Cen_Parametros INT, Cen_Usuarios INT, Cen_Folios INT, Cen_Monedas INT,
+  Cen_Impuestos INT, Cen_FormasPago INT, Cen_Vendedores INT, Cen_Almacenes INT
+);
+-- Only COD_CLI is named by the code; the others are filled by position.
+CREATE TABLE tblCatClientes (
+  COD_CLI VARCHAR(20) NOT NULL PRIMARY KEY,
+  C02 VARCHAR(100), C03 VARCHAR(100), C04 VARCHAR(100), C05 VARCHAR(100), C06 VARCHAR(20), C07 VARCHAR(20),
+  C08 VARCHAR(20), C09 VARCHAR(100), C10 VARCHAR(100), C11 VARCHAR(100), C12 VARCHAR(20), C13 VARCHAR(100),
+  C14 VARCHAR(10), C15 DECIMAL(18,4), C16 INT, C17 DATE, C18 DATE, C19 DATE, C20 DATE, C21 INT, C22 INT,
+  C23 DECIMAL(18,4), C24 VARCHAR(100), C25 VARCHAR(100), C26 VARCHAR(20), C27 VARCHAR(100), C28 VARCHAR(100),
+  C29 VARCHAR(100), C30 VARCHAR(100), C31 VARCHAR(100), C32 VARCHAR(100), C33 VARCHAR(100), C34 VARCHAR(100),
+  C35 VARCHAR(20), C36 VARCHAR(10), C37 VARCHAR(10), C38 VARCHAR(100), C39 INT, C40 VARCHAR(100), C41 VARCHAR(100)
+);
+CREATE TABLE tblgpoclientes (COD_CLI VARCHAR(20) NOT NULL, C02 INT, C03 INT);
+
+INSERT INTO tblversion VALUES ('5.1.0');
+INSERT INTO tblac_config VALUES (1, 1, 0, 1, 1, 0, 1, 0);
+INSERT INTO tblAC_paquetes VALUES
+  ('PAQ_AC_000149.zip', '2024-03-01 10:00:00', '', 1, ''),
+  ('PAQ_AC_000150.zip', '2024-03-01 10:00:00', '', 1, ''),
+  ('PAQ_AC_000120.zip', '2024-02-01 10:00:00', '', 1, '');
+INSERT INTO tblArtTiposAlmacen VALUES ('ART001', 1), ('ART002', 1), ('ART003', 2);
+
+-- Branches, their warehouses and stock, for the branch-stock query.
+INSERT INTO tblac_dependencias VALUES
+  ('DRH', 'DSN=hermosillo', '0', 'DSN=hermosillo_dp'),
+  ('DRV', 'DSN=veracruz', '0', 'DSN=veracruz_dp'),
+  ('PS1', 'DSN=matriz', '1', 'DSN=matriz_dp');
+INSERT INTO tblsucursales VALUES
+  ('DRH', 'DIR. COMERCIAL HERMOSILLO', 0, 'SONORA'),
+  ('DRV', 'DIR. COMERCIAL VERACRUZ', 0, 'VERACRUZ'),
+  ('PS1', 'EMPRESA DEMO FABRICA', 1, 'UNICA');
+INSERT INTO tblcatalmacenes VALUES
+  ('HMO1', 'ALMACEN HERMOSILLO', 1, 'DRH', 1, 0, 0),
+  ('VER1', 'ALMACEN VERACRUZ', 1, 'DRV', 1, 0, 0),
+  ('VER2', 'BODEGA PUERTO', 1, 'DRV', 1, 0, 0),
+  ('MAT1', 'ALMACEN MATRIZ', 2, 'PS1', 1, 0, 0);
+INSERT INTO tblExiPorAlmacen VALUES
+  ('ART001', 'VER1', 3, '', 0, 0, 0),
+  ('ART001', 'VER2', 1250.25, '', 0, 0, 0),
+  ('ART001', 'MAT1', 12.5, '', 0, 0, 0),
+  ('ART002', 'HMO1', 7, '', 0, 0, 0);
