@@ -13,6 +13,9 @@ namespace Inicio
         static int ProsePago(string ruta, Action<ProsePago> trabajo)
         {
             Directory.CreateDirectory(Path.Combine(ruta, "temp"));
+            // Under Mono a blocking web call made on a thread that holds the dialog's WinForms synchronization context
+            // (installed by ShowDialog, left after it returns) can wait for ever for its completion: the host keeps none.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx", urlRespuesta = "http://127.0.0.1:9006/v2/resultado.ashx" };
             trabajo(p);
             foreach (var c in typeof(ProsePago).GetFields())

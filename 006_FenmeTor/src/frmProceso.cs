@@ -28,7 +28,7 @@ namespace FenmeTor
 
         private void bgwProceso_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.Close();
+            this.BeginInvoke(new MethodInvoker(this.Close));
         }
     }
 }

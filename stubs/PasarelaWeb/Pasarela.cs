@@ -42,7 +42,8 @@ namespace PasarelaWeb
         static readonly Dictionary<string, Terminal> terminales = new Dictionary<string, Terminal>();
         static readonly List<Registro> registros = new List<Registro>();
         static readonly List<Solicitud> solicitudes = new List<Solicitud>();
-        static int folio = 1000, id = 50000;
+        static int folio = 1000;
+        static long id = DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond * 100; // request ids stay unique across restarts
         static readonly Random azar = new Random();
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -201,7 +202,8 @@ namespace PasarelaWeb
         {
             var s = solicitudes.FirstOrDefault(x => x.Id == f["Idsolicitud"]);
             Terminal term;
-            if (s == null || !terminales.TryGetValue(s.Terminal, out term) || f["cadenaEncriptada"] != Sha1(s.Id + term.Clave)) return "900";
+            // A cut is asked for without the terminal's key, and its result is asked for with the id alone.
+            if (s == null || !terminales.TryGetValue(s.Terminal, out term) || f["cadenaEncriptada"] != Sha1(s.Id + (s.Plan == "21" ? "" : term.Clave))) return "900";
             return DateTime.Now < s.Lista ? "901" : s.Resultado;
         }
 
