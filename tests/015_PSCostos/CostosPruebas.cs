@@ -40,13 +40,25 @@ namespace Pruebas
             }
         }
 
-        static void Entrada(string referencia, string fecha, decimal existencia, decimal costo, string caducidad)
+        /// <summary>Runs an INSERT with its values as parameters.</summary>
+        static void Inserta(string sentencia, params object[] valores)
         {
-            Sql("INSERT INTO tblCostos (TIP_MOV, COD_ALM, COD1_ART, REF_MOV, FEC_MOV, CAN_ART, EXI_ART, COS_UNI, EQV_UND, NUM_LOT, FEC_CAD) VALUES ('EALM','A1','ART001','" + referencia + "','" + fecha + "'," +
-                existencia + "," + existencia + "," + costo + ",1,'L" + referencia + "'," + (caducidad == null ? "NULL" : "'" + caducidad + "'") + ")");
+            using (var cnn = new OdbcConnection(Cnx))
+            using (var cmd = new OdbcCommand(sentencia, cnn))
+            {
+                foreach (var v in valores) cmd.Parameters.AddWithValue("?", v ?? (object)DBNull.Value);
+                cnn.Open();
+                cmd.ExecuteNonQuery();
+            }
         }
 
-        static void Salida(decimal cantidad) => Sql("INSERT INTO tblCostos (TIP_MOV, COD_ALM, COD1_ART, REF_MOV, FEC_MOV, CAN_ART, EXI_ART) VALUES ('SALM','A1','ART001','SAL-001','2024-01-15'," + cantidad + "," + cantidad + ")");
+        static void Entrada(string referencia, string fecha, decimal existencia, decimal costo, string caducidad)
+        {
+            Inserta("INSERT INTO tblCostos (TIP_MOV, COD_ALM, COD1_ART, REF_MOV, FEC_MOV, CAN_ART, EXI_ART, COS_UNI, EQV_UND, NUM_LOT, FEC_CAD) VALUES ('EALM','A1','ART001',?,?,?,?,?,1,?,?)",
+                referencia, fecha, existencia, existencia, costo, "L" + referencia, caducidad);
+        }
+
+        static void Salida(decimal cantidad) => Inserta("INSERT INTO tblCostos (TIP_MOV, COD_ALM, COD1_ART, REF_MOV, FEC_MOV, CAN_ART, EXI_ART) VALUES ('SALM','A1','ART001','SAL-001','2024-01-15',?,?)", cantidad, cantidad);
 
         [Fact]
         public void CosteoSalidaPromedioCuestaLaSalidaContraLasCapasEnOrden()

@@ -14,31 +14,27 @@ namespace Pruebas
 
         public PedimentosPruebas()
         {
-            Sql("DELETE FROM tblComprasEnc", "DELETE FROM tblcostos",
-                "INSERT INTO tblComprasEnc VALUES ('C1','" + Bueno1 + "'),('C2','" + Bueno2 + "'),('C3','" + Malo + "'),('C4',''),('C5','" + Bueno1 + "')",
-                "INSERT INTO tblcostos (REF_MOV, COD1_ART) VALUES ('C1','A1'),('C1','A2'),('C2','A1'),('C3','A3'),('C4','A1')");
+            Sql("DELETE FROM tblComprasEnc");
+            Sql("DELETE FROM tblcostos");
+            Sql("INSERT INTO tblComprasEnc VALUES ('C1',?),('C2',?),('C3',?),('C4',''),('C5',?)", Bueno1, Bueno2, Malo, Bueno1);
+            Sql("INSERT INTO tblcostos (REF_MOV, COD1_ART) VALUES ('C1','A1'),('C1','A2'),('C2','A1'),('C3','A3'),('C4','A1')");
         }
 
         public void Dispose() => programa.Cierra();
 
-        static void Sql(params string[] sentencias)
+        /// <summary>Runs a statement with its values as parameters; gives its first value.</summary>
+        static object Sql(string sentencia, params object[] valores)
         {
             using (var cnn = new OdbcConnection("DSN=ps_pedimentos"))
+            using (var cmd = new OdbcCommand(sentencia, cnn))
             {
+                foreach (var v in valores) cmd.Parameters.AddWithValue("?", v);
                 cnn.Open();
-                foreach (var s in sentencias)
-                    using (var cmd = new OdbcCommand(s, cnn)) cmd.ExecuteNonQuery();
+                return cmd.ExecuteScalar();
             }
         }
 
-        static string Valor(string sentencia)
-        {
-            using (var cnn = new OdbcConnection("DSN=ps_pedimentos"))
-            {
-                cnn.Open();
-                using (var cmd = new OdbcCommand(sentencia, cnn)) return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
+        static string Valor(string sentencia, params object[] valores) => Convert.ToString(Sql(sentencia, valores));
 
         [Fact]
         public void AceptarConectaConElDsnEscritoYCierraElDialogo()
@@ -93,7 +89,7 @@ namespace Pruebas
             programa.Pulsa("button3");
 
             Assert.Equal(new[] { "Proceso finalizado." }, programa.Mensajes());
-            Assert.Equal("2", Valor("SELECT COUNT(*) FROM tblcostos WHERE REF_MOV='C1' AND NUM_PEDIM='" + Bueno1 + "'"));
+            Assert.Equal("2", Valor("SELECT COUNT(*) FROM tblcostos WHERE REF_MOV='C1' AND NUM_PEDIM=?", Bueno1));
             Assert.Equal(Bueno2, Valor("SELECT NUM_PEDIM FROM tblcostos WHERE REF_MOV='C2'"));
             Assert.Equal("", Valor("SELECT NUM_PEDIM FROM tblcostos WHERE REF_MOV='C3'"));
         }
