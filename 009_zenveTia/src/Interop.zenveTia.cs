@@ -230,7 +230,7 @@ namespace zenveTia
         [DispId(0x6803000c)]
         public virtual extern string Formato { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: MarshalAs(UnmanagedType.BStr)] set; }
         /// <summary>
-        /// The setter takes its BSTR by reference, so the passed variable can change on return.
+        /// The setter takes its BSTR by value, as a property setter.
         /// </summary>
         [DispId(0x6803000b)]
         public virtual extern string SinFormato { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: MarshalAs(UnmanagedType.BStr)] set; }

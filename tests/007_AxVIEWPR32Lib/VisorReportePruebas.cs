@@ -44,8 +44,7 @@ namespace Pruebas
 
             Assert.Contains("SaveDocument=True", salida);
             Assert.True(File.Exists(Archivo));
-            Assert.Contains("LoadDocument páginas=2", salida);
-            Assert.EndsWith("ShowPage(2)=2", salida.Trim());
+            Assert.Contains("LoadDocument páginas=2\nShowPage(2)=2", salida);
         }
 
         [Fact]
