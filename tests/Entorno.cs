@@ -32,9 +32,14 @@ namespace Pruebas
             };
             using (var p = Process.Start(psi))
             {
-                var salida = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                var salida = p.StandardOutput.ReadToEndAsync();
+                var errores = p.StandardError.ReadToEndAsync();
+                // A job that waits for an answer nobody gives ends the test, not the run.
+                var termino = p.WaitForExit(180000);
+                if (!termino)
+                    p.Kill();
                 p.WaitForExit();
-                return salida;
+                return salida.Result + errores.Result + (termino ? "" : "\n(Inicio no terminó en 180 s)");
             }
         }
     }
