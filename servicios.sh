@@ -105,10 +105,10 @@ prueba() {
   local rc=${PIPESTATUS[0]}
   detiene except "$EST/antes"
   local total fallas
-  total=$(sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\),.*/\1 \2 \3/p' "$salida" | tail -1)
+  total=$(sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$salida" | tail -1)
   if [ -z "$total" ]; then echo "0 passed, 1 failed"; return 1; fi
   set -- $total
-  echo "$(( $1 - $2 - $3 )) passed, $(( $2 + $3 )) failed"
+  echo "$(( $1 - $2 - $3 - $4 )) passed, $(( $2 + $3 )) failed"
   return $rc
 }
 
