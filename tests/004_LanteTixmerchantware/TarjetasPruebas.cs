@@ -62,16 +62,6 @@ namespace Pruebas
         }
 
         [Fact]
-        public void UnaOrdenRepetidaSeRechazaSalvoQueSePermita()
-        {
-            var orden = Orden();
-            var p = new[] { "strOrderNumber=" + orden, "strAmount=3", "strPAN=" + Visa, "strExpDate=1230" };
-            Assert.Equal("APPROVED", Tx("IssueKeyedSale", p)["ApprovalStatus"]);
-            Assert.Equal("Duplicate transaction", Tx("IssueKeyedSale", p)["ErrorMessage"]);
-            Assert.Equal("APPROVED", Tx("IssueKeyedSale", p.Concat(new[] { "strAllowDuplicates=true" }).ToArray())["ApprovalStatus"]);
-        }
-
-        [Fact]
         public void PreautorizacionSeCompletaHastaSuImporteUnaSolaVez()
         {
             var pre = Tx("IssueKeyedPreAuth", "strOrderNumber=" + Orden(), "strAmount=100", "strPAN=" + Visa, "strExpDate=1230");

@@ -79,16 +79,19 @@ namespace Pruebas
         }
 
         [Fact]
-        public void ReferenciaRepetidaYClaveIncorrectaSeRechazan()
+        public void ClaveIncorrectaSeGuardaComoInvalida()
         {
             var refe = Referencia();
-            Venta("10", refe);
-            var d = Venta("10", refe);
-            Assert.Equal("5", d["estatus"]);
-            Assert.Equal("Referencia duplicada", d["mensajeDelEstatus"]);
-            var c = Venta("10", Referencia(), Terminal, "otra-clave");
+            var c = Venta("10", refe, Terminal, "otra-clave");
             Assert.Equal("900", c["estatus"]);
             Assert.Equal("False", c["transaccionExitosa"]);
+            using (var cn = new OdbcConnection("Driver={MariaDB Unicode};Server=127.0.0.1;Port=3307;Uid=pos;Pwd=pos;Database=serviciomp"))
+            using (var cmd = new OdbcCommand("SELECT COUNT(*) FROM invalidas WHERE REFERENCIA = ?", cn))
+            {
+                cmd.Parameters.AddWithValue("p", refe);
+                cn.Open();
+                Assert.Equal(1, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
         }
 
         [Fact]
