@@ -78,11 +78,6 @@ namespace Evtedor {
 			header.Remove(p[0], p[1]).Insert(p[0], (value ?? "").PadRight(p[1]).Substring(0, p[1]));
 		}
 
-		public string GetMlField(string name) {
-			int[] p = mlFields[name];
-			return ml == null ? null : ml.ToString(p[0], p[1]).Trim();
-		}
-
 		public void SetMlField(string name, string value) {
 			if (ml == null)
 				ml = new StringBuilder("ML".PadRight(MlLength));

@@ -36,9 +36,8 @@ namespace Evtedor {
 	public class BinRange {
 		private string lowPrefix, highPrefix;
 		public BinRange(string lowPrefix, string highPrefix) { this.lowPrefix = lowPrefix; this.highPrefix = highPrefix; }
-		public string LowPrefix { get { return lowPrefix; } set { lowPrefix = value; } }
-		public string HighPrefix { get { return highPrefix; } set { highPrefix = value; } }
-		public override string ToString() { return lowPrefix + "-" + highPrefix; }
+		public string LowPrefix { get { return lowPrefix; } }
+		public string HighPrefix { get { return highPrefix; } }
 	}
 
 	public class TerminalException : Exception {

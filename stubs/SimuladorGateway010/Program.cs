@@ -18,7 +18,7 @@ class Gateway {
 	class Txn { public string Num, Orden, Tcode, Pan, Vence, Servicio, Modo, Emv = "", Estado; public int Centavos, Devuelto; }
 	const string Comercio = "0030900000017";
 	static readonly Dictionary<string, Txn> txns = new Dictionary<string, Txn>();
-	static int siguiente = 100000;
+	static int siguiente = (int)(DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond % 10000000) * 100;	// unique across restarts
 
 	static void Main(string[] a) {
 		HttpListener l = new HttpListener();

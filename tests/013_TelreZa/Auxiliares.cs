@@ -6,11 +6,14 @@ using System.Threading;
 
 namespace Pruebas
 {
-    /// <summary>The ticket printer stand-in (raw CUPS queue TICKETS, jobs appended to tickets.txt) and the
-    /// pin-pad simulators' control ports.</summary>
+    /// <summary>The ticket printer stand-in (raw CUPS queue TICKETS, jobs appended to tickets.txt), the
+    /// pin-pad simulators' control ports and 010's gateway (a worktree's own, as servicios.sh sets them).</summary>
     public static class Tickets
     {
-        public const string Impresora = "TICKETS";
+        public static readonly string Impresora = Environment.GetEnvironmentVariable("IMPRESORA_TICKETS") ?? "TICKETS";
+        public static readonly string Gateway010 = "127.0.0.1:" + (Environment.GetEnvironmentVariable("GATEWAY010_PUERTO") ?? "9010");
+        public static readonly int Pad010 = int.Parse(Environment.GetEnvironmentVariable("PAD010_PUERTO") ?? "9210");
+        public static readonly int PinPad013 = int.Parse(Environment.GetEnvironmentVariable("PINPAD013_PUERTO") ?? "9213");
         static readonly string Archivo = Path.Combine(Entorno.Servicios, "tickets.txt");
 
         /// <summary>Runs the job and returns what it printed, once the queue is empty.</summary>

@@ -60,7 +60,7 @@ namespace Pruebas
         [Fact]
         public void VentaConTarjetaDeclinadaImprimeLasEtiquetasEmv()
         {
-            Tickets.Tarjeta(9213, "4000000000000002 2812 CHIP PEREZ/LUIS");
+            Tickets.Tarjeta(Tickets.PinPad013, "4000000000000002 2812 CHIP PEREZ/LUIS");
             try
             {
                 string impreso;
@@ -73,7 +73,7 @@ namespace Pruebas
             }
             finally
             {
-                Tickets.Tarjeta(9213, "");
+                Tickets.Tarjeta(Tickets.PinPad013, "");
             }
         }
 

@@ -13,7 +13,7 @@ namespace Pruebas
 
         static Dictionary<string, string> Job(string comando, string monto, params string[] mas)
         {
-            var args = new List<string> { comando, Empresa, "4", "DSN=ZenviTia", monto, "PS-" + Guid.NewGuid().ToString("N").Substring(0, 8), Tickets.Impresora, "127.0.0.1:9010", "tienda010", "clave010", "E023" };
+            var args = new List<string> { comando, Empresa, "4", "DSN=ZenviTia", monto, "PS-" + Guid.NewGuid().ToString("N").Substring(0, 8), Tickets.Impresora, Tickets.Gateway010, "tienda010", "clave010", "E023" };
             args.AddRange(mas);
             return Salida.Campos(Entorno.Inicio(args.ToArray()));
         }
@@ -74,7 +74,7 @@ namespace Pruebas
         [Fact]
         public void UnaTarjetaDeclinadaNoRegistraElMovimiento()
         {
-            Tickets.Tarjeta(9210, "4000000000000002 2812 C");
+            Tickets.Tarjeta(Tickets.Pad010, "4000000000000002 2812 C");
             try
             {
                 Dictionary<string, string> r = null;
@@ -87,7 +87,7 @@ namespace Pruebas
             }
             finally
             {
-                Tickets.Tarjeta(9210, "");
+                Tickets.Tarjeta(Tickets.Pad010, "");
             }
         }
 

@@ -28,7 +28,6 @@ namespace TelreZa
         public string fecha = "";
         public string tarjeta = "";
         public string tipo2 = "";
-        public string numeroSerie = "";
 
         private Dispositivo pinpad;
 
@@ -51,8 +50,6 @@ namespace TelreZa
         public void DatosPinpad()
         {
             Ejecuta("INFO", null);
-            if (respuesta)
-                numeroSerie = Valor("SERIE");
         }
 
         public void CargaLlaves()
