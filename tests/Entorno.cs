@@ -39,7 +39,9 @@ namespace Pruebas
                 if (!termino)
                     p.Kill();
                 p.WaitForExit();
-                return salida.Result + errores.Result + (termino ? "" : "\n(Inicio no terminó en 180 s)");
+                // Mono's X11 driver sometimes writes this warning to stderr; it is no part of a job's output.
+                return (salida.Result + errores.Result).Replace("Could not set X locale modifiers\n", "")
+                    + (termino ? "" : "\n(Inicio no terminó en 180 s)");
             }
         }
     }

@@ -10,7 +10,7 @@ namespace Pruebas
         [Fact]
         public void BuscaElArticuloPorOdbc()
         {
-            var salida = InicioX.Inicio("LordaTorBuscaArt", Erp, "ART001");
+            var salida = Entorno.Inicio("LordaTorBuscaArt", Erp, "ART001");
 
             Assert.Equal("COD1_ART | DES1_ART | COD_UND\nART001 | TORNILLO 1/4 | PZA\n", salida);
         }
@@ -18,7 +18,7 @@ namespace Pruebas
         [Fact]
         public void BuscaElArticuloConMySqlData()
         {
-            var salida = InicioX.Inicio("LordaTorBuscaArt", "Data Source=127.0.0.1;Port=3307;Database=lordator;User Id=pos;Password=pos", "ART002");
+            var salida = Entorno.Inicio("LordaTorBuscaArt", "Data Source=127.0.0.1;Port=3307;Database=lordator;User Id=pos;Password=pos", "ART002");
 
             Assert.Equal("COD1_ART | DES1_ART | COD_UND\nART002 | TUERCA 1/4 | PZA\n", salida);
         }
@@ -26,7 +26,7 @@ namespace Pruebas
         [Fact]
         public void ListaLasDependencias()
         {
-            var salida = InicioX.Inicio("LordaTorDependencias", Erp, Dp);
+            var salida = Entorno.Inicio("LordaTorDependencias", Erp, Dp);
 
             Assert.Contains("\nDRH | DIR. COMERCIAL HERMOSILLO | SONORA | 0\nDRV | DIR. COMERCIAL VERACRUZ | VERACRUZ | 0\n", salida);
             Assert.Contains("\nPS1 | EMPRESA DEMO FABRICA | UNICA | 1\n", salida);
@@ -35,7 +35,7 @@ namespace Pruebas
         [Fact]
         public void SolicitaLaExistenciaConLaDescripcionDelEstatus()
         {
-            var salida = InicioX.Inicio("LordaTorSolicitud", Erp, Dp, "ART001");
+            var salida = Entorno.Inicio("LordaTorSolicitud", Erp, Dp, "ART001");
 
             Assert.StartsWith("Mensaje: \n", salida);
             Assert.Contains("\nDRH | DIR. COMERCIAL HERMOSILLO | SONORA | 0 | Sin existencia | Almacen:  | 0.000\n", salida);
@@ -45,8 +45,8 @@ namespace Pruebas
         [Fact]
         public void VerificaElEstatusYLaExistenciaPorAlmacen()
         {
-            var estatus = InicioX.Inicio("LordaTorVerifica", Erp, Dp, "ART001", "1");
-            var existencia = InicioX.Inicio("LordaTorVerifica", Erp, Dp, "ART002", "2");
+            var estatus = Entorno.Inicio("LordaTorVerifica", Erp, Dp, "ART001", "1");
+            var existencia = Entorno.Inicio("LordaTorVerifica", Erp, Dp, "ART002", "2");
 
             Assert.Contains("\nDRV | DIR. COMERCIAL VERACRUZ | VERACRUZ | 0 | 1,253.250 | VER1 | 3.000\n"
                 + "DRV | DIR. COMERCIAL VERACRUZ | VERACRUZ | 0 | 1,253.250 | VER2 | 1,250.250\n"
@@ -58,7 +58,7 @@ namespace Pruebas
         [Fact]
         public void DespliegaLaExistenciaPorDependencia()
         {
-            var salida = InicioX.Inicio("LordaTorDespliegaGrid", Erp, Dp, "ART001");
+            var salida = Entorno.Inicio("LordaTorDespliegaGrid", Erp, Dp, "ART001");
 
             Assert.Contains("\nDRV | DIR. COMERCIAL VERACRUZ | VERACRUZ | 0 | 1,253.250 | VER1, VER2\n", salida);
             Assert.Contains("\nPS1 | EMPRESA DEMO FABRICA | UNICA | 1 | 12.500 | MAT1\n", salida);
@@ -67,9 +67,9 @@ namespace Pruebas
         [Fact]
         public void UnArticuloQueNoExisteDaElMensajeYNingunaFila()
         {
-            Assert.Equal("COD1_ART | DES1_ART | COD_UND\n", InicioX.Inicio("LordaTorBuscaArt", Erp, "NOEXISTE"));
+            Assert.Equal("COD1_ART | DES1_ART | COD_UND\n", Entorno.Inicio("LordaTorBuscaArt", Erp, "NOEXISTE"));
             Assert.Equal("Mensaje: No existe el artículo NOEXISTE\nCodSucursal | Nombre | Sede | Estatus | DescEstatus | Almacen\n",
-                InicioX.Inicio("LordaTorDespliegaGrid", Erp, Dp, "NOEXISTE"));
+                Entorno.Inicio("LordaTorDespliegaGrid", Erp, Dp, "NOEXISTE"));
         }
     }
 }

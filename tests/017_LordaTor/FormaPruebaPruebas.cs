@@ -8,7 +8,7 @@ namespace Pruebas
         [Fact]
         public void MuestraLosAlmacenesBajoSuSucursal()
         {
-            var filas = InicioX.Inicio("LordaTorPrueba", "cerrar").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var filas = Entorno.Inicio("LordaTorPrueba", "cerrar").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
             Assert.True(filas.Length == 9, string.Join("\n", filas));
             Assert.StartsWith("DRV | DIR. COMERCIAL VERACRUZ", filas[1]);

@@ -23,14 +23,14 @@ namespace Pruebas
         [Fact]
         public void ConectaYReconoceLaBaseDeDatosGlobal()
         {
-            Assert.Equal("True\n", InicioX.Inicio("JalbeViaConecta", Dsn));
-            Assert.Equal("False\n", InicioX.Inicio("JalbeViaConecta", "DSN=ACService"));
+            Assert.Equal("True\n", Entorno.Inicio("JalbeViaConecta", Dsn));
+            Assert.Equal("False\n", Entorno.Inicio("JalbeViaConecta", "DSN=ACService"));
         }
 
         [Fact]
         public void LlenaLasEmpresasDelServicio()
         {
-            var salida = InicioX.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "pds123");
+            var salida = Entorno.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "pds123");
 
             Assert.Equal("True\nCOD_SERV | DES_SERV\n10 | TELCEL\n12 | MOVISTAR\n15 | CFE\n20 | TELMEX\n", salida);
             Assert.Equal(4L, Convert.ToInt64(Valor("SELECT COUNT(*) FROM tblEmpresasSE")));
@@ -39,16 +39,16 @@ namespace Pruebas
         [Fact]
         public void SoloLosCarriersActivos()
         {
-            Assert.Equal("IdCarrier | Nombre\n10 | TELCEL\n20 | TELMEX\n", InicioX.Inicio("JalbeViaCarriersServicio", Dsn, "cajero1", "pds123"));
+            Assert.Equal("IdCarrier | Nombre\n10 | TELCEL\n20 | TELMEX\n", Entorno.Inicio("JalbeViaCarriersServicio", Dsn, "cajero1", "pds123"));
         }
 
         [Fact]
         public void ConClaveEquivocadaNoHayCarriersYLaTablaQuedaIgual()
         {
-            InicioX.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "pds123");
+            Entorno.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "pds123");
 
-            var inserta = InicioX.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "otra");
-            var activos = InicioX.Inicio("JalbeViaCarriersServicio", Dsn, "cajero1", "otra");
+            var inserta = Entorno.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "otra");
+            var activos = Entorno.Inicio("JalbeViaCarriersServicio", Dsn, "cajero1", "otra");
 
             Assert.StartsWith("Aviso: No se pueden obtener carriers, inténtelo de nuevo.\nFalse\n", inserta);
             Assert.Equal(4L, Convert.ToInt64(Valor("SELECT COUNT(*) FROM tblEmpresasSE")));
@@ -62,10 +62,10 @@ namespace Pruebas
         {
             string folio = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
-            Assert.Equal(folio + "\n", InicioX.Inicio("JalbeViaGurdaFolio", Dsn, folio, "2024-05-02 10:15:00"));
+            Assert.Equal(folio + "\n", Entorno.Inicio("JalbeViaGurdaFolio", Dsn, folio, "2024-05-02 10:15:00"));
             Assert.Equal(0m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV=?", folio)));
 
-            var salida = InicioX.Inicio("JalbeViaGurdaFolioResto", Dsn, folio, "2024-05-02 10:15:00", "REF-778", "2", "1", "350.50", "20", "7.25");
+            var salida = Entorno.Inicio("JalbeViaGurdaFolioResto", Dsn, folio, "2024-05-02 10:15:00", "REF-778", "2", "1", "350.50", "20", "7.25");
 
             Assert.EndsWith(" | REF-778 | 2 | 1 | 350.50 | 20 | 7.25\n", salida);
             Assert.Equal(350.50m, Convert.ToDecimal(Valor("SELECT IMPOR_PAGO FROM tblPagoServicios WHERE FOL_SERV=?", folio)));
@@ -75,36 +75,36 @@ namespace Pruebas
         public void BuscaElFolio()
         {
             string folio = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            InicioX.Inicio("JalbeViaGurdaFolio", Dsn, folio, "2024-05-03 09:00:00");
+            Entorno.Inicio("JalbeViaGurdaFolio", Dsn, folio, "2024-05-03 09:00:00");
 
-            Assert.Equal(folio + "\n", InicioX.Inicio("JalbeViaBuscaFolio", Dsn, folio));
-            Assert.Equal("\n", InicioX.Inicio("JalbeViaBuscaFolio", Dsn, "NO-EXISTE"));
+            Assert.Equal(folio + "\n", Entorno.Inicio("JalbeViaBuscaFolio", Dsn, folio));
+            Assert.Equal("\n", Entorno.Inicio("JalbeViaBuscaFolio", Dsn, "NO-EXISTE"));
         }
 
         [Fact]
         public void BuscaElUsuario()
         {
-            Assert.Equal("MARIA LOPEZ\n", InicioX.Inicio("JalbeViaBuscaUsuario", Dsn, "CAJ01"));
+            Assert.Equal("MARIA LOPEZ\n", Entorno.Inicio("JalbeViaBuscaUsuario", Dsn, "CAJ01"));
         }
 
         [Fact]
         public void ElIvaYLaSucursal()
         {
-            Assert.Equal("16.00\n", InicioX.Inicio("JalbeViaBuscaIVA", Dsn));
-            Assert.Equal("SUC01\n", InicioX.Inicio("JalbeViaSucursal", Dsn));
+            Assert.Equal("16.00\n", Entorno.Inicio("JalbeViaBuscaIVA", Dsn));
+            Assert.Equal("SUC01\n", Entorno.Inicio("JalbeViaSucursal", Dsn));
         }
 
         [Fact]
         public void LosDatosDeLaCaja()
         {
-            Assert.Equal("COD_CAJ | DES_CAJ | COD_SUCU\n2 | CAJA EXPRESS | SUC01\n", InicioX.Inicio("JalbeViaDatosCaja", Dsn, "2"));
+            Assert.Equal("COD_CAJ | DES_CAJ | COD_SUCU\n2 | CAJA EXPRESS | SUC01\n", Entorno.Inicio("JalbeViaDatosCaja", Dsn, "2"));
         }
 
         [Fact]
         public void LosDatosDeLaEmpresaConLosNombresDeCiudadEstadoYPais()
         {
             Assert.Equal("COD_EMPRESA | NOM_EMPRESA | COD_CD | COD_EDO | COD_PAIS\n1 | COMERCIAL DEL NORTE | HERMOSILLO | SONORA | MEXICO\n",
-                InicioX.Inicio("JalbeViaDatosEmpresa", Dsn));
+                Entorno.Inicio("JalbeViaDatosEmpresa", Dsn));
         }
     }
 }
