@@ -12,6 +12,9 @@ CREATE TABLE CUENTA (ID INT AUTO_INCREMENT PRIMARY KEY, HABITACION INT, Turno IN
   Fecha DATE, hora VARCHAR(5), Iva DOUBLE, Descuento DOUBLE, modelo VARCHAR(20), nombre VARCHAR(30), Precio DOUBLE,
   NumeroTPV INT, tiket DOUBLE, cantidad DOUBLE, flag VARCHAR(1));
 INSERT INTO CATA VALUES ('REST01', 'Consumo restaurante', 0), ('BAR01', 'Consumo bar', 0);
+-- ExisteHabitacion looks the room number up as a catalogue MODELO: the rooms are catalogue entries too.
+INSERT INTO CATA VALUES ('101', 'Habitacion 101', 0), ('102', 'Habitacion 102', 0), ('103', 'Habitacion 103', 0),
+  ('104', 'Habitacion 104', 0), ('105', 'Habitacion 105', 0);
 INSERT INTO ESTADOS VALUES ('OC', 'Ocupada', 1), ('BL', 'Bloqueada', 0);
 INSERT INTO MODOS VALUES ('TI', 'Todo incluido', 1, 1, 1, 1), ('SA', 'Solo alojamiento', 0, 0, 0, 0);
 INSERT INTO HABITA VALUES (101, 'OC'), (102, 'OC'), (103, 'BL'), (104, 'OC'), (105, 'OC');

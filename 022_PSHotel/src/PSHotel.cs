@@ -56,13 +56,13 @@ namespace PS_Hotel
         }
 
         /// <summary>
-        /// True when HABITA has the room.
+        /// Checks CATA.MODELO against the room number, not a room table.
         /// </summary>
         public bool ExisteHabitacion(int habitacion)
         {
             bool inter = false;
 
-            DataTable ConsultaTabla = ObtieneDatos("SELECT * FROM HABITA WHERE HABITACION=" + habitacion);
+            DataTable ConsultaTabla = ObtieneDatos("SELECT * FROM CATA WHERE MODELO=" + habitacion);
 
             if (ConsultaTabla.Rows.Count > 0)
             {

@@ -46,6 +46,12 @@ namespace Pruebas
         }
 
         [Fact]
+        public void LaVentanaRechazaUnaHabitacionQueNoEsNumero()
+        {
+            Assert.Equal(new[] { "Capture el número de habitación.", "-1", "||||" }, Lineas(Entorno.Inicio("Hotel", Ruta, "10", "abc", "REST01")));
+        }
+
+        [Fact]
         public void BusquedaDevuelveLaHabitacionElegidaOVacio()
         {
             Assert.Equal("[104]", Lineas(Entorno.Inicio("HotelBusqueda", Ruta, "104"))[0]);
@@ -94,7 +100,7 @@ namespace Pruebas
         }
 
         [Fact]
-        public void ExisteHabitacionBuscaEnLasHabitaciones()
+        public void ExisteHabitacionBuscaLaHabitacionEnElCatalogo()
         {
             Assert.Equal(new[] { "1", "True" }, Lineas(Entorno.Inicio("HotelExisteHabitacion", Ruta, "102")));
             Assert.Equal(new[] { "1", "False" }, Lineas(Entorno.Inicio("HotelExisteHabitacion", Ruta, "999")));
