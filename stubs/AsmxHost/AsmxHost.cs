@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 
@@ -44,9 +45,12 @@ namespace AsmxHost
                         salida = sitio.Atiende(ctx.Request.HttpMethod, pagina, ctx.Request.Url.Query.TrimStart('?'),
                             cabeceras.ToArray(), cuerpo.ToArray(), out estado, out respCab);
                     }
-                    catch (AppDomainUnloadedException)
+                    catch (Exception e) when (e is AppDomainUnloadedException || e is ThreadAbortException)
                     {
-                        // ASP.NET restarts the application when its bin/ or web.config change: start it again.
+                        // ASP.NET restarts the application when its bin/ or web.config change, aborting the request
+                        // under way: start it again and run the request there.
+                        if (e is ThreadAbortException)
+                            Thread.ResetAbort();
                         sitio = crea();
                         salida = sitio.Atiende(ctx.Request.HttpMethod, pagina, ctx.Request.Url.Query.TrimStart('?'),
                             cabeceras.ToArray(), cuerpo.ToArray(), out estado, out respCab);
@@ -64,6 +68,8 @@ namespace AsmxHost
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
+                    if (e is ThreadAbortException)
+                        Thread.ResetAbort();
                     ctx.Response.StatusCode = 500;
                 }
                 ctx.Response.Close();
