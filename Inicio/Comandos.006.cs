@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using FenmeTor;
 
 namespace Inicio
@@ -13,9 +14,6 @@ namespace Inicio
         static int ProsePago(string ruta, Action<ProsePago> trabajo)
         {
             Directory.CreateDirectory(Path.Combine(ruta, "temp"));
-            // Under Mono a blocking web call made on a thread that holds the dialog's WinForms synchronization context
-            // (installed by ShowDialog, left after it returns) can wait for ever for its completion: the host keeps none.
-            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx", urlRespuesta = "http://127.0.0.1:9006/v2/resultado.ashx" };
             trabajo(p);
             foreach (var c in typeof(ProsePago).GetFields())
@@ -54,6 +52,17 @@ namespace Inicio
         public static int Reimpresion(string[] a)
         {
             return ProsePago(a[3], p => p.Reimpresion(a[0], a[1], a[2], a[3]));
+        }
+
+        [Comando("<idSolicitud> <claveOperacion> <ruta>: the result of an earlier request, recorded with GuardaMov")]
+        public static int Lectura(string[] a)
+        {
+            return ProsePago(a[2], p =>
+            {
+                // lectura asks at the result address that the POS's earlier call left (each call takes it from urlRespuesta).
+                typeof(ProsePago).GetField("URLR", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, p.urlRespuesta);
+                Console.WriteLine(p.lectura(a[0], a[1], a[2]));
+            });
         }
 
         [Comando("<terminal> <fecha yyyy-MM-dd> <ruta>")]

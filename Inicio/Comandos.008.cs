@@ -112,6 +112,34 @@ namespace Inicio
             return 0;
         }
 
+        // The airtime (TAE) calls: what they read stays in their own variables; their result is estatusInt and mensajeInt.
+        static int TAE008(string ajustes, Action<FuncionesSmart> trabajo)
+        {
+            var f = new FuncionesSmart { SETTINGS_PATH = ajustes, LOGS_PATH = Logs008(ajustes) };
+            trabajo(f);
+            Console.WriteLine(typeof(FuncionesSmart).GetField("estatusInt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+            Console.WriteLine(f.mensajeInt);
+            return 0;
+        }
+
+        [Comando("<ajustes>")]
+        public static int SmartCatalogoDescargaTAE(string[] a) => TAE008(a[0], f => f.catalogoDescargaTAE());
+
+        [Comando("<ajustes> <carrier>")]
+        public static int SmartCargaMontosTAE(string[] a) => TAE008(a[0], f => f.cargaMontosTAE(a[1]));
+
+        [Comando("<ajustes> <carrier> <monto en pesos> <telefono> <referencia>")]
+        public static int SmartVentaTAE(string[] a) => TAE008(a[0], f => f.ventaTAE(a[1], a[2], a[3], a[4]));
+
+        [Comando("<ajustes> <id cliente>")]
+        public static int SmartSaldoTAE(string[] a) => TAE008(a[0], f => f.saldoTAE(a[1]));
+
+        [Comando("<ajustes>")]
+        public static int SmartUltimaVentaTAE(string[] a) => TAE008(a[0], f => f.ultimaVentaTAE());
+
+        [Comando("<ajustes> <referencia de la venta>")]
+        public static int SmartConsultaVentaTAE(string[] a) => TAE008(a[0], f => f.consultaVentaTAE(a[1]));
+
         [Comando("<ajustes>")]
         public static int SmartDatos(string[] a)
         {

@@ -25,6 +25,11 @@ namespace Inicio
     {
         public static int Main(string[] args)
         {
+            // Under Mono a blocking web call made on a thread that holds a dialog's WinForms synchronization context
+            // (installed by ShowDialog, left after it returns) can wait for ever for its completion: the start keeps none.
+            // Without a display no dialog opens, and WinForms can't even start.
+            if (Environment.GetEnvironmentVariable("DISPLAY") != null)
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             var comandos = typeof(Comandos).GetMethods(BindingFlags.Public | BindingFlags.Static)
                 .Where(m => m.GetCustomAttribute<ComandoAttribute>() != null)
                 .OrderBy(m => m.Name, StringComparer.Ordinal).ToList();

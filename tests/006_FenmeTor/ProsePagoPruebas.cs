@@ -138,5 +138,15 @@ namespace Pruebas
             Assert.Equal("True", c["transaccionExitosa"]);
             Assert.Empty(Movimientos(c["idSolicitud"]));
         }
+
+        [Fact]
+        public void LecturaDeUnaSolicitudAnteriorLaRegistraConGuardaMov()
+        {
+            var v = Venta("30", Referencia());
+            var l = Corre("Lectura", v["idSolicitud"], Clave);
+            Assert.Equal("2", l["estatus"]);
+            Assert.Equal(new[] { "GuardaMov", "1", v["idReferencia"] }, Movimientos(v["idSolicitud"]).Single(m => m[0] == "GuardaMov").Take(3));
+            Assert.Equal("900", Corre("Lectura", "99999999", Clave)["estatus"]);
+        }
     }
 }

@@ -199,5 +199,29 @@ namespace Pruebas
             Assert.Equal(0, Convert.ToInt32(Consulta("SELECT PENDIENTE_BIT FROM tblbitacoratc WHERE APROBACION_MOV = ?", aprobacion)));
             Assert.Equal(88.40m, (decimal)Consulta("SELECT IMPORTE_MOVTC FROM serviciomp.movimientos_mp WHERE APROBACION_MOV = ?", aprobacion));
         }
+
+        [Fact]
+        public void CatalogoTAEYMontosDeUnCarrier()
+        {
+            Assert.Equal(new[] { "True", "Catálogo TAE" }, Lineas(Entorno.Inicio("SmartCatalogoDescargaTAE", ajustes)).Take(2));
+            Assert.Equal(new[] { "True", "Catálogo TAE" }, Lineas(Entorno.Inicio("SmartCargaMontosTAE", ajustes, "TELCEL")).Take(2));
+        }
+
+        [Fact]
+        public void VentaTAESoloDeUnMontoDelCatalogoYSeConsultaPorSuReferencia()
+        {
+            var referencia = "TAE-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal(new[] { "False", "32-Monto no disponible" }, Lineas(Entorno.Inicio("SmartVentaTAE", ajustes, "TELCEL", "45", "5512345678", referencia)).Take(2));
+            Assert.Equal("True", Lineas(Entorno.Inicio("SmartVentaTAE", ajustes, "TELCEL", "20", "5512345678", referencia))[0]);
+            Assert.Equal("True", Lineas(Entorno.Inicio("SmartUltimaVentaTAE", ajustes))[0]);
+            Assert.Equal("True", Lineas(Entorno.Inicio("SmartConsultaVentaTAE", ajustes, referencia))[0]);
+            Assert.Equal(new[] { "False", "35-Venta no encontrada" }, Lineas(Entorno.Inicio("SmartConsultaVentaTAE", ajustes, referencia + "X")).Take(2));
+        }
+
+        [Fact]
+        public void SaldoTAEDelCliente()
+        {
+            Assert.Equal("True", Lineas(Entorno.Inicio("SmartSaldoTAE", ajustes, "C500"))[0]);
+        }
     }
 }
