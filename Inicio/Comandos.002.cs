@@ -12,6 +12,7 @@ namespace Inicio
         [Comando("<cadena de conexión ODBC> <tabla o SELECT> <campo código> <campo descripción> <renglón a escoger> <texto a buscar> <texto a teclear> [código:descripción a agregar] [segundos abierta]")]
         public static int ZenveTiaForma(string[] a)
         {
+            int segundos = a.Length > 8 ? int.Parse(a[8]) : 0;
             var forma = new Form { Text = "zenveTia", ClientSize = new Size(420, 130) };
             var combo = new AxComboDatos { Location = new Point(10, 10), Size = new Size(400, 21) };
             var texto = new AxTexto { Location = new Point(10, 50), Size = new Size(400, 21) };
@@ -81,7 +82,7 @@ namespace Inicio
                 {
                     Console.WriteLine(ex);
                 }
-                var t = new Timer { Interval = 1 + 1000 * (a.Length > 8 ? int.Parse(a[8]) : 0) };
+                var t = new Timer { Interval = 1 + 1000 * segundos };
                 t.Tick += (s2, e2) => { t.Stop(); forma.Close(); };
                 t.Start();
             }));
@@ -92,7 +93,7 @@ namespace Inicio
         /// <summary>Types the text on the keyboard into the form's focused control, as a person would (xdotool).</summary>
         static void Teclea(Form forma, string texto)
         {
-            var p = System.Diagnostics.Process.Start("xdotool", "windowfocus --sync " + forma.Handle + " type --delay 30 \"" + texto.Replace("\"", "\\\"") + "\"");
+            var p = System.Diagnostics.Process.Start("xdotool", "windowfocus --sync " + forma.Handle + " type --delay 30 -- \"" + texto.Replace("\"", "\\\"") + "\"");
             while (!p.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
             for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }

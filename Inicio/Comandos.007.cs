@@ -13,6 +13,7 @@ namespace Inicio
         [Comando("<texto de la página 1> <texto de la página 2> <archivo donde guardar> [imagen para la página 1] [segundos abierta]")]
         public static int VisorReporte(string[] a)
         {
+            int segundos = a.Length > 4 ? int.Parse(a[4]) : 0;
             var forma = new Form { Text = "ViewPro", ClientSize = new Size(440, 560) };
             var visor = new AxViewPro { Location = new Point(0, 0), Size = new Size(440, 560) };
             forma.Controls.Add(visor);
@@ -53,7 +54,7 @@ namespace Inicio
                 {
                     Console.WriteLine(ex);
                 }
-                var t = new Timer { Interval = 1 + 1000 * (a.Length > 4 ? int.Parse(a[4]) : 0) };
+                var t = new Timer { Interval = 1 + 1000 * segundos };
                 t.Tick += (s2, e2) => { t.Stop(); forma.Close(); };
                 t.Start();
             }));

@@ -39,6 +39,13 @@ namespace Inicio
                 Control022<TextBox>(f, "txtHabitacion").Text = a[2];
                 Control022<TextBox>(f, "txtArticulo").Text = a[3];
                 Control022<Button>(f, "btnAceptar").PerformClick();
+                // A refusal stays on the dialog, in its status line: print it and leave the dialog as a person would.
+                var estado = Control022<Label>(f, "lblEstado").Text;
+                if (estado != "")
+                {
+                    Console.WriteLine(estado);
+                    Control022<Button>(f, "btnCancelar").PerformClick();
+                }
             });
             var ventana = new PSVentana();
             Console.WriteLine(ventana.Hotel(Convert.ToDouble(a[1]), a[0]));
