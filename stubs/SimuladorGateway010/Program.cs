@@ -32,7 +32,7 @@ class Gateway {
 				respuesta = Atiende(cuerpo, a[1], a[2]);
 			} catch (Exception e) {
 				Console.WriteLine(e);
-				respuesta = Recibo(new Dictionary<string, string> { { "ResponseCode", "null" }, { "Message", "BAD REQUEST: " + e.Message }, { "Complete", "false" } });
+				respuesta = Recibo(new Dictionary<string, string> { { "Message", "BAD REQUEST: " + e.Message }, { "Complete", "false" } });
 			}
 			byte[] b = Encoding.UTF8.GetBytes(respuesta);
 			c.Response.ContentType = "text/xml; charset=utf-8";
@@ -53,7 +53,7 @@ class Gateway {
 		doc.LoadXml(cuerpo);
 		XmlElement req = doc.DocumentElement;
 		if (req["store_id"]?.InnerText != tienda || req["api_token"]?.InnerText != token)
-			return Recibo(new Dictionary<string, string> { { "ResponseCode", "null" }, { "Message", "INVALID STORE ID OR API TOKEN" }, { "Complete", "false" } });
+			return Recibo(new Dictionary<string, string> { { "Message", "INVALID STORE ID OR API TOKEN" }, { "Complete", "false" } });
 		XmlElement t = (XmlElement)req.ChildNodes.Cast<XmlNode>().Last(n => n is XmlElement);
 		Func<string, string> campo = n => t[n]?.InnerText;
 		Txn txn;
@@ -61,13 +61,13 @@ class Gateway {
 			switch (t.Name) {
 				case "emv_data_add":
 					if (!txns.TryGetValue(campo("txn_number") ?? "", out txn))
-						return Recibo(new Dictionary<string, string> { { "ResponseCode", "null" }, { "Message", "TRANSACTION NOT FOUND" }, { "Complete", "false" } });
+						return Recibo(new Dictionary<string, string> { { "Message", "TRANSACTION NOT FOUND" }, { "Complete", "false" } });
 					txn.Emv = campo("emv_completion_data") ?? "";
 					if (!string.IsNullOrEmpty(campo("service_code"))) txn.Servicio = campo("service_code");
 					return Recibo(new Dictionary<string, string> { { "ReceiptId", txn.Orden }, { "TransID", txn.Num }, { "Complete", "true" }, { "Message", "EMV DATA ADDED" } });
 				case "emv_data_lookup":
 					if (!txns.TryGetValue(campo("txn_number") ?? "", out txn) || txn.Orden != campo("order_id"))
-						return Recibo(new Dictionary<string, string> { { "ResponseCode", "null" }, { "Message", "TRANSACTION NOT FOUND" }, { "Complete", "false" } });
+						return Recibo(new Dictionary<string, string> { { "Message", "TRANSACTION NOT FOUND" }, { "Complete", "false" } });
 					return Recibo(new Dictionary<string, string> { { "ReceiptId", txn.Orden }, { "TransID", txn.Num }, { "Complete", "true" }, { "EmvCompletionData", txn.Emv },
 						{ "ServiceCode", txn.Servicio }, { "Pan", txn.Pan }, { "ExpDate", txn.Vence }, { "PanEntry", txn.Modo } });
 				case "card_present":

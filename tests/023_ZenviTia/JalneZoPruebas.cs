@@ -92,6 +92,17 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnTokenEquivocadoRechazaLaVentaSinRegistrarla()
+        {
+            const string Movimientos = "SELECT COUNT(*) FROM serviciomp.movimientos_mp WHERE NUM_TERMINAL = 'E023'";
+            var antes = Convert.ToInt32(Valor(Movimientos));
+            var r = Salida.Campos(Entorno.Inicio("ZenviTiaVenta", Empresa, "4", "DSN=ZenviTia", "9.00", "PS-MALA", Tickets.Impresora, Tickets.Gateway010, "tienda010", "malaclave", "E023"));
+            Assert.Equal("False", r["Estatus"]);
+            Assert.Equal("INVALID STORE ID OR API TOKEN", r["mensaje"]);
+            Assert.Equal(antes, Convert.ToInt32(Valor(Movimientos)));
+        }
+
+        [Fact]
         public void IniciaCredencialesDespuesDeUnaVentaIntercambiaLlaves()
         {
             var r = Job("ZenviTiaIniciaCredenciales", "3.00", "COM3");
