@@ -101,7 +101,7 @@ prueba() {
   local xunit salida
   xunit=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
   salida="$EST/pruebas.txt"
-  xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" timeout 2400 mono "$xunit" "$RAIZ/tests/bin/Debug/net48/Pruebas.dll" -parallel none -noshadow "$@" 2>&1 | tee "$salida"
+  xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" timeout 2400 mono "$xunit" "$RAIZ/tests/bin/Debug/net48/Pruebas.dll" -parallel none -noshadow -appdomains denied "$@" 2>&1 | tee "$salida"
   local rc=${PIPESTATUS[0]}
   detiene except "$EST/antes"
   local total fallas

@@ -23,10 +23,11 @@ namespace Pruebas
 
         public static Conductor Crea()
         {
+            var carpeta = System.IO.Path.GetDirectoryName(typeof(Conductor).Assembly.Location);
             var setup = new AppDomainSetup
             {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PS_Pedimentos.exe.config"),
+                ApplicationBase = carpeta,
+                ConfigurationFile = System.IO.Path.Combine(carpeta, "PS_Pedimentos.exe.config"),
             };
             var dominio = AppDomain.CreateDomain("PS_Pedimentos", null, setup);
             return (Conductor)dominio.CreateInstanceAndUnwrap(typeof(Conductor).Assembly.FullName, typeof(Conductor).FullName);

@@ -16,7 +16,7 @@ namespace Pruebas
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Entorno.CarpetaNueva());
             try
             {
-                var dominio = AppDomain.CreateDomain("Registro", null, AppDomain.CurrentDomain.SetupInformation);
+                var dominio = AppDomain.CreateDomain("Registro", null, new AppDomainSetup { ApplicationBase = System.IO.Path.GetDirectoryName(typeof(DsnsPruebas).Assembly.Location) });
                 var enDominio = (DsnsPruebas)dominio.CreateInstanceAndUnwrap(typeof(DsnsPruebas).Assembly.FullName, typeof(DsnsPruebas).FullName);
 
                 Assert.Equal(new[] { "empresa" }, enDominio.DsnsDelSistema());
