@@ -270,6 +270,10 @@ namespace AC_Service
         {
             public TransferFile() { }
 
+            //Folders and file types of the web application that are not transferred
+            private static readonly string[] CarpetasReservadas = { "bin", "App_Code", "App_Data", "App_GlobalResources", "App_LocalResources", "App_WebReferences", "App_Browsers", "App_Themes" };
+            private static readonly string[] ExtensionesReservadas = { ".config", ".asmx", ".aspx", ".ashx", ".asax", ".ascx", ".master", ".svc", ".axd", ".asp", ".cshtml", ".vbhtml", ".cs", ".vb", ".dll", ".exe", ".pdb", ".compiled", ".resx", ".resources", ".sitemap", ".skin", ".browser", ".soap", ".rem", ".xoml", ".xamlx", ".shtml", ".stm" };
+
             //write the binary data to a file in the given path
             public string WriteBinarFile(byte[] fs, string path, string fileName)
             {
@@ -332,6 +336,9 @@ namespace AC_Service
                 string fullPath = Path.GetFullPath(Path.Combine(basePath, fileName));
                 if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                     throw new UnauthorizedAccessException("La ruta del archivo está fuera de la carpeta del servicio");
+                string primera = fullPath.Substring(basePath.Length).Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)[0];
+                if (CarpetasReservadas.Contains(primera, StringComparer.OrdinalIgnoreCase) || ExtensionesReservadas.Contains(Path.GetExtension(fullPath), StringComparer.OrdinalIgnoreCase))
+                    throw new UnauthorizedAccessException("El archivo solicitado no está permitido");
                 return fullPath;
             }
 

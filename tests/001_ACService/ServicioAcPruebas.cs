@@ -20,6 +20,9 @@ namespace Pruebas
             File.WriteAllText(Path.Combine(Entorno.Servicios, nombre), "fuera");
             Assert.Equal("", ServicioAc.Llama("DownloadFile", "fileName", "../" + nombre));
             Assert.Equal("", ServicioAc.Llama("DownloadFile", "fileName", "no-existe.txt"));
+            Assert.Equal("", ServicioAc.Llama("DownloadFile", "fileName", "Web.config"));
+            Assert.Equal("El archivo solicitado no está permitido",
+                ServicioAc.Llama("UploadFile", "fs", "aG9sYQ==", "fileName", ServicioAc.Nuevo("pagina") + ".asmx"));
         }
 
         [Fact]
