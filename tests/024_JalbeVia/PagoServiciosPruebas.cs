@@ -58,6 +58,23 @@ namespace Pruebas
         }
 
         [Fact]
+        public void SiLaInsercionFallaLaTablaQuedaComoEstaba()
+        {
+            Valor("DELETE FROM tblEmpresasSE");
+            Valor("INSERT INTO tblEmpresasSE VALUES ('99', 'OTRA')");
+            Valor("ALTER TABLE tblEmpresasSE ADD CONSTRAINT sin_cfe CHECK (COD_SERV <> '15')");
+            try
+            {
+                Assert.StartsWith("Aviso: No se pueden obtener carriers, inténtelo de nuevo.\nFalse\n", Entorno.Inicio("JalbeViaInsertaCarriers", Dsn, "cajero1", "pds123"));
+                Assert.Equal("99", Valor("SELECT GROUP_CONCAT(COD_SERV) FROM tblEmpresasSE"));
+            }
+            finally
+            {
+                Valor("ALTER TABLE tblEmpresasSE DROP CONSTRAINT sin_cfe");
+            }
+        }
+
+        [Fact]
         public void GuardaElFolioYLuegoSuResultado()
         {
             string folio = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);

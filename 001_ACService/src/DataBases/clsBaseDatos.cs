@@ -14,12 +14,12 @@ namespace AC_Service.DataBases
 {
     public class clsBaseDatos
     {
-        private static DbConnection conexionMySQL = new System.Data.Odbc.OdbcConnection();
-        private static SqlConnection conexionMSSQL = new SqlConnection();
+        private DbConnection conexionMySQL = new System.Data.Odbc.OdbcConnection();
+        private SqlConnection conexionMSSQL = new SqlConnection();
 
         private string sNombreBD;
 
-        static clsBaseDatos()
+        public clsBaseDatos()
         {
             switch (System.Configuration.ConfigurationSettings.AppSettings["DataBaseType"].ToString())
             {
