@@ -230,7 +230,7 @@ namespace BraraRa
                 // Day and month without leading zeros, day first: day 5 of month 3 is written as
                 // 5/3 followed by the four-digit year. The loader reads the parts back in the same
                 // day, month, year order.
-                newEle.InnerText = Fecha.ToString("d/M/yyyy");
+                newEle.InnerText = Fecha.ToString("d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 Root.AppendChild(newEle);
             }
             if (Corrida > 0)
