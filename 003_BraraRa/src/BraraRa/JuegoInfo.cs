@@ -330,9 +330,9 @@ namespace BraraRa
                 // named in the text.
                 doc.XmlResolver = null;
                 doc.LoadXml(StrXml);
-                // Text starting with a declaration or comment makes FirstChild that node, which
-                // then fails the root name check.
-                Child = doc.FirstChild;
+                // The root element is taken directly, so a leading declaration or comment is
+                // passed over before the root name check.
+                Child = doc.DocumentElement;
                 return loadXml(Child);
             }
             catch (Exception)
