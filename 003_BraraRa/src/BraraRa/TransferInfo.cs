@@ -94,7 +94,7 @@ namespace BraraRa
         xmlDoc = new System.Xml.XmlDocument();;
         xmlDoc.XmlResolver = null;
         xmlDoc.LoadXml(StrXml);
-        _Root   = xmlDoc.FirstChild;
+        _Root   = xmlDoc.DocumentElement;
         return(loadXml(_Root));
       }
       catch(Exception)
