@@ -1328,6 +1328,8 @@ namespace SolroTro
                 return responseMessage;
             }
 
+            disconnect(socketInfo);
+
             if (receivedMessage.getMsgType() != requestMessage.getMsgType() + 10 ||
                     (receivedMessage.getMsgType() == 220 && requestMessage.getMsgType() == 230)) //Message Type Incorrecto
             {
