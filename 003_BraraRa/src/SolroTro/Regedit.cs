@@ -171,6 +171,8 @@ namespace SolroTro
         public static void removeVer()
         {
             string Code = checkVer();
+            if (Code.StartsWith("CRE", StringComparison.Ordinal))
+                Code = Code.Substring(3);
             RegistryKey myKey;
             try
             {
@@ -190,7 +192,7 @@ namespace SolroTro
             // Eliminamos la Key del IE
             try
             {
-                // Code here is checkVer's result, which includes the "CRE" prefix. setVer writes
+                // Code here is checkVer's result with the "CRE" prefix removed. setVer writes
                 // the Post Platform value under the version without that prefix.
                 myKey = Registro.OpenSubKey(IE_RegistryRoot, true);
                 myKey.DeleteValue(Code);
