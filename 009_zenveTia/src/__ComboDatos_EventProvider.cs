@@ -433,11 +433,31 @@ internal sealed class __ComboDatos_EventProvider
 
 	#region IDisposable implementation
 	/// <summary>
-	/// Does nothing beyond suppressing finalization. Attached handlers remain advised until
-	/// removed.
+	/// Unadvises every attached handler and releases the connection point, then suppresses
+	/// finalization.
 	/// </summary>
 	public void Dispose()
 	{
+		System.Threading.Monitor.Enter(this);
+		try
+		{
+			if (null != this.m_ConnectionPoint)
+			{
+				Int32 count = this.m_aEventSinkHelpers.Count;
+				for (Int32 index = 0; index < count; ++index)
+				{
+					__ComboDatos_SinkHelper eventSinkHelper = (__ComboDatos_SinkHelper) this.m_aEventSinkHelpers[index];
+					this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+				}
+				Marshal.ReleaseComObject(this.m_ConnectionPoint);
+				this.m_ConnectionPoint = null;
+				this.m_aEventSinkHelpers = null;
+			}
+		}
+		finally
+		{
+			System.Threading.Monitor.Exit(this);
+		}
 		GC.SuppressFinalize(this);
 	}
 	#endregion
