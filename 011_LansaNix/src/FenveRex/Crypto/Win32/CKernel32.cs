@@ -12,9 +12,10 @@ namespace FenveRex.Crypto.Win32
             /// Windows reads nLength as the byte size of this structure; the field order here must
             /// match SECURITY_ATTRIBUTES because the layout is sequential.
             /// </summary>
-            uint nLength = 12;
+            uint nLength = (uint)Marshal.SizeOf(typeof(SecurityAttributes));
+            [MarshalAs(UnmanagedType.IUnknown)]
             object lpSecurityDescriptor;
-            [MarshalAs(UnmanagedType.VariantBool)]
+            [MarshalAs(UnmanagedType.Bool)]
             bool bInheritHandle = true;
             public SecurityAttributes(object SecurityDescriptor)
             {
@@ -64,7 +65,7 @@ namespace FenveRex.Crypto.Win32
         internal static extern bool ReleaseSemaphore(System.UInt32 hHandle, int lReleaseCount, out int lpPreviousCount);
 
 
-        [DllImport("Kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
+        [DllImport("Kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
         public static extern System.IntPtr OpenFile(string lpFileName, System.Object lpReOpenBuff, System.UInt32 uStyle);
 
         /// <summary>
@@ -72,10 +73,15 @@ namespace FenveRex.Crypto.Win32
         /// processes open it. The size is split into 32-bit halves, so 1 MiB is high 0, low
         /// 1048576.
         /// </summary>
-        [DllImport("Kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
-        public static extern System.IntPtr CreateFileMapping
+        public static System.IntPtr CreateFileMapping(uint hFile, SecurityAttributes lpAttributes, uint flProtect, uint dwMaximumSizeHigh, uint MaximumSizeLow, string lpName)
+        {
+            return CreateFileMappingNative(new System.IntPtr(unchecked((int)hFile)), lpAttributes, flProtect, dwMaximumSizeHigh, MaximumSizeLow, lpName);
+        }
+
+        [DllImport("Kernel32.dll", EntryPoint = "CreateFileMapping", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
+        private static extern System.IntPtr CreateFileMappingNative
              (
-                  uint hFile,
+                  System.IntPtr hFile,
                   SecurityAttributes lpAttributes,
                   uint flProtect,
                   uint dwMaximumSizeHigh,
