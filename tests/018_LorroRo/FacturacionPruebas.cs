@@ -117,9 +117,9 @@ namespace Pruebas
 
             Assert.StartsWith("True", salida);
             var xml = File.ReadAllText(Path.Combine(carpeta, "NOM00036.XML"));
-            Assert.Contains("TipoHoras=\"Dobles\" HorasExtra=\"5\"", xml);
+            Assert.Contains("<nomina:HorasExtra Dias=\"2\" TipoHoras=\"Dobles\" HorasExtra=\"5\"", xml);
             Assert.Contains("TipoHoras=\"Triples\" HorasExtra=\"1\"", xml);
-            Assert.Contains("<nomina:Incapacidades DiasIncapacidad=\"2\" TipoIncapacidad=\"2\" Descuento=\"266.66\"", xml);
+            Assert.Contains("<nomina:Incapacidad DiasIncapacidad=\"2\" TipoIncapacidad=\"2\" Descuento=\"266.66\"", xml);
             Assert.True(File.Exists(Path.Combine(carpeta, "NOM00036.PDF")));
             Assert.Equal(Uuid(xml), Sql("DSN=LorroRoAsistencias", "SELECT TIMBRE_UUID FROM tblRecibosEnc WHERE ID_PERSONA = 36"));
             Assert.Equal("1", Sql("DSN=LorroRoAsistencias", "SELECT ESTATUS_CFDI FROM tblRecibosEnc WHERE ID_PERSONA = 36"));

@@ -55,7 +55,7 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         /// <summary>
         /// Nodo condicional para precisar la información relacionada con la incapacidad aplicada al trabajador.
         /// </summary>
-        [XmlArrayItem(Type = typeof(NominaIncapacidad), ElementName = "Incapacidades")]
+        [XmlArrayItem(Type = typeof(NominaIncapacidad), ElementName = "Incapacidad")]
         [DataMember(IsRequired = false)]
         public List<NominaIncapacidad> Incapacidades { get { return this.incapacidades; } set { this.incapacidades = value; } }
 
@@ -67,7 +67,7 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         /// <summary>
         /// Nodo condicional para precisar la información relacionada con las horas extras aplicadas al trabajador.
         /// </summary>
-        [XmlArrayItem(Type = typeof(NominaHorasExtra), ElementName = "HorasExtras")]
+        [XmlArrayItem(Type = typeof(NominaHorasExtra), ElementName = "HorasExtra")]
         [DataMember(IsRequired = false)]
         public List<NominaHorasExtra> HorasExtras { get { return this.horasExtras; } set { this.horasExtras = value; } }
 
