@@ -233,7 +233,7 @@ namespace TelreZa
             RawPrinterHelper.SendStringToPrinter(impresora, cutStr);
             cutStr = "\x1D" + "H" + "\x02";
             RawPrinterHelper.SendStringToPrinter(impresora, cutStr);
-            cutStr = "\x1D" + "k" + "H" + "\x12" + mensaje + "\x00";
+            cutStr = "\x1D" + "k" + "H" + (char)mensaje.Length + mensaje + "\x00";
             RawPrinterHelper.SendStringToPrinter(impresora, cutStr);
         }
 
