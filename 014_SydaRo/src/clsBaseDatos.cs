@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.Odbc;
 using System.Threading;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace SydaRo
@@ -175,7 +176,7 @@ namespace SydaRo
                     // ODBC binds by position, so each @pN becomes "?" and values must follow the
                     // order of the markers. For example, "A = @p0 AND B = @p1" becomes "A = ? AND
                     // B = ?".
-                    cmd.CommandText = cmd.CommandText.Replace("@p" + i, "?");
+                    cmd.CommandText = Regex.Replace(cmd.CommandText, "@p" + i + "(?!\\d)", "?");
                 }
             }
         }
