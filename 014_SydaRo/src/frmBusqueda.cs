@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace SydaRo
@@ -56,9 +57,10 @@ namespace SydaRo
         {
             if (nombre_columna.Length > 0)
             {
-                // Asterisks are dropped and quotes doubled because both are special inside a
-                // RowFilter LIKE. The convert lets non-text columns match as text.
-                String valor = txt_buscar.Text.Trim().Replace("*", "").Replace("'", "''");
+                // Asterisks are dropped, percent signs and brackets are wrapped in brackets and
+                // quotes doubled because all are special inside a RowFilter LIKE. The convert lets
+                // non-text columns match as text.
+                String valor = Regex.Replace(txt_buscar.Text.Trim().Replace("*", ""), @"[\[\]%]", "[$0]").Replace("'", "''");
                 String rowFilterDataView = String.Format("convert([{0}], System.String) LIKE '%{1}%'", nombre_columna, valor);
                 (dGridV.DataSource as DataTable).DefaultView.RowFilter = rowFilterDataView; 
             }
