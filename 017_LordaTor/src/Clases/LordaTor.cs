@@ -97,6 +97,11 @@ namespace LordaTor.Clases
                         }
                         break;
                 }
+                case "MySQLNew":
+                {
+                        cxnMySQL.Open();
+                        break;
+                }
                 case "MSSQL":
                 {
                         conexionMSSQL.Open();
@@ -120,6 +125,11 @@ namespace LordaTor.Clases
                         {
                             System.Threading.Thread.Sleep(500);
                         }
+                        break;
+                }
+                case "MySQLNew":
+                {
+                        cxnMySQL.Close();
                         break;
                 }
                 case "MSSQL":
