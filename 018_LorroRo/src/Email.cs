@@ -44,6 +44,10 @@ public class Email
         {
             s = ex.Message;
         }
+        finally
+        {
+            msg.Dispose();
+        }
         return s;
     }
 }
