@@ -48,7 +48,7 @@ namespace LorroRo
             {
 
                 // The loop runs at most twice: a different connection string drops the connection
-                // and clears this method's cached flag, then the next pass builds a new one.
+                // and clears the cached flags, then the next pass builds a new one.
                 while (true)
                 {
                     if (oConn == null)
@@ -61,9 +61,9 @@ namespace LorroRo
                     if (oConn.ConnectionString == cadenaConexion)
                         break;
                     oConn = null;
-                    // Only the credentials flag is reset here, so the emitter and CSD caches still
-                    // hold data from the previous connection string.
                     _valorAsignadoCredenciales = false;
+                    _valorAsignadoEmisor = false;
+                    _valorAsignadoCSD = false;
                 }
                 return Credenciales;
             }
@@ -77,8 +77,10 @@ namespace LorroRo
             {
                 while (true)
                 {
-                    // Stored before the loop so that the Emisor getter queries this company; on a
-                    // cache hit, though, the cached emitter of the earlier company is returned.
+                    // Stored before the loop so that the Emisor getter queries this company; a
+                    // different company clears the cached emitter.
+                    if (_empresaID != empresaID)
+                        _valorAsignadoEmisor = false;
                     _empresaID = empresaID;
                     if (oConn == null)
                     {
@@ -90,7 +92,9 @@ namespace LorroRo
                     if (oConn.ConnectionString == cadenaConexion)
                         break;
                     oConn = null;
+                    _valorAsignadoCredenciales = false;
                     _valorAsignadoEmisor = false;
+                    _valorAsignadoCSD = false;
                 }
                 return Emisor;
             }
@@ -114,6 +118,8 @@ namespace LorroRo
                         break;
 
                     oConn = null;
+                    _valorAsignadoCredenciales = false;
+                    _valorAsignadoEmisor = false;
                     _valorAsignadoCSD = false;
                 }
 
@@ -283,10 +289,6 @@ namespace LorroRo
             emisor.ClaveSucursal = dtsuc.Rows[0]["COD_SUCU"].ToString();
             emisor.Sucursal = dtsuc.Rows[0]["DES_SUCU"].ToString();
 
-            // Marked as cached before the regimes and certificate are filled in, so an exception
-            // below leaves a cached emitter with those fields unset.
-            _valorAsignadoEmisor = true;
-            _emisor = emisor;
             List<string> listRegimen = new List<string>();
 
             cmdText = "SELECT DES_REGIMEN FROM tblRegimenEmpresa WHERE ACTIVO <> 0";
@@ -316,6 +318,8 @@ namespace LorroRo
             // Throws KeyNotFoundException if the CSD query failed or returned no rows, because the
             // dictionary then has no keys.
             emisor.CertificadoDigital = Convert.FromBase64String(InfoCSD["Certificado"]);
+            _valorAsignadoEmisor = true;
+            _emisor = emisor;
         }
 
         /// <summary>
