@@ -30,6 +30,7 @@ namespace PS_GeneraQR.BAK
 			qrCodeEncoder.QRCodeErrorCorrect = ThoughtWorks.QRCode.Codec.QRCodeEncoder.ERROR_CORRECTION.M;
 			System.Drawing.Bitmap img = qrCodeEncoder.Encode(dataToEncode, System.Text.Encoding.UTF8);
 			img.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+			stream.Position = 0;
 			return stream;
 }
 
@@ -132,6 +133,7 @@ namespace PS_GeneraQR.BAK
                 {
                     gr.DrawImage(imagenImprimir, 25, 10);
                 }
+                imagenImprimir.Dispose();
 
                 System.Drawing.Graphics graphics = ppea.Graphics;
                 graphics.DrawImage(newImage, 0, 0);
