@@ -171,7 +171,7 @@ namespace JalbeVia
             }catch(Exception ex){
                 System.Windows.Forms.MessageBox.Show("No es posible obtener carriers."+Environment.NewLine+Environment.NewLine+ex.Message+" --- "+ex.InnerException, "MENSAJE", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
-             if (dc != null)
+             if (dc != null && dtDatos.Columns.Count > 0)
             {
                 bool Centinela = false;
                 Prima = ObtieneDatosParaDataTable("SELECT ID_CARRIER FROM tblservicios WHERE ACTIVO_ELEC <> 0 ORDER BY ID_CARRIER", conexionglobal);
@@ -249,7 +249,7 @@ namespace JalbeVia
             // Caja, exito, importe, idCarrier and ComisionPago are joined into the text rather
             // than passed as parameters; only referencia and folio are bound, in that order.
             FuncionEjecucion("UPDATE tblPagoServicios SET REF_ADI=?" +
-                ", COD_CAJA=" + caja + ", EXITOSO=" + exito + ", IMPOR_PAGO=" + importe + ", ID_CARRIER=" + idCarrier + ", COMIS_PAGO=" + ComisionPago +
+                ", COD_CAJA=" + caja + ", EXITOSO=" + exito + ", IMPOR_PAGO=" + importe.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ID_CARRIER=" + idCarrier + ", COMIS_PAGO=" + ComisionPago.ToString(System.Globalization.CultureInfo.InvariantCulture) +
                 " WHERE FOL_SERV=?;", conexionglobal, referencia, folio);
         }
         #endregion
@@ -311,16 +311,29 @@ namespace JalbeVia
                     valores.Add(row[1].ToString());
                 }
                 // Drops the trailing comma after the last group. With no carriers only "VALUES" is
-                // left and the insert fails, but the delete has already run.
+                // left and the insert fails, and the delete is undone with it.
                 string sqlA = sql.Remove(sql.Length - 1);
                 sqlA = sqlA + ";";
                 // Runs before the DELETE with no WHERE, which the database would otherwise refuse
                 // when safe-update mode is on.
-                FuncionEjecucion("SET SQL_SAFE_UPDATES=0;", conexionglobal);
-                // The table is emptied and refilled as separate statements, so a failed insert
-                // leaves it empty.
-                FuncionEjecucion("DELETE FROM tblEmpresasSE;", conexionglobal);
-                FuncionEjecucion(sqlA, conexionglobal, valores.ToArray());
+                conexionglobal.Close();
+                conexionglobal.Open();
+                DbTransaction transaccion = conexionglobal.BeginTransaction();
+                try
+                {
+                    EjecutaEnTransaccion(transaccion, "SET SQL_SAFE_UPDATES=0;");
+                    // The table is emptied and refilled in one transaction, so a failed insert
+                    // leaves it as it was.
+                    EjecutaEnTransaccion(transaccion, "DELETE FROM tblEmpresasSE;");
+                    EjecutaEnTransaccion(transaccion, sqlA, valores.ToArray());
+                    transaccion.Commit();
+                }
+                catch
+                {
+                    transaccion.Rollback();
+                    throw;
+                }
+                conexionglobal.Close();
                 Comprobante = true;
             }
             catch (Exception ex)
@@ -331,6 +344,15 @@ namespace JalbeVia
                 Comprobante = false;
             }
             return Comprobante;
+        }
+
+        void EjecutaEnTransaccion(DbTransaction transaccion, string cadena, params object[] valores)
+        {
+            DbCommand cmdSQL = transaccion.Connection.CreateCommand();
+            cmdSQL.Transaction = transaccion;
+            cmdSQL.CommandText = cadena;
+            AgregaParametros(cmdSQL, valores);
+            cmdSQL.ExecuteNonQuery();
         }
 
        /// <summary>
