@@ -151,6 +151,12 @@ namespace PS_Pedimentos
                 if (dgvPedimentos.Rows[Posicion].DefaultCellStyle.BackColor == Color.Red)
                 {
                     //Se obtienen los valores por separado del pedimento a consultar
+                    if (Convert.ToString(dr.Cells["c2"].Value).Length < 21)
+                    {
+                        noValido++;
+                        Posicion++;
+                        continue;
+                    }
                     MEA = dr.Cells["c2"].Value.ToString().Substring(0, 2);
                     PED = dr.Cells["c2"].Value.ToString().Substring(4, 2);
                     CVE = dr.Cells["c2"].Value.ToString().Substring(8, 4);

@@ -81,6 +81,21 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnPedimentoCortoQuedaRojoYLosDemasSeVuelvenAValidar()
+        {
+            Sql("UPDATE tblComprasEnc SET PED_IMP=? WHERE FOL_DOC='C2'", Malo);
+            programa.Inicia("ps_pedimentos");
+            programa.Pulsa("button1");
+
+            programa.Escribe("C2", "23  47");
+            programa.Escribe("C3", Corregido);
+            programa.Pulsa("button2");
+
+            Assert.Equal(new[] { "C1|" + Bueno1 + "|Green", "C2|23  47|Red", "C3|" + Corregido + "|Green" }, programa.Filas());
+            Assert.Equal("Total: 3, Validos: 2, No Validos: 1", programa.Contadores());
+        }
+
+        [Fact]
         public void RealizarMovimientoPoneElPedimentoEnLosCostosDeLosFoliosValidos()
         {
             programa.Inicia("ps_pedimentos");
