@@ -153,9 +153,9 @@ namespace BraraRa
                 // load.
                 xDoc.XmlResolver = null;
                 xDoc.LoadXml(StrXml);
-                // FirstChild is an XML declaration if the input has one, in which case the name
-                // check in the overload fails and false is returned.
-                System.Xml.XmlNode xRoot = xDoc.FirstChild;
+                // The root element is taken directly, so a leading XML declaration is passed over
+                // before the name check in the overload.
+                System.Xml.XmlNode xRoot = xDoc.DocumentElement;
 
                 res = this.loadXml(xRoot);
             }

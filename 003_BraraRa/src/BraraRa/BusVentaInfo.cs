@@ -307,9 +307,9 @@ namespace BraraRa
                 // With no resolver, external entities and DTDs are not fetched while parsing.
                 doc.XmlResolver = null;
                 doc.LoadXml(StrXml);
-                // A leading declaration or comment becomes FirstChild and then fails the name
-                // check.
-                Child = doc.FirstChild;
+                // The root element is taken directly, so a leading declaration or comment is
+                // passed over before the name check.
+                Child = doc.DocumentElement;
                 return loadXml(Child);
             }
             catch (Exception)

@@ -526,9 +526,8 @@ namespace BraraRa
 		}
 
 		/// <summary>
-		/// The root is taken from FirstChild, so a leading XML declaration or comment makes loading
-		/// return false. A malformed number inside the document also ends up as false, through the
-		/// catch.
+		/// The root element is taken directly, so a leading XML declaration or comment is passed
+		/// over. A malformed number inside the document ends up as false, through the catch.
 		/// </summary>
 		public bool loadXml(string StrXml)
 		{
@@ -543,7 +542,7 @@ namespace BraraRa
         // A null resolver means external entities and DTDs are never resolved while parsing.
         xmlDoc.XmlResolver = null;
         xmlDoc.LoadXml(StrXml);
-        _Root   = xmlDoc.FirstChild;
+        _Root   = xmlDoc.DocumentElement;
         return(loadXml(_Root));
       }
       catch(Exception)

@@ -58,7 +58,7 @@ namespace BraraRa
                 XmlDocument l_XmlDoc = new XmlDocument();
                 l_XmlDoc.XmlResolver = null;
                 l_XmlDoc.LoadXml(StrXml); //Load the Xml
-                XmlNode l_NodoParametros = l_XmlDoc.FirstChild; //Get the parameters node
+                XmlNode l_NodoParametros = l_XmlDoc.DocumentElement; //Get the parameters node
                 r = this.loadXml(l_NodoParametros);
             }
             catch (Exception e)

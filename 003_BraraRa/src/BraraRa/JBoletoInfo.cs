@@ -266,10 +266,9 @@ namespace BraraRa
                 // fetched while parsing.
                 doc.XmlResolver = null;
                 doc.LoadXml(StrXml);
-                // FirstChild is expected to be the message element; text that begins with an XML
-                // declaration or comment yields that node instead, and the name check then returns
-                // false.
-                Child = doc.FirstChild;
+                // The message element is taken directly, so a leading declaration or comment is
+                // passed over before the name check.
+                Child = doc.DocumentElement;
                 return loadXml(Child);
             }
             catch (Exception)

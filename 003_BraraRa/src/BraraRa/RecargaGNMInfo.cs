@@ -125,9 +125,7 @@ namespace BraraRa
                 // not fetched.
                 l_XmlDoc.XmlResolver = null;
                 l_XmlDoc.LoadXml(StrXml); //Load the Xml
-                // FirstChild is the root only when the text has no XML declaration or leading
-                // comment; with one, the name check below fails and false is returned.
-                XmlNode l_NodoParametros = l_XmlDoc.FirstChild; //Get the parameters node
+                XmlNode l_NodoParametros = l_XmlDoc.DocumentElement; //Get the parameters node
                 r = this.loadXml(l_NodoParametros);
             }
             catch (Exception e)

@@ -307,9 +307,9 @@ namespace BraraRa
         // With a null resolver, external entities and DTDs are never fetched while parsing.
         xmlDoc.XmlResolver = null;
         xmlDoc.LoadXml(StrXml);
-        // FirstChild is used as the root, so input that starts with an XML declaration or a
-        // comment fails the name check and returns false.
-        _Root   = xmlDoc.FirstChild;
+        // The root element is taken directly, so a leading declaration or comment is passed
+        // over before the name check.
+        _Root   = xmlDoc.DocumentElement;
         return(loadXml(_Root));
       }
       catch(Exception)

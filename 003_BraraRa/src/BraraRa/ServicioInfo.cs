@@ -242,9 +242,9 @@ namespace BraraRa
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(StrXml);
-                // FirstChild is the first node of the document. An XML declaration or comment
-                // placed before the root element becomes that node, and the Id check then fails.
-                XmlNode Root = xmlDoc.FirstChild;
+                // The root element is taken directly, so a leading declaration or comment is
+                // passed over before the Id check.
+                XmlNode Root = xmlDoc.DocumentElement;
                 return loadXml(Root);
             }
             catch (Exception)
@@ -508,7 +508,7 @@ namespace BraraRa
             try {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(StrXml);
-                XmlNode Root = xmlDoc.FirstChild;
+                XmlNode Root = xmlDoc.DocumentElement;
                 return loadXml(Root);
             } catch (Exception)
             {
@@ -708,7 +708,7 @@ namespace BraraRa
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(StrXml);
-                XmlNode Root = xmlDoc.FirstChild;
+                XmlNode Root = xmlDoc.DocumentElement;
                 return loadXml(Root);
             }
             catch (Exception)
