@@ -78,6 +78,7 @@ namespace PS_GeneraQR
                         {
                             gr.DrawImage(imagenImprimir, 25, 10);
                         }
+                        imagenImprimir.Dispose();
 
                         System.Drawing.Graphics graphics = ppea.Graphics;
                         graphics.DrawImage(newImage, 0, 0);

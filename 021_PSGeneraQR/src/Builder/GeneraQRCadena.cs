@@ -48,6 +48,7 @@ namespace PS_GeneraQR.Builder
 			System.Drawing.Bitmap img = qrCodeEncoder.Encode(qrGenerador.sCadenaEnQR, System.Text.Encoding.UTF8);
 			// OnPrintPage prints from this JPEG copy, not from lImage.
 			img.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+            stream.Position = 0;
             qrGenerador.lImage = img;
             qrGenerador.Stream = stream;
         }
