@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PS_FacturarServicios.BaseDatos
@@ -48,7 +49,7 @@ namespace PS_FacturarServicios.BaseDatos
         {
             if (nombre_columna.Length > 0)
             {
-                String valor = txt_buscar.Text.Trim().Replace("*", "").Replace("'", "''");
+                String valor = Regex.Replace(txt_buscar.Text.Trim().Replace("*", ""), @"[\[\]%]", "[$0]").Replace("'", "''");
                 String rowFilterDataView = String.Format("convert([{0}], System.String) LIKE '%{1}%'", nombre_columna, valor);
                 (dGridV.DataSource as DataTable).DefaultView.RowFilter = rowFilterDataView;
             }

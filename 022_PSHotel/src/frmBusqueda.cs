@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PS_Hotel
@@ -34,7 +35,7 @@ namespace PS_Hotel
         {
             if (nombre_columna.Length > 0)
             {
-                String valor = txtFilto.Text.Trim().Replace("*", "").Replace("'", "''");
+                String valor = Regex.Replace(txtFilto.Text.Trim().Replace("*", ""), @"[\[\]%]", "[$0]").Replace("'", "''");
                 (dGridV.DataSource as DataTable).DefaultView.RowFilter = String.Format("convert([{0}], System.String) LIKE '%{1}%'", nombre_columna, valor);
             }
             else
