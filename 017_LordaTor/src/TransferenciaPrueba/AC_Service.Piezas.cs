@@ -1,5 +1,5 @@
 // Pieces a generated web-service proxy holds that the other AC_Service pieces use: the completion delegates and
-// event arguments of each operation, the events the .2/.3 pieces raise, the local-URL check, the type `listas`,
+// event arguments of each operation, the events the Ofertas and DP pieces raise, the local-URL check, the type `listas`,
 // and the stock operations that LordaTor.Clases.clsfunciones calls.
 namespace LordaTor.TransferenciaPrueba {
 
