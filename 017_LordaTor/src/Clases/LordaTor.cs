@@ -61,7 +61,7 @@ namespace LordaTor.Clases
             {
 
                 conexionMySQL.Open();
-                sNombreBD = (string)conexionMySQL.Database;
+                sNombreBD = conexionMySQL.Database;
                 conexionMySQL.Close();
             }
             catch (Exception)

@@ -80,7 +80,7 @@ namespace PS_AgregadosPDV.clases
             dato = "";
             while (dr.Read())
             {
-                dato = dr.GetValue(0).ToString().ToString();
+                dato = dr.GetValue(0).ToString();
             }
             conexion.Close();
             return dato;
