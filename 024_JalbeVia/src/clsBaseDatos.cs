@@ -314,13 +314,13 @@ namespace JalbeVia
                 // left and the insert fails, and the delete is undone with it.
                 string sqlA = sql.Remove(sql.Length - 1);
                 sqlA = sqlA + ";";
-                // Runs before the DELETE with no WHERE, which the database would otherwise refuse
-                // when safe-update mode is on.
                 conexionglobal.Close();
                 conexionglobal.Open();
                 DbTransaction transaccion = conexionglobal.BeginTransaction();
                 try
                 {
+                    // Runs before the DELETE with no WHERE, which the database would otherwise
+                    // refuse when safe-update mode is on.
                     EjecutaEnTransaccion(transaccion, "SET SQL_SAFE_UPDATES=0;");
                     // The table is emptied and refilled in one transaction, so a failed insert
                     // leaves it as it was.
