@@ -130,5 +130,14 @@ namespace Pruebas
             Assert.Equal(new[] { "loadXml: True", "igual: True", "saveXml: True" }, r.Skip(1).Take(3));
             Assert.Contains(elemento, File.ReadAllText(archivo));
         }
+
+        [Fact]
+        public void ElCreditoYElNivelDeUnaCuentaSinSaldoSobrevivenGetXml()
+        {
+            var r = Lineas(Entorno.Inicio("BraraRaXml", "ForeloInfo", "-", "Cuenta=77", "Forelo=12.5", "Nivel=3"));
+            Assert.Contains("<Forelo>1250</Forelo>", r[0]);
+            Assert.Contains("<Nivel>3</Nivel>", r[0]);
+            Assert.Equal("igual: True", r[2]);
+        }
     }
 }

@@ -113,8 +113,7 @@ namespace BraraRa
         }
 
         /// <summary>
-        /// Forelo, Saldo and Nivel are all written only when Saldo is positive, so a zero balance
-        /// drops all three even if the others are set.
+        /// Forelo, Saldo and Nivel are each written only when positive.
         /// </summary>
         public XmlDocument getXml()
         {
@@ -127,7 +126,7 @@ namespace BraraRa
                 l_Element.InnerText = Cuenta;
                 l_Root.AppendChild(l_Element);
             }
-            if (Saldo > 0)
+            if (Forelo > 0)
             {
                 l_Element = l_XmlDoc.CreateElement("Forelo");
                 // Multiplying by 100 and casting truncates toward zero: 12.349 is sent as 1234.
@@ -140,7 +139,7 @@ namespace BraraRa
                 l_Element.InnerText = ((int)(Saldo * 100)).ToString();
                 l_Root.AppendChild(l_Element);
             }
-            if (Saldo > 0)
+            if (Nivel > 0)
             {
                 l_Element = l_XmlDoc.CreateElement("Nivel");
                 l_Element.InnerText = Nivel.ToString();
