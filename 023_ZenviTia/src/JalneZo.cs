@@ -213,7 +213,7 @@ namespace ZenviTia
 
             idError = ""+receipt.ErrorCode;
             mensaje = receipt.ErrorMessage;
-            int num = 0;
+            int num = -1;
 
             if (receipt.ResponseCode != null && receipt.ResponseCode!="")
             {
@@ -348,6 +348,8 @@ namespace ZenviTia
                                 }
                         }
                     }
+                    else
+                        mess_ = "TRANSACTION NOT COMPLETED";
                 }
 
             }

@@ -96,9 +96,12 @@ namespace Pruebas
         {
             const string Movimientos = "SELECT COUNT(*) FROM serviciomp.movimientos_mp WHERE NUM_TERMINAL = 'E023'";
             var antes = Convert.ToInt32(Valor(Movimientos));
-            var r = Salida.Campos(Entorno.Inicio("ZenviTiaVenta", Empresa, "4", "DSN=ZenviTia", "9.00", "PS-MALA", Tickets.Impresora, Tickets.Gateway010, "tienda010", "malaclave", "E023"));
+            Dictionary<string, string> r = null;
+            string impreso = Tickets.Imprime(() => r = Salida.Campos(Entorno.Inicio("ZenviTiaVenta", Empresa, "4", "DSN=ZenviTia", "9.00", "PS-MALA", Tickets.Impresora, Tickets.Gateway010, "tienda010", "malaclave", "E023")));
             Assert.Equal("False", r["Estatus"]);
             Assert.Equal("INVALID STORE ID OR API TOKEN", r["mensaje"]);
+            Assert.DoesNotContain("THANK YOU", impreso);
+            Assert.Contains("TRANSACTION NOT COMPLETED", impreso);
             Assert.Equal(antes, Convert.ToInt32(Valor(Movimientos)));
         }
 
