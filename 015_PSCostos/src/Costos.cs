@@ -110,7 +110,7 @@ private void Class_Initialize()
 					{
 						continue;
 					}
-					cCostoPEPS = cCostoPEPS + (cCantidadImputada * (cCosto / cCantidadImputadaSalida));
+					cCostoPEPS = cCostoPEPS + (cCantidadImputada * (cCantidadImputadaSalida == 0 ? cCosto : cCosto / cCantidadImputadaSalida));
 					sFechaSalida = PS_Conexiones.Conexiones.DevuelveValorConSentencia(dbCnn, "SELECT FEC_MOV FROM tblGralAlmacen WHERE (REF_MOV='" + EscaparComillas(sFolioDeSalida) + "');");
 					if (sFechaSalida.Length == 0)
 					{

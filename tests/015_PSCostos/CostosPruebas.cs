@@ -92,6 +92,20 @@ namespace Pruebas
         }
 
         [Fact]
+        public void CosteoSalidaPromedioConEquivalenciaCeroTomaElCostoTalCual()
+        {
+            Entrada("E1", "2024-01-05", 10, 10, null);
+            Sql("UPDATE tblCostos SET EQV_UND=0");
+            Salida(4);
+            decimal costo = 0;
+
+            Costos.CosteoSalidaPromedio(Cnx, 0, "A1", "SAL-001", "ART001", ref costo);
+
+            Assert.Equal(40m, costo);
+            Assert.Equal(new[] { "E1|4|6" }, Filas("SELECT REF_MOV, SAL_ART, EXI_ART FROM tblCostos ORDER BY NUM_MOV"));
+        }
+
+        [Fact]
         public void AplicarSalidasSinCaducidadTomaLaEntradaMasAntigua()
         {
             Entrada("E1", "2024-01-05", 10, 10, null);
