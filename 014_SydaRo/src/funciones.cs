@@ -25,6 +25,8 @@ namespace SydaRo
         public Boolean CreaArchivoTxt(String cnx, String appRuta, String archivo)
         {
             Boolean procesar = true;
+            // An earlier call's name is dropped, so a failure of this call never removes its file.
+            nombreArchivo = "";
 
             // This must be assigned before constructing clsBaseDatos, because the constructor
             // reads it. Being static, it also changes the connection for every other instance.
@@ -508,9 +510,14 @@ namespace SydaRo
                 catch (Exception ex)
                 {
                     // Any exception, including failed number conversions, becomes the reason in
-                    // mensaje.
+                    // mensaje, and a partly written file is removed as on the other failures.
                     mensaje = ex.Message;
                     procesar = false;
+                    if (nombreArchivo.Length > 0)
+                    {
+                        File.Delete(ruta_destino + nombreArchivo);
+                        nombreArchivo = "";
+                    }
                 }
             }
             else

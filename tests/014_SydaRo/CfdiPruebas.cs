@@ -64,6 +64,16 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnaCaducidadCortaDaFalseSinArchivoNiNombre()
+        {
+            var f = new funciones();
+
+            Assert.False(f.CreaArchivoTxt("DSN=sydaro", app, Variante("Caducidad=\"31/12/2024\"", "Caducidad=\"31/12/24\"")));
+            Assert.Equal("", f.nombreArchivo);
+            Assert.Empty(Directory.GetFiles(Path.Combine(app, "temp")));
+        }
+
+        [Fact]
         public void UnaUnidadNoAsignadaAlArticuloSeNombraEnElMensaje()
         {
             var f = new funciones();
