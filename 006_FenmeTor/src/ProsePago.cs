@@ -421,14 +421,14 @@ namespace FenmeTor
                 }
             }
 
-            while (xmlRespuesta == "901" || xmlRespuesta == "")
+            while (xmlRespuesta == "901")
             {
                 xmlRespuesta = respuesta(id_Solicitado, claveOperacion_);
                 System.Threading.Thread.Sleep(1000);
             }
             DateTime dateTime2 = DateTime.Now;
             escribteLog(dateTime2.ToString("dd-MM-yyyy HH:mm:ss") + " - Respuesta de solicitud: " + xmlRespuesta, ruta);
-            if (xmlRespuesta == "900")
+            if (xmlRespuesta == "900" || xmlRespuesta == "")
             {
                 if (xmlRespuesta != "")
                 {
@@ -553,12 +553,12 @@ namespace FenmeTor
                 }
             }
 
-            while (xmlRespuesta == "901" || xmlRespuesta == "")
+            while (xmlRespuesta == "901")
             {
                 xmlRespuesta = respuesta(id_Solicitado, claveOperacion_);
                 System.Threading.Thread.Sleep(1000);
             }
-            if (xmlRespuesta == "900")
+            if (xmlRespuesta == "900" || xmlRespuesta == "")
             {
                 if (xmlRespuesta != "")
                 {
@@ -708,12 +708,12 @@ namespace FenmeTor
                 }
             }
 
-            while (xmlRespuesta == "901" || xmlRespuesta == "")
+            while (xmlRespuesta == "901")
             {
                 xmlRespuesta = respuesta(id_Solicitud, claveOperacion);
                 System.Threading.Thread.Sleep(1000);
             }
-            if (xmlRespuesta == "900")
+            if (xmlRespuesta == "900" || xmlRespuesta == "")
             {
                 if (xmlRespuesta != "")
                 {

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using FenmeTor;
 using Xunit;
 
 namespace Pruebas
@@ -147,6 +151,27 @@ namespace Pruebas
             Assert.Equal("2", l["estatus"]);
             Assert.Equal(new[] { "GuardaMov", "1", v["idReferencia"] }, Movimientos(v["idSolicitud"]).Single(m => m[0] == "GuardaMov").Take(3));
             Assert.Equal("900", Corre("Lectura", "99999999", Clave)["estatus"]);
+        }
+
+        [Fact]
+        public void SinServidorDeResultadosLaVentaYLaLecturaTerminanConElError()
+        {
+            var ruta = Entorno.CarpetaNueva();
+            Directory.CreateDirectory(Path.Combine(ruta, "temp"));
+            var cerrado = new TcpListener(IPAddress.Loopback, 0);
+            cerrado.Start();
+            var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx", urlRespuesta = "http://127.0.0.1:" + ((IPEndPoint)cerrado.LocalEndpoint).Port + "/v2/resultado.ashx" };
+            cerrado.Stop();
+            string venta = null, lectura = null;
+            var hilo = Ventanas.Corre(() =>
+            {
+                p.VentaNormal(Terminal, 10, Referencia(), "Juan Perez", "Consumo", "juan@correo.mx", Clave, ruta);
+                venta = p.estatus;
+                lectura = p.lectura(p.idSolicitud, Clave, ruta);
+            });
+            Assert.True(hilo.Join(60000), "venta=" + venta);
+            Assert.Equal("9999", venta);
+            Assert.StartsWith("9999 --- ", lectura);
         }
     }
 }
