@@ -381,7 +381,7 @@ namespace FenmeTor
                 }
                 if (cadena.Length > 0)
                     pNVC["Cadenaencriptada"] = cadena;
-                byte[] responseArray = wClient.UploadValues(URL, "POST", pNVC);
+                byte[] responseArray = wClient.UploadValues(URL.Replace("nuevaventa.ashx", "verificarids.ashx"), "POST", pNVC);
                 string resPost = System.Text.Encoding.UTF8.GetString(responseArray);
                 xml = resPost;
                 wClient.Dispose();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using FenmeTor;
 using Xunit;
 
@@ -172,6 +173,16 @@ namespace Pruebas
             Assert.True(hilo.Join(60000), "venta=" + venta);
             Assert.Equal("9999", venta);
             Assert.StartsWith("9999 --- ", lectura);
+        }
+
+        [Fact]
+        public void PideIdDenuevoDaElIdDeLaVentaYaHecha()
+        {
+            var refe = Referencia();
+            var v = Venta("12", refe);
+            // Where the sale's call (accion) left the gateway's address.
+            typeof(ProsePago).GetField("URL", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "http://127.0.0.1:9006/v2/nuevaventa.ashx");
+            Assert.Equal(v["idSolicitud"], new ProsePago().pideIdDenuevo(0, refe, int.Parse(Terminal), Clave));
         }
     }
 }
