@@ -1095,7 +1095,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
-           
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
 
        /// <summary>
@@ -1126,7 +1127,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
-           
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
 
        /// <summary>
@@ -1167,6 +1169,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
 
        /// <summary>
@@ -1211,6 +1215,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
        
        /// <summary>
@@ -1250,7 +1256,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
-
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
        
        /// <summary>
@@ -1293,7 +1300,8 @@ namespace NorviDor
                 mensajeInt = ex.Message;
                 estatusInt = false;
             }
-
+            mensaje = mensajeInt;
+            estatus = estatusInt;
        }
        
        #endregion
