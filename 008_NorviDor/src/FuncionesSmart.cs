@@ -395,8 +395,8 @@ namespace NorviDor
        
        /// <summary>
        /// Sale with points, installment or deferred-charge options. It starts with AMOUNT "0" and
-       /// lets VALIDATE_CARD report what the card accepts. It does not call verifica, asigna or
-       /// guarda, so nothing is recorded remotely.
+       /// lets VALIDATE_CARD report what the card accepts; the amount goes with the authorization.
+       /// It does not call verifica or guarda, so nothing is recorded remotely.
        /// </summary>
        public void ventaConPromociones(double monto, string rutaLogs, string rutaPropiedades, string nombreEmpresa, string impresora)
        {
@@ -483,6 +483,7 @@ namespace NorviDor
                 smartPayment.execute();
                 mensajeInt = "Venta exitosa";
                 receiptHandler.sendReceipToPrinter(smartPayment, "0");
+                asigna();
                 estatusInt = true;
            }
            catch (PN4002_Sample.SmartPaymentException e)

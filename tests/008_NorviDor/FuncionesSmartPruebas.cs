@@ -114,8 +114,11 @@ namespace Pruebas
             Llaves();
             var inicio = DateTime.Now;
             File.WriteAllText(Tarjeta, "5555555555554444|05|LUIS DIAZ|1229");
-            Assert.Equal(new[] { "True", "Venta exitosa" }, Caja("SmartVentaConPromociones", "173.25").Take(2));
+            var r = Caja("SmartVentaConPromociones", "173.25");
+            Assert.Equal(new[] { "True", "Venta exitosa" }, r.Take(2));
             Assert.Contains("************4444", ReciboImpreso(inicio, "$173.25"));
+            // The caller gets the sale's card data, as after venta.
+            Assert.Equal("MASTERCARD CREDITO ************4444 entrada 5", Campo(r, "tarjeta"));
         }
 
         [Fact]
