@@ -61,6 +61,15 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnaFacturaGlobalLlevaLaNotaYLasNotasDeVentaEnSuConceptoAgrupado()
+        {
+            var salida = Timbra(Entorno.CarpetaNueva(), "FAC00104", "1");
+
+            Assert.Contains("\nTrue\n", salida.Replace("\r", ""));
+            Assert.Contains("VENTAS DEL DIA NV5003($928.00 $800.00 $128.00) NV5004($348.00 $300.00 $48.00)\"", salida);
+        }
+
+        [Fact]
         public void UnaVentaCuyaPrefacturaSeRechazaNoSeTimbraNiQuedaPendiente()
         {
             SinTimbrar("FAC00102");

@@ -2652,6 +2652,7 @@ namespace LorroRo
                     cont = 0;
 
                     dtClibredeuda = ObtieneDatosParaDataTable("SELECT tblFacturasRen.FOLIO_FAC, tblFacturasRen.COD1_ART, SUM(tblFacturasRen.CAN_ART) AS CAN_ART, SUM(tblFacturasRen.IMP_SINDESC) AS IMP_SINDESC, SUM(tblFacturasRen.PCIO_VEN) AS PCIO_VEN, 'N/A' AS COD_UND, tblFacturasRen.POR_DES, tblFacturasRen.IMP1_ART AS IMP1_ART, tblFacturasRen.IMP2_ART AS IMP2_ART, tblFacturasRen.EQV_UND, tblFacturasRen.DECTO_ADI, tblFacturasRen.COD_MON, SUM(tblFacturasRen.IMP1_REG) AS IMP1_REG, SUM(tblFacturasRen.IMP2_REG) AS IMP2_REG, tblFacturasRen.COD1_IMP, tblFacturasRen.COD2_IMP, SUM(tblFacturasRen.IMPTO_IMP) AS IMPTO_IMP, tblFacturasRen.TIP_CAM, tblFacturasRen.NUM_MOV, tblFacturasRen.DCTO_GRAL, SUM(tblFacturasRen.PCIO_UNI) AS PCIO_UNI, '' AS NUM_LOT, FEC_CAD, tblCatArticulos.DES2_ART as DES1_ART, '0' AS UND_CFDI, 'No Aplica' AS DES_UND FROM (tblFacturasRen INNER JOIN tblCatArticulos ON tblFacturasRen.COD1_ART = tblCatArticulos.COD1_ART) WHERE FOLIO_FAC=? GROUP BY FOLIO_FAC, tblFacturasRen.COD1_IMP, tblFacturasRen.COD2_IMP;", conexionGlobal, strFacturaFolio);
+                    totArt = dtClibredeuda.Rows.Count;
                 }
                 else
                 {
