@@ -14,7 +14,8 @@ namespace Inicio
         static int ProsePago(string ruta, Action<ProsePago> trabajo)
         {
             Directory.CreateDirectory(Path.Combine(ruta, "temp"));
-            var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx", urlRespuesta = "http://127.0.0.1:9006/v2/resultado.ashx" };
+            var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx",
+                urlRespuesta = Environment.GetEnvironmentVariable("INICIO_URL_RESULTADO") ?? "http://127.0.0.1:9006/v2/resultado.ashx" };
             trabajo(p);
             foreach (var c in typeof(ProsePago).GetFields())
                 if (!c.IsStatic || c.Name == "mensa")

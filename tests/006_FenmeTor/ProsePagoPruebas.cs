@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -157,22 +156,20 @@ namespace Pruebas
         [Fact]
         public void SinServidorDeResultadosLaVentaYLaLecturaTerminanConElError()
         {
-            var ruta = Entorno.CarpetaNueva();
-            Directory.CreateDirectory(Path.Combine(ruta, "temp"));
             var cerrado = new TcpListener(IPAddress.Loopback, 0);
             cerrado.Start();
-            var p = new ProsePago { urlAccion = "http://127.0.0.1:9006/v2/nuevaventa.ashx", urlRespuesta = "http://127.0.0.1:" + ((IPEndPoint)cerrado.LocalEndpoint).Port + "/v2/resultado.ashx" };
+            Environment.SetEnvironmentVariable("INICIO_URL_RESULTADO", "http://127.0.0.1:" + ((IPEndPoint)cerrado.LocalEndpoint).Port + "/v2/resultado.ashx");
             cerrado.Stop();
-            string venta = null, lectura = null;
-            var hilo = Ventanas.Corre(() =>
+            try
             {
-                p.VentaNormal(Terminal, 10, Referencia(), "Juan Perez", "Consumo", "juan@correo.mx", Clave, ruta);
-                venta = p.estatus;
-                lectura = p.lectura(p.idSolicitud, Clave, ruta);
-            });
-            Assert.True(hilo.Join(60000), "venta=" + venta);
-            Assert.Equal("9999", venta);
-            Assert.StartsWith("9999 --- ", lectura);
+                var v = Venta("10", Referencia());
+                Assert.Equal("9999", v["estatus"]);
+                Assert.Equal("9999", Corre("Lectura", v["idSolicitud"], Clave)["estatus"]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("INICIO_URL_RESULTADO", null);
+            }
         }
 
         [Fact]
