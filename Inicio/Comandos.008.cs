@@ -112,13 +112,13 @@ namespace Inicio
             return 0;
         }
 
-        // The airtime (TAE) calls: what they read stays in their own variables; their result is estatusInt and mensajeInt.
+        // The airtime (TAE) calls: what they read stays in their own variables; their result is estatus and mensaje.
         static int TAE008(string ajustes, Action<FuncionesSmart> trabajo)
         {
             var f = new FuncionesSmart { SETTINGS_PATH = ajustes, LOGS_PATH = Logs008(ajustes) };
             trabajo(f);
-            Console.WriteLine(typeof(FuncionesSmart).GetField("estatusInt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-            Console.WriteLine(f.mensajeInt);
+            Console.WriteLine(f.estatus);
+            Console.WriteLine(f.mensaje);
             return 0;
         }
 

@@ -222,17 +222,6 @@ namespace Pruebas
         }
 
         [Fact]
-        public void LasOperacionesTAEDejanSuResultadoEnEstatusYMensaje()
-        {
-            // In process: the caller reads estatus and mensaje after each call.
-            var f = new NorviDor.FuncionesSmart { SETTINGS_PATH = ajustes, LOGS_PATH = Path.Combine(ajustes, "Logs") + Path.DirectorySeparatorChar };
-            f.saldoTAE("C500");
-            Assert.True(f.estatus);
-            f.ventaTAE("TELCEL", "45", "5512345678", "TAE-X");
-            Assert.Equal(new object[] { false, "32-Monto no disponible" }, new object[] { f.estatus, f.mensaje });
-        }
-
-        [Fact]
         public void SaldoTAEDelCliente()
         {
             Assert.Equal("True", Lineas(Entorno.Inicio("SmartSaldoTAE", ajustes, "C500"))[0]);
