@@ -56,8 +56,45 @@ namespace Pruebas
             Assert.Contains("noIdentificacion=\"7501234567890\"", xml);
             Assert.Contains("<cfdi:InformacionAduanera numero=\"24 24 3807 4000123\"", xml);
             Assert.Equal(uuid, Sql(Dsn, "SELECT TIMBRE_UUID FROM tblFacturaElectronica WHERE FOLIO_INTERNO = 'FAC00101'"));
-            Assert.Equal("?re={EPR010101AB1}&rr={PELJ800101AB2}&tt={1276.00}&id={" + uuid + "}",
+            Assert.Equal("?re=EPR010101AB1&rr=PELJ800101AB2&tt=1276.00&id=" + uuid,
                 Auxiliares018.LeeQR(Path.Combine(carpeta, @"C:\FE_Imagen.jpg")));
+        }
+
+        [Fact]
+        public void SinLugarDeExpedicionLaFacturaGuardaSuTimbreYSaleDePendientes()
+        {
+            SinTimbrar("FAC00101");
+            Sql(Dsn, "INSERT INTO tblFEPendientes (FOLIO) VALUES ('FAC00101')");
+            Sql(Dsn, "UPDATE tblEmpresa SET EXPEDICION = 9");
+            try
+            {
+                Assert.Contains("\nTrue\n", Auxiliares018.Inicio(Entorno.CarpetaNueva(), "aceptar", "GeneraFactura", Dsn, "FAC00101", "1", "").Replace("\r", ""));
+            }
+            finally
+            {
+                Sql(Dsn, "UPDATE tblEmpresa SET EXPEDICION = 1");
+            }
+            Assert.NotEqual("", Sql(Dsn, "SELECT TIMBRE_UUID FROM tblFacturaElectronica WHERE FOLIO_INTERNO = 'FAC00101'"));
+            Assert.Equal("1", Sql(Dsn, "SELECT LUGAR_EXPED FROM tblFacturaElectronica WHERE FOLIO_INTERNO = 'FAC00101'"));
+            Assert.Equal("", Sql(Dsn, "SELECT FOLIO FROM tblFEPendientes WHERE FOLIO = 'FAC00101'"));
+        }
+
+        [Fact]
+        public void SinBrokerLaFacturaQuedaPendienteConElError()
+        {
+            Environment.SetEnvironmentVariable("CFDI_BROKER", "http://127.0.0.1:9/BrokerCFDi");
+            try
+            {
+                var salida = Timbra(Entorno.CarpetaNueva(), "FAC00101", "1");
+
+                Assert.Contains("La factura 'FAC00101' no pudo ser generada.", salida);
+                Assert.Contains("\nFalse\n", salida.Replace("\r", ""));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CFDI_BROKER", null);
+            }
+            Assert.Equal("FAC00101", Sql(Dsn, "SELECT FOLIO FROM tblFEPendientes WHERE FOLIO = 'FAC00101'"));
         }
 
         [Fact]
@@ -102,6 +139,16 @@ namespace Pruebas
             Assert.Contains("descripcion=\"BONIFICACION POR PRONTO PAGO\"", salida);
             Assert.Contains("<cfdi:Traslado impuesto=\"IVA\" tasa=\"16.00\" importe=\"32.00\"", salida);
             Assert.NotEqual("", Sql(Dsn, "SELECT TIMBRE_UUID FROM tblFacturaElectronica WHERE FOLIO_INTERNO = 'NCR00301'"));
+        }
+
+        [Fact]
+        public void UnAbonoDeDosRenglonesRestaACadaUnoSuParteDelIva()
+        {
+            var salida = Timbra(Entorno.CarpetaNueva(), "NCR00302", "2");
+
+            Assert.Contains("\nTrue\n", salida.Replace("\r", ""));
+            Assert.Contains("descripcion=\"PRONTO PAGO - FAC00101\" valorUnitario=\"200.00\" importe=\"200.00\"", salida);
+            Assert.Contains("descripcion=\"PRONTO PAGO - FAC00103\" valorUnitario=\"100.00\" importe=\"100.00\"", salida);
         }
 
         [Fact]

@@ -75,7 +75,7 @@ namespace Pruebas
 
             Auxiliares018.Inicio(carpeta, "aceptar", "Generar_QRCodeImagen", Dsn, "FAC00900");
 
-            Assert.Equal("?re={EPR010101AB1}&rr={PELJ800101AB2}&tt={1160.00}&id={5F1A2B3C-4D5E-4F60-8A9B-0C1D2E3F4A5B}",
+            Assert.Equal("?re=EPR010101AB1&rr=PELJ800101AB2&tt=1160.00&id=5F1A2B3C-4D5E-4F60-8A9B-0C1D2E3F4A5B",
                 Auxiliares018.LeeQR(Path.Combine(carpeta, @"C:\FE_Imagen.jpg")));
         }
 
@@ -89,7 +89,7 @@ namespace Pruebas
             var pdf = Auxiliares018.NuevoPdf(() => Auxiliares018.Inicio(carpeta, "aceptar", "Imprimir_QRCodeImagen", carpeta));
 
             Assert.NotNull(pdf);
-            Assert.Contains("&id={5F1A2B3C-4D5E-4F60-8A9B-0C1D2E3F4A5B}", Auxiliares018.LeeQR(pdf));
+            Assert.Contains("&id=5F1A2B3C-4D5E-4F60-8A9B-0C1D2E3F4A5B", Auxiliares018.LeeQR(pdf));
         }
 
         [Fact]

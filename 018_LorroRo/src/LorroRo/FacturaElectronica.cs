@@ -330,10 +330,10 @@ namespace LorroRo
             // file exists after this call.
             if ((strRfcEmisor != "") && (strRfcCli != "") && (strTotalFactura != "") && (strUUID != ""))
             {
-                GeneraQR("?re={" + strRfcEmisor +
-                        "}&rr={" + strRfcCli +
-                        "}&tt={" + strTotalFactura +
-                        "}&id={" + strUUID + "}");
+                GeneraQR("?re=" + strRfcEmisor +
+                        "&rr=" + strRfcCli +
+                        "&tt=" + strTotalFactura +
+                        "&id=" + strUUID);
             }
         }
 
@@ -385,6 +385,8 @@ namespace LorroRo
                 {
                     g.DrawImage(bm, 25, 10);
                 }
+                // Frees the image file, so the next Generar_QRCodeImagen can delete it.
+                bm.Dispose();
 
                 Graphics g2 = ppea.Graphics;
                 g2.DrawImage(outimage, 0, 0);
@@ -667,10 +669,10 @@ namespace LorroRo
             DataTable oDT;
             DbProviderFactory oDBPF = null;
 
-            oDBPF = getDBProviderFactory();
+            oDBPF = DbProviderFactories.GetFactory(conexion is OleDbConnection ? "System.Data.OleDb" : "System.Data.Odbc");
 
-            // The command is created by the factory chosen from the current static DSN, so its
-            // provider must match the provider of the connection passed in.
+            // The command is created by the factory of the connection passed in, whatever the
+            // current static DSN is.
             DbCommand oCmd = oDBPF.CreateCommand();
             oCmd.CommandText = sentencia;
             oCmd.Connection = conexion;
@@ -696,7 +698,7 @@ namespace LorroRo
         {
             DbDataAdapter oDA;
             DataTable oDT;
-            DbProviderFactory oDBPF = getDBProviderFactory();
+            DbProviderFactory oDBPF = DbProviderFactories.GetFactory(conexion is OleDbConnection ? "System.Data.OleDb" : "System.Data.Odbc");
 
             DbCommand oCmd = oDBPF.CreateCommand();
             oCmd.CommandText = sentencia;
@@ -1020,9 +1022,11 @@ namespace LorroRo
                 oCFDi = new LansaNix.Framework.CFDi.Engine.CFDi();
                 ret = oCFDi.GenerarPrefacturaV2(CFDiReq, strUserName, strPassword, ref opRes);
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 ret = false;
+                // A failed call is reported and queued like an error answer of the broker.
+                opRes = new ErrorResponse { ErrorID = e.Source, Mensaje = e.Message };
             }
 
             if (ret)
@@ -1847,9 +1851,11 @@ namespace LorroRo
                 oCFDi = new LansaNix.Framework.CFDi.Engine.CFDi();
                 ret = oCFDi.GenerarPrefacturaV2(CFDiReq, strUserName, strPassword, ref opRes);
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 ret = false;
+                // A failed call is reported and queued like an error answer of the broker.
+                opRes = new ErrorResponse { ErrorID = e.Source, Mensaje = e.Message };
             }
 
             if (ret)
@@ -2363,10 +2369,9 @@ namespace LorroRo
             //guarda XML y PDF
             if (!activeDir.Equals(string.Empty))
             {
-                // A trailing backslash is appended and doubled backslashes are collapsed, so a
-                // path that already ends in \ does not become \\.
-                activeDir = activeDir + @"\";
-                activeDir = activeDir.Replace(@"\\", @"\");
+                // A trailing backslash is appended once, so a path that already ends in \ does not
+                // become \\ and a network path keeps its leading \\.
+                activeDir = activeDir.TrimEnd('\\') + @"\";
 
                 if (!Directory.Exists(activeDir))
                 {
@@ -3010,8 +3015,9 @@ namespace LorroRo
                         foreach (DataRow row in dtClibredeuda.Rows)
                         {
                             var concepto = new Concepto();
-                            // Each detail row's amount has the header VAT subtracted.
-                            concepto.Importe = Convert.ToDecimal(row["IMP_DOC"].ToString()) - Convert.ToDecimal(dtFacturaEnc.Rows[0]["IVA_DOC"]);
+                            // Each detail row's amount has its share of the header VAT subtracted,
+                            // in proportion to the document total.
+                            concepto.Importe = Convert.ToDecimal(row["IMP_DOC"].ToString()) - Math.Round(Convert.ToDecimal(dtFacturaEnc.Rows[0]["IVA_DOC"]) * Convert.ToDecimal(row["IMP_DOC"]) / Convert.ToDecimal(dtFacturaEnc.Rows[0]["TOT_DOC"]), 2);
                             concepto.ValorUnitario = concepto.Importe;
                             concepto.Descripcion = row["CON_CEP"].ToString() + " - " + row["CON_GRL"].ToString();
                             concepto.Unidad = "PZA";
@@ -3598,8 +3604,7 @@ namespace LorroRo
                 
                 if (!timbreUUID.Equals(string.Empty))
                 {
-                    timbreUUID = timbreUUID + @"\";
-                    timbreUUID = timbreUUID.Replace(@"\\", @"\");
+                    timbreUUID = timbreUUID.TrimEnd('\\') + @"\";
 
                     if (!Directory.Exists(timbreUUID))
                     {
@@ -3713,9 +3718,9 @@ namespace LorroRo
                 
                 sentencia = "SELECT COD_EXPED FROM tblExpedicion WHERE DES_EXPED = ?";
                 DataTable dtLugExp = ObtieneDatosParaDataTable(sentencia, conexionGlobal, xmlDecode.SelectSingleNode("//cfdi:Comprobante", ns).Attributes["LugarExpedicion"].Value);
-                // The place of issue is matched by description. If the matching row has an empty
-                // code, 1 is used; the value is placed directly into the SQL text.
-                string lugarExpedicion = string.IsNullOrEmpty(dtLugExp.Rows[0]["COD_EXPED"].ToString()) ? "1" : dtLugExp.Rows[0]["COD_EXPED"].ToString();
+                // The place of issue is matched by description. With no matching row ("No
+                // Identificado") or an empty code, 1 is used; the value is placed directly into the SQL text.
+                string lugarExpedicion = dtLugExp.Rows.Count == 0 || string.IsNullOrEmpty(dtLugExp.Rows[0]["COD_EXPED"].ToString()) ? "1" : dtLugExp.Rows[0]["COD_EXPED"].ToString();
 
                 // The payment method is cut to 30 characters before storing.
                 if (tipoDePago.Length > 30)
