@@ -513,11 +513,11 @@ namespace SydaRo
                     // mensaje, and a partly written file is removed as on the other failures.
                     mensaje = ex.Message;
                     procesar = false;
-                    if (nombreArchivo.Length > 0)
+                    if (File.Exists(ruta_destino + nombreArchivo))
                     {
                         File.Delete(ruta_destino + nombreArchivo);
-                        nombreArchivo = "";
                     }
+                    nombreArchivo = "";
                 }
             }
             else
@@ -531,8 +531,8 @@ namespace SydaRo
         }
 
         /// <summary>
-        /// Each call appends one line, opening and closing the file. Only numero 1 writes anything,
-        /// and write errors are swallowed, so they do not change procesar.
+        /// Each call appends one line, opening and closing the file. Only numero 1 writes anything.
+        /// A write error goes on to the caller, whose catch gives false and removes the file.
         /// </summary>
         private void escribe(int numero, String dato, String ruta)
         {
@@ -548,6 +548,7 @@ namespace SydaRo
             catch (Exception ex)
             {
                 Console.WriteLine("Error");
+                throw;
             }
         }
     }

@@ -74,6 +74,17 @@ namespace Pruebas
         }
 
         [Fact]
+        public void SinCarpetaTempDaFalseConElMensaje()
+        {
+            Directory.Delete(Path.Combine(app, "temp"));
+            var f = new funciones();
+
+            Assert.False(f.CreaArchivoTxt("DSN=sydaro", app, Path.Combine(Datos, "cfdi-compra.xml")));
+            Assert.Contains("CFDIP-6F1C2A9E-3B4D-4E5F-8A7B-9C0D1E2F3A4B.txt", f.mensaje);
+            Assert.Equal("", f.nombreArchivo);
+        }
+
+        [Fact]
         public void UnaUnidadNoAsignadaAlArticuloSeNombraEnElMensaje()
         {
             var f = new funciones();
