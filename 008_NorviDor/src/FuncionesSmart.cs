@@ -733,9 +733,10 @@ namespace NorviDor
                int count = 0;
                texto = "";
                string pinpad = "";
-               // Runs discovery, which also resets LOGS_PATH and the SDK object. An empty port is
-               // written if discovery fails.
+               // Runs discovery, which also resets LOGS_PATH and the SDK object. If discovery
+               // fails, nothing is written and its message is the result.
                pinpad = encuentraPinPal(rutaPropiedades);
+               if (!estatusInt) throw new Exception(mensajeInt);
 
                foreach (string linea in lineas)
                {

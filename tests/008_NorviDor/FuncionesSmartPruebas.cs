@@ -191,6 +191,23 @@ namespace Pruebas
         }
 
         [Fact]
+        public void CambioDatosSinPinPadNoTocaLasPropiedades()
+        {
+            var antes = File.ReadAllText(Path.Combine(ajustes, "PN4002.properties"));
+            var puertos = Environment.GetEnvironmentVariable("PN4002_PUERTOS");
+            Environment.SetEnvironmentVariable("PN4002_PUERTOS", "/dev/ttyNADA");
+            try
+            {
+                Assert.Equal(new[] { "False", "No se encontro el PinPad" }, Lineas(Entorno.Inicio("SmartCambioDatos", ajustes, "CAJA9", "CLI9")).Take(2));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PN4002_PUERTOS", puertos);
+            }
+            Assert.Equal(antes, File.ReadAllText(Path.Combine(ajustes, "PN4002.properties")));
+        }
+
+        [Fact]
         public void VerificaReenviaLosMovimientosPendientes()
         {
             var aprobacion = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
