@@ -58,8 +58,11 @@ namespace Pruebas
             var filas = Movimientos(v["idSolicitud"]);
             Assert.Equal(new[] { "GuardaMovimiento", "GuardaFolio" }, filas.Select(f => f[0]));
             Assert.Equal(new[] { "1", v["idReferencia"], "125.50", v["codigoAutorizacion"] }, new[] { filas[1][1], filas[1][2], filas[1][4], filas[1][5] });
-            var hora = int.Parse(filas[1][3].Substring(0, 2));
-            Assert.True(Math.Abs(hora - DateTime.Now.Hour) <= 1 || Math.Abs(hora - DateTime.Now.Hour) == 23, filas[1][3]);
+            foreach (var f in filas)
+            {
+                var hora = int.Parse(f[3].Substring(0, 2));
+                Assert.True(Math.Abs(hora - DateTime.Now.Hour) <= 1 || Math.Abs(hora - DateTime.Now.Hour) == 23, f[3]);
+            }
         }
 
         [Fact]
