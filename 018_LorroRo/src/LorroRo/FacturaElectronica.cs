@@ -3719,7 +3719,8 @@ namespace LorroRo
                 sentencia = "SELECT COD_EXPED FROM tblExpedicion WHERE DES_EXPED = ?";
                 DataTable dtLugExp = ObtieneDatosParaDataTable(sentencia, conexionGlobal, xmlDecode.SelectSingleNode("//cfdi:Comprobante", ns).Attributes["LugarExpedicion"].Value);
                 // The place of issue is matched by description. With no matching row ("No
-                // Identificado") or an empty code, 1 is used; the value is placed directly into the SQL text.
+                // Identificado") or an empty code, 1 is used; the value is placed directly into
+                // the SQL text.
                 string lugarExpedicion = dtLugExp.Rows.Count == 0 || string.IsNullOrEmpty(dtLugExp.Rows[0]["COD_EXPED"].ToString()) ? "1" : dtLugExp.Rows[0]["COD_EXPED"].ToString();
 
                 // The payment method is cut to 30 characters before storing.
